@@ -1,0 +1,23 @@
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Graphics;
+using Syncfusion.Maui.Core;
+using SampleBrowser.Maui.Base;
+using Syncfusion.Maui.Toolkit.Charts;
+using Syncfusion.Maui.Toolkit.Carousel;
+using Syncfusion.Maui.Toolkit.NavigationDrawer;
+
+namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
+{
+    public partial class CartesianLegend : SampleView
+	{
+
+        /// <summary>
+        /// Runs when the sample is torn down; dropping BindingContext detaches the chart's legend
+        /// and series bindings from the view model.
+        /// </summary>
+        override public void Destroy()
+		{
+			this.BindingContext = null;
+		}
+	}
+}

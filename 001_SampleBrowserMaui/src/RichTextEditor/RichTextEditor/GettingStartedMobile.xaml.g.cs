@@ -1,0 +1,11 @@
+namespace SampleBrowser.Maui.RichTextEditor.RichTextEditor
+{
+	public  partial class GettingStartedMobile : global::SampleBrowser.Maui.Base.SampleView
+	{
+		 public GettingStartedMobile()
+			{
+			InitializeComponent();
+			BindingContext = new MailViewModel(null);
+			}
+	}
+}

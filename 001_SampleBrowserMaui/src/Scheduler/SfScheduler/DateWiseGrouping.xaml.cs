@@ -1,0 +1,18 @@
+namespace SampleBrowser.Maui.Scheduler.SfScheduler
+{
+    using Microsoft.Maui.Controls;
+    using Microsoft.Maui.Graphics;
+    using SampleBrowser.Maui.Base;
+    using SampleBrowser.Maui.Base.Converters;
+    using Syncfusion.Maui.Scheduler;
+    using Syncfusion.Maui.Toolkit.NumericTextBox;
+    public partial class DateWiseGrouping : SampleView
+    {
+        public DateWiseGrouping()
+        {
+            // Builds the scheduler from XAML, which also creates its view model and attaches the
+            // behavior.
+            InitializeComponent();
+        }
+    }
+}

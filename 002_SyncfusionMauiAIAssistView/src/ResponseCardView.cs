@@ -1,0 +1,11 @@
+using Microsoft.Maui.Controls;
+
+namespace Syncfusion.Maui.AIAssistView
+{
+    /// <summary>
+    /// Represents a card view.
+    /// </summary>
+    internal sealed class ResponseCardView : ContentView
+    {
+    }
+}

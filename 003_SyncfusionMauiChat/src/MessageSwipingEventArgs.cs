@@ -1,0 +1,41 @@
+namespace Syncfusion.Maui.Chat
+{
+    /// <summary>
+    /// A class that provides data for triggered the swiping event.
+    /// </summary>
+    public sealed class MessageSwipingEventArgs : MessageSwipeEventArgs
+    {
+        #region Private Memebers
+
+        /// <summary>
+        /// handled is never assigned in this class, so Handled always reads false as shown.
+        /// </summary>
+        double swipeOffSet;
+        bool handled;
+        #endregion
+
+        #region Ctor
+        /// <summary>
+        /// Initializes a new instance of <see cref="MessageSwipingEventArgs"/>.
+        /// </summary>
+        /// <param name="message">Value to assign to <see cref="MessageSwipeEventArgs.Message"/>.</param>
+        /// <param name="swipeDirection">Value to assign to <see cref="MessageSwipeEventArgs.SwipeDirection"/>.</param>
+        public MessageSwipingEventArgs(IMessage message, SwipeDirection swipeDirection) : base(message, swipeDirection)
+        {
+        }
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Gets the offset value of swiped message.
+        /// </summary>
+        internal double SwipeOffSet { set => swipeOffSet = value; }
+
+        /// <summary>
+        /// Gets whether the event has been handled.
+        /// </summary>
+        public bool Handled => handled;
+        #endregion
+    }
+}

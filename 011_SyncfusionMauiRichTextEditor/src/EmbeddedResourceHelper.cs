@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Microsoft.Maui.Controls;
+
+namespace Syncfusion.Maui.RichTextEditor
+{
+    /// <summary>
+    /// Provides methods to retrieve embedded resources such as fonts for the RichTextEditor control.
+    /// </summary>
+    internal static class EmbeddedResourceHelper
+    {
+        #region Methods
+
+        /// <summary>
+        /// Returns the current MAUI app assembly.
+        /// </summary>
+        /// <returns>The current MAUI Appliction's Assembly.</returns>
+        private static Assembly GetMauiAppAssembly()
+        {
+            // Find the concrete App type in any loaded assembly
+            var appType = AppDomain.CurrentDomain.GetAssemblies()
+                .SelectMany(s => s.DefinedTypes)
+                .FirstOrDefault(t => t.Name == "App" && t.BaseType == typeof(Application));
+
+            // The search only matches a type named exactly "App" whose direct base is Application,
+            // so an App that derives through an intermediate class is not found.
+            var assembly = appType?.Assembly;
+            if (assembly == null)
+            {
+                // This throws instead of returning null, so GetFontStream propagates the exception
+                // when no App type is loaded.
+                throw new Exception("Unable to find the Maui App type. This is required to load embedded resources.");
+            }
+
+            return assembly;
+        }
+
+        /// <summary>
+        /// Gets the font stream for the specified font family name.
+        /// </summary>
+        /// <param name="fontFamilyName"> The name of the font file.</param>
+        /// <returns> Stream of the font file embedded in the assembly.</returns>
+        internal static Stream GetFontStream(string fontFamilyName)
+        {
+            Assembly assembly = GetMauiAppAssembly();
+            if (assembly != null)
+            {
+                // The match is a case-insensitive suffix, so the first resource ending with the
+                // file name wins if several share it.
+                string fontParticularResource = assembly.GetManifestResourceNames().FirstOrDefault(name => name.EndsWith(fontFamilyName, StringComparison.OrdinalIgnoreCase));
+                if (fontParticularResource == null)
+                {
+                    // When the app does not embed the font, the control's own assembly is used
+                    // with its fixed resource prefix.
+                    assembly = Assembly.GetExecutingAssembly();
+                    fontParticularResource = "Syncfusion.Maui.RichTextEditor.Resources.Fonts." + fontFamilyName;
+                }
+                if (fontParticularResource != null && assembly != null)
+                {
+                    // GetManifestResourceStream returns null when no resource has that name, so
+                    // callers must handle a null stream.
+                    return assembly.GetManifestResourceStream(fontParticularResource);
+                }
+            }
+            return null;
+        }
+        #endregion
+    }
+}
