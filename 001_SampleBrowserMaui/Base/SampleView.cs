@@ -1,0 +1,59 @@
+namespace SampleBrowser.Maui.Base
+{
+    /// <summary>
+    /// The base of every sample: a view that the browser hosts on a sample page, with an optional
+    /// options panel, and that is told when its page is shown and left.
+    /// </summary>
+    public class SampleView : ContentView
+    {
+        /// <summary>
+        /// Identifies the <see cref="OptionView"/> bindable property.
+        /// </summary>
+        public static readonly BindableProperty OptionViewProperty =
+            BindableProperty.Create(nameof(OptionView), typeof(View), typeof(SampleView), null);
+
+        /// <summary>
+        /// Identifies the <see cref="PropertyView"/> bindable property.
+        /// </summary>
+        public static readonly BindableProperty PropertyViewProperty =
+            BindableProperty.Create(nameof(PropertyView), typeof(View), typeof(SampleView), null);
+
+        /// <summary>
+        /// Gets or sets the sample's options panel, which the sample page shows beside the sample.
+        /// </summary>
+        public View OptionView
+        {
+            get => (View)GetValue(OptionViewProperty);
+            set => SetValue(OptionViewProperty, value);
+        }
+
+        /// <summary>
+        /// Gets or sets the sample's property panel, which the sample page shows beside the sample.
+        /// </summary>
+        public View PropertyView
+        {
+            get => (View)GetValue(PropertyViewProperty);
+            set => SetValue(PropertyViewProperty, value);
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether the sample is shown as a small card rather than on its
+        /// own page. The browser shows every sample on its own page.
+        /// </summary>
+        public bool IsCardView { get; internal set; }
+
+        /// <summary>
+        /// Called by the browser when the sample's page is shown.
+        /// </summary>
+        public virtual void OnAppearing()
+        {
+        }
+
+        /// <summary>
+        /// Called by the browser when the sample's page is left.
+        /// </summary>
+        public virtual void OnDisappearing()
+        {
+        }
+    }
+}

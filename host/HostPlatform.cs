@@ -1,0 +1,77 @@
+// Stand-in for the device platform: it starts the app as a platform would (dispatcher, app,
+// window) and delivers the user's taps to the browser's pages. Nothing is rendered.
+namespace SampleBrowser.Maui.Host
+{
+    /// <summary>
+    /// Thrown when a control or sample that is asked for does not exist.
+    /// </summary>
+    public sealed class UnknownNameException : Exception
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="UnknownNameException"/> class.
+        /// </summary>
+        /// <param name="kind">What was asked for: a control or a sample.</param>
+        /// <param name="name">The name asked for.</param>
+        /// <param name="existing">The names that exist.</param>
+        public UnknownNameException(string kind, string name, IEnumerable<string> existing)
+            : base($"No {kind} named '{name}'. The {kind}s are:{Environment.NewLine}  " + string.Join(Environment.NewLine + "  ", existing))
+        {
+        }
+    }
+
+    /// <summary>
+    /// Starts the app and drives its browser.
+    /// </summary>
+    public static class HostPlatform
+    {
+        /// <summary>
+        /// Starts the app as the platform does: sets the dispatcher, builds the app through
+        /// <see cref="MauiProgram"/>, and creates and activates its window.
+        /// </summary>
+        /// <returns>The app's window, showing the home page.</returns>
+        public static Window Start()
+        {
+            DispatcherProvider.SetCurrent(new HostDispatcherProvider());
+            var mauiApp = MauiProgram.CreateMauiApp();
+            var application = mauiApp.Services.GetRequiredService<IApplication>();
+            var window = (Window)application.CreateWindow(new ActivationState(new MauiContext(mauiApp.Services)));
+            ((IWindow)window).Created();
+            ((IWindow)window).Activated();
+            return window;
+        }
+
+        /// <summary>
+        /// Gets the page that the window shows now.
+        /// </summary>
+        /// <param name="window">The app's window.</param>
+        /// <returns>The current page.</returns>
+        public static Page CurrentPage(Window window)
+        {
+            return window.Page is NavigationPage navigation ? navigation.CurrentPage : window.Page!;
+        }
+
+        /// <summary>
+        /// Opens a control's page, and then a sample's, by tapping their entries in the browser.
+        /// </summary>
+        /// <param name="window">The app's window.</param>
+        /// <param name="names">The control's name, and the sample's if one is to be opened.</param>
+        /// <returns>The page that is shown at the end.</returns>
+        /// <exception cref="UnknownNameException">A name is not among the entries.</exception>
+        public static Page Open(Window window, params string[] names)
+        {
+            for (var level = 0; level < names.Length; level++)
+            {
+                var entries = CurrentPage(window).GetVisualTreeDescendants().OfType<Button>().ToList();
+                var entry = entries.FirstOrDefault(button => string.Equals(button.Text, names[level], StringComparison.OrdinalIgnoreCase));
+                if (entry == null)
+                {
+                    throw new UnknownNameException(level == 0 ? "control" : "sample", names[level], entries.Select(button => button.Text));
+                }
+
+                ((IButtonController)entry).SendClicked();
+            }
+
+            return CurrentPage(window);
+        }
+    }
+}
