@@ -1,0 +1,145 @@
+// Stand-in for Syncfusion.Maui.Core's text input layout: it hosts an input view with a hint and
+// keeps its settings; its text is the hosted input's text. Nothing is drawn.
+namespace Syncfusion.Maui.Core
+{
+    /// <summary>
+    /// How the input's container is drawn.
+    /// </summary>
+    public enum ContainerType
+    {
+        /// <summary>A filled box.</summary>
+        Filled,
+
+        /// <summary>An outline.</summary>
+        Outlined,
+
+        /// <summary>No container.</summary>
+        None,
+    }
+
+    /// <summary>
+    /// The font and colour of a label that a control draws.
+    /// </summary>
+    public class LabelStyle : Element
+    {
+        /// <summary>Identifies the <see cref="TextColor"/> bindable property.</summary>
+        public static readonly BindableProperty TextColorProperty =
+            BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(LabelStyle), null);
+
+        /// <summary>Identifies the <see cref="FontSize"/> bindable property.</summary>
+        public static readonly BindableProperty FontSizeProperty =
+            BindableProperty.Create(nameof(FontSize), typeof(double), typeof(LabelStyle), -1d);
+
+        /// <summary>Identifies the <see cref="FontFamily"/> bindable property.</summary>
+        public static readonly BindableProperty FontFamilyProperty =
+            BindableProperty.Create(nameof(FontFamily), typeof(string), typeof(LabelStyle), null);
+
+        /// <summary>Identifies the <see cref="FontAttributes"/> bindable property.</summary>
+        public static readonly BindableProperty FontAttributesProperty =
+            BindableProperty.Create(nameof(FontAttributes), typeof(FontAttributes), typeof(LabelStyle), FontAttributes.None);
+
+        /// <summary>Gets or sets the text colour.</summary>
+        public Color TextColor
+        {
+            get => (Color)this.GetValue(TextColorProperty);
+            set => this.SetValue(TextColorProperty, value);
+        }
+
+        /// <summary>Gets or sets the font size; -1 is the control's default.</summary>
+        public double FontSize
+        {
+            get => (double)this.GetValue(FontSizeProperty);
+            set => this.SetValue(FontSizeProperty, value);
+        }
+
+        /// <summary>Gets or sets the font family.</summary>
+        public string FontFamily
+        {
+            get => (string)this.GetValue(FontFamilyProperty);
+            set => this.SetValue(FontFamilyProperty, value);
+        }
+
+        /// <summary>Gets or sets the font attributes.</summary>
+        public FontAttributes FontAttributes
+        {
+            get => (FontAttributes)this.GetValue(FontAttributesProperty);
+            set => this.SetValue(FontAttributesProperty, value);
+        }
+    }
+
+    /// <summary>
+    /// A layout that hosts an input view with a floating hint and assistive labels.
+    /// </summary>
+    [ContentProperty(nameof(Content))]
+    public class SfTextInputLayout : SfContentView
+    {
+        /// <summary>Identifies the <see cref="Hint"/> bindable property.</summary>
+        public static readonly BindableProperty HintProperty =
+            BindableProperty.Create(nameof(Hint), typeof(string), typeof(SfTextInputLayout), string.Empty);
+
+        /// <summary>Identifies the <see cref="ContainerType"/> bindable property.</summary>
+        public static readonly BindableProperty ContainerTypeProperty =
+            BindableProperty.Create(nameof(ContainerType), typeof(ContainerType), typeof(SfTextInputLayout), ContainerType.Filled);
+
+        /// <summary>Identifies the <see cref="InputViewPadding"/> bindable property.</summary>
+        public static readonly BindableProperty InputViewPaddingProperty =
+            BindableProperty.Create(nameof(InputViewPadding), typeof(Thickness), typeof(SfTextInputLayout), new Thickness(-1));
+
+        /// <summary>Identifies the <see cref="IsHintAlwaysFloated"/> bindable property.</summary>
+        public static readonly BindableProperty IsHintAlwaysFloatedProperty =
+            BindableProperty.Create(nameof(IsHintAlwaysFloated), typeof(bool), typeof(SfTextInputLayout), false);
+
+        /// <summary>Identifies the <see cref="ReserveSpaceForAssistiveLabels"/> bindable property.</summary>
+        public static readonly BindableProperty ReserveSpaceForAssistiveLabelsProperty =
+            BindableProperty.Create(nameof(ReserveSpaceForAssistiveLabels), typeof(bool), typeof(SfTextInputLayout), true);
+
+        /// <summary>Identifies the <see cref="HintLabelStyle"/> bindable property.</summary>
+        public static readonly BindableProperty HintLabelStyleProperty =
+            BindableProperty.Create(nameof(HintLabelStyle), typeof(LabelStyle), typeof(SfTextInputLayout), null, defaultValueCreator: bindable => new LabelStyle());
+
+        /// <summary>Gets or sets the hint shown over the input.</summary>
+        public string Hint
+        {
+            get => (string)this.GetValue(HintProperty);
+            set => this.SetValue(HintProperty, value);
+        }
+
+        /// <summary>Gets or sets how the container is drawn.</summary>
+        public ContainerType ContainerType
+        {
+            get => (ContainerType)this.GetValue(ContainerTypeProperty);
+            set => this.SetValue(ContainerTypeProperty, value);
+        }
+
+        /// <summary>Gets or sets the padding around the input view.</summary>
+        public Thickness InputViewPadding
+        {
+            get => (Thickness)this.GetValue(InputViewPaddingProperty);
+            set => this.SetValue(InputViewPaddingProperty, value);
+        }
+
+        /// <summary>Gets or sets a value indicating whether the hint always floats above the input.</summary>
+        public bool IsHintAlwaysFloated
+        {
+            get => (bool)this.GetValue(IsHintAlwaysFloatedProperty);
+            set => this.SetValue(IsHintAlwaysFloatedProperty, value);
+        }
+
+        /// <summary>Gets or sets a value indicating whether space is kept for the helper and error texts.</summary>
+        public bool ReserveSpaceForAssistiveLabels
+        {
+            get => (bool)this.GetValue(ReserveSpaceForAssistiveLabelsProperty);
+            set => this.SetValue(ReserveSpaceForAssistiveLabelsProperty, value);
+        }
+
+        /// <summary>Gets or sets the hint's font and colour.</summary>
+        public LabelStyle HintLabelStyle
+        {
+            get => (LabelStyle)this.GetValue(HintLabelStyleProperty);
+            set => this.SetValue(HintLabelStyleProperty, value);
+        }
+
+        /// <summary>Gets the hosted input's text.</summary>
+        public string? Text => (this.Content as ITextInput)?.Text;
+    }
+}
