@@ -32,6 +32,7 @@ namespace SampleBrowser.Maui.Host
         public static Window Start()
         {
             DispatcherProvider.SetCurrent(new HostDispatcherProvider());
+            DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new HostFontNamedSizeService());
             var mauiApp = MauiProgram.CreateMauiApp();
             var application = mauiApp.Services.GetRequiredService<IApplication>();
             var window = (Window)application.CreateWindow(new ActivationState(new MauiContext(mauiApp.Services)));

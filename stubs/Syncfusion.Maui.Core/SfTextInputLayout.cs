@@ -1,5 +1,6 @@
 // Stand-in for Syncfusion.Maui.Core's text input layout: it hosts an input view with a hint and
 // keeps its settings; its text is the hosted input's text. Nothing is drawn.
+// It also keeps the helper and error texts shown below the input and a leading view beside it.
 namespace Syncfusion.Maui.Core
 {
     /// <summary>
@@ -97,6 +98,22 @@ namespace Syncfusion.Maui.Core
         public static readonly BindableProperty HintLabelStyleProperty =
             BindableProperty.Create(nameof(HintLabelStyle), typeof(LabelStyle), typeof(SfTextInputLayout), null, defaultValueCreator: bindable => new LabelStyle());
 
+        /// <summary>Identifies the <see cref="HelperText"/> bindable property.</summary>
+        public static readonly BindableProperty HelperTextProperty =
+            BindableProperty.Create(nameof(HelperText), typeof(string), typeof(SfTextInputLayout), null);
+
+        /// <summary>Identifies the <see cref="ErrorText"/> bindable property.</summary>
+        public static readonly BindableProperty ErrorTextProperty =
+            BindableProperty.Create(nameof(ErrorText), typeof(string), typeof(SfTextInputLayout), null);
+
+        /// <summary>Identifies the <see cref="HasError"/> bindable property.</summary>
+        public static readonly BindableProperty HasErrorProperty =
+            BindableProperty.Create(nameof(HasError), typeof(bool), typeof(SfTextInputLayout), false);
+
+        /// <summary>Identifies the <see cref="LeadingView"/> bindable property.</summary>
+        public static readonly BindableProperty LeadingViewProperty =
+            BindableProperty.Create(nameof(LeadingView), typeof(View), typeof(SfTextInputLayout), null, propertyChanged: OnLeadingViewChanged);
+
         /// <summary>Gets or sets the hint shown over the input.</summary>
         public string Hint
         {
@@ -139,7 +156,49 @@ namespace Syncfusion.Maui.Core
             set => this.SetValue(HintLabelStyleProperty, value);
         }
 
+        /// <summary>Gets or sets the text shown below the input while it has no error.</summary>
+        public string? HelperText
+        {
+            get => (string?)this.GetValue(HelperTextProperty);
+            set => this.SetValue(HelperTextProperty, value);
+        }
+
+        /// <summary>Gets or sets the text shown below the input while it has an error.</summary>
+        public string? ErrorText
+        {
+            get => (string?)this.GetValue(ErrorTextProperty);
+            set => this.SetValue(ErrorTextProperty, value);
+        }
+
+        /// <summary>Gets or sets a value indicating whether the input has an error.</summary>
+        public bool HasError
+        {
+            get => (bool)this.GetValue(HasErrorProperty);
+            set => this.SetValue(HasErrorProperty, value);
+        }
+
+        /// <summary>Gets or sets the view shown before the input, such as an icon.</summary>
+        public View? LeadingView
+        {
+            get => (View?)this.GetValue(LeadingViewProperty);
+            set => this.SetValue(LeadingViewProperty, value);
+        }
+
         /// <summary>Gets the hosted input's text.</summary>
         public string? Text => (this.Content as ITextInput)?.Text;
+
+        private static void OnLeadingViewChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var layout = (SfTextInputLayout)bindable;
+            if (oldValue is View oldView)
+            {
+                layout.Remove(oldView);
+            }
+
+            if (newValue is View newView)
+            {
+                layout.Add(newView);
+            }
+        }
     }
 }

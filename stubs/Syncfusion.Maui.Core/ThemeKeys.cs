@@ -17,6 +17,7 @@ namespace Syncfusion.Maui.Themes
             ThemeKey.Color("SfDataFormNormalBackground", "#FFFFFF", "#1C1B1F"),
             ThemeKey.Color("SfDataFormNormalEditorBackground", "#FFFFFF", "#1C1B1F"),
             ThemeKey.Color("SfDataFormNormalEditorStroke", "#79747E", "#938F99"),
+            ThemeKey.Color("SfDataFormDisabledEditorStroke", "#1F1C1B1F", "#1FE6E1E5"),
             ThemeKey.Color("SfDataFormFocusedEditorStroke", "#6750A4", "#D0BCFF"),
             ThemeKey.Color("SfDataFormNormalEditorTextColor", "#1C1B1F", "#E6E1E5"),
         };

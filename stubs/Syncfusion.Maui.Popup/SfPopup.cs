@@ -1,0 +1,85 @@
+// Stand-in for Syncfusion.Maui.Popup: a popup. It keeps its header, footer and style settings;
+// showing it builds its content from its content template and marks it open. Nothing is drawn.
+namespace Syncfusion.Maui.Popup
+{
+    /// <summary>
+    /// A view shown over the page, with an optional header and footer.
+    /// </summary>
+    public class SfPopup : ContentView
+    {
+        /// <summary>Identifies the <see cref="IsOpen"/> bindable property.</summary>
+        public static readonly BindableProperty IsOpenProperty =
+            BindableProperty.Create(nameof(IsOpen), typeof(bool), typeof(SfPopup), false, BindingMode.TwoWay);
+
+        /// <summary>Identifies the <see cref="ContentTemplate"/> bindable property.</summary>
+        public static readonly BindableProperty ContentTemplateProperty =
+            BindableProperty.Create(nameof(ContentTemplate), typeof(DataTemplate), typeof(SfPopup), null);
+
+        /// <summary>Identifies the <see cref="ShowHeader"/> bindable property.</summary>
+        public static readonly BindableProperty ShowHeaderProperty =
+            BindableProperty.Create(nameof(ShowHeader), typeof(bool), typeof(SfPopup), true);
+
+        /// <summary>Identifies the <see cref="ShowFooter"/> bindable property.</summary>
+        public static readonly BindableProperty ShowFooterProperty =
+            BindableProperty.Create(nameof(ShowFooter), typeof(bool), typeof(SfPopup), false);
+
+        /// <summary>Identifies the <see cref="FooterHeight"/> bindable property.</summary>
+        public static readonly BindableProperty FooterHeightProperty =
+            BindableProperty.Create(nameof(FooterHeight), typeof(double), typeof(SfPopup), 88d);
+
+        /// <summary>Identifies the <see cref="PopupStyle"/> bindable property.</summary>
+        public static readonly BindableProperty PopupStyleProperty =
+            BindableProperty.Create(nameof(PopupStyle), typeof(PopupStyle), typeof(SfPopup), null, defaultValueCreator: bindable => new PopupStyle());
+
+        /// <summary>Gets or sets a value indicating whether the popup is shown.</summary>
+        public bool IsOpen
+        {
+            get => (bool)this.GetValue(IsOpenProperty);
+            set => this.SetValue(IsOpenProperty, value);
+        }
+
+        /// <summary>Gets or sets the template of the popup's content.</summary>
+        public DataTemplate? ContentTemplate
+        {
+            get => (DataTemplate?)this.GetValue(ContentTemplateProperty);
+            set => this.SetValue(ContentTemplateProperty, value);
+        }
+
+        /// <summary>Gets or sets a value indicating whether the header is shown.</summary>
+        public bool ShowHeader
+        {
+            get => (bool)this.GetValue(ShowHeaderProperty);
+            set => this.SetValue(ShowHeaderProperty, value);
+        }
+
+        /// <summary>Gets or sets a value indicating whether the footer is shown.</summary>
+        public bool ShowFooter
+        {
+            get => (bool)this.GetValue(ShowFooterProperty);
+            set => this.SetValue(ShowFooterProperty, value);
+        }
+
+        /// <summary>Gets or sets the footer's height.</summary>
+        public double FooterHeight
+        {
+            get => (double)this.GetValue(FooterHeightProperty);
+            set => this.SetValue(FooterHeightProperty, value);
+        }
+
+        /// <summary>Gets or sets the popup's look.</summary>
+        public PopupStyle PopupStyle
+        {
+            get => (PopupStyle)this.GetValue(PopupStyleProperty);
+            set => this.SetValue(PopupStyleProperty, value);
+        }
+
+        /// <summary>
+        /// Shows the popup with content built from the current content template.
+        /// </summary>
+        public void Show()
+        {
+            this.Content = this.ContentTemplate?.CreateContent() as View;
+            this.IsOpen = true;
+        }
+    }
+}
