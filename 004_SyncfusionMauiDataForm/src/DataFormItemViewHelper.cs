@@ -129,9 +129,9 @@ namespace Syncfusion.Maui.DataForm
                     !item.DataFormInfo.IsAppliedTheme && (item.EditorType == DataFormEditorType.Date || item.EditorType == DataFormEditorType.Time))
                 {
                     canvas.FillColor = Colors.White;
-                    canvas.FillRoundedRectangle(editorBounds, 5);
+                    canvas.FillRoundedRectangle(editorBounds, 5d);
                 }
-                canvas.DrawRoundedRectangle(editorBounds, 5);
+                canvas.DrawRoundedRectangle(editorBounds, 5d);
             }
 
             canvas.RestoreState();
