@@ -1,7 +1,6 @@
 using SampleBrowser.Maui.Base;
 using Syncfusion.Maui.DataForm;
 using Syncfusion.Maui.Popup;
-using Syncfusion.Maui.Toolkit.SegmentedControl;
 
 namespace SampleBrowser.Maui.DataForm.SfDataForm
 {
