@@ -667,7 +667,7 @@ namespace Syncfusion.Maui.Kanban
         /// </summary>
         private async void HandleCardDragDrop(NotifyCollectionChangedEventArgs e)
         {
-            await MainThread.InvokeOnMainThreadAsync(() =>
+            await Dispatcher.DispatchAsync(() =>
             {
                 try
                 {

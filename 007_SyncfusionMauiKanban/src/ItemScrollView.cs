@@ -1,5 +1,3 @@
-using Syncfusion.Maui.ScrollView;
-
 namespace Syncfusion.Maui.Kanban
 {
     /// <summary>
@@ -158,7 +156,7 @@ namespace Syncfusion.Maui.Kanban
         internal void ClearCardItemViews()
         {
             // With no children there is no attached layout to clear, so the call is skipped.
-            if (CardItemLayout == null || Children == null || Children.Count == 0)
+            if (CardItemLayout == null || ((IVisualTreeElement)this).GetVisualChildren().Count == 0)
             {
                 return;
             }
@@ -309,7 +307,7 @@ namespace Syncfusion.Maui.Kanban
                 };
 
                 // When PageView is scrolled to new page, the children of view gets cleared.
-                if (!Children.Contains(placeholderView))
+                if (!((IVisualTreeElement)this).GetVisualChildren().Contains(placeholderView))
                 {
                     // Showing the placeholder replaces the card layout as Content;
                     // UpdateItemScrollableContentView puts the layout back.
@@ -330,14 +328,14 @@ namespace Syncfusion.Maui.Kanban
         /// </summary>
         internal void UpdateCardItemViews()
         {
-            if (Children == null || Children.Count == 0)
+            if (((IVisualTreeElement)this).GetVisualChildren().Count == 0)
             {
                 return;
             }
 
             // Only CardItemLayout children are refreshed; when the placeholder is the content,
             // nothing is refreshed.
-            foreach (var child in Children)
+            foreach (var child in ((IVisualTreeElement)this).GetVisualChildren())
             {
                 if (child is CardItemLayout cardLayout)
                 {
@@ -406,7 +404,7 @@ namespace Syncfusion.Maui.Kanban
         {
             // Content is reassigned only when the card layout is not already a child, so the
             // layout is not re-attached needlessly.
-            if (Children.Contains(this.CardItemLayout))
+            if (((IVisualTreeElement)this).GetVisualChildren().Contains(this.CardItemLayout))
             {
                 return;
             }

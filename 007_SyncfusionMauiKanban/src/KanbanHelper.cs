@@ -85,6 +85,7 @@ namespace Syncfusion.Maui.Kanban
                 newView.Parent = kanban;
         }
 
+#if IOS || MACCATALYST
         internal static void RemoveDefaultDragShadow(DragStartingEventArgs e)
         {
             Func<UIKit.UIDragPreview> previewProvider = () =>
@@ -98,6 +99,7 @@ namespace Syncfusion.Maui.Kanban
                 return false;
             });
         }
+#endif
 
         internal static string TruncateText(string text, float measuredTextWidth, float actualWidth)
         {

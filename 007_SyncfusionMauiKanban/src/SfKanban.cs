@@ -1064,7 +1064,7 @@ namespace Syncfusion.Maui.Kanban
                 HorizontalScrollBarVisibility = ScrollBarVisibility.Default,
                 HorizontalOptions = LayoutOptions.Start
             };
-            grid.Parent = this;
+            this.AddLogicalChild(grid);
             this.KanbanColumnLayout = new KanbanColumnLayout(this);
             dragAndDropController = new DragAndDropController(this);
             this.KanbanColumnLayout.HorizontalOptions = LayoutOptions.Start;

@@ -2,6 +2,7 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Graphics;
 using SampleBrowser.Maui.Base;
+using Path = Microsoft.Maui.Controls.Shapes.Path;
 
 namespace SampleBrowser.Maui.Kanban.SfKanban
 {

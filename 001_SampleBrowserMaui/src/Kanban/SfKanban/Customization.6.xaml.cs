@@ -1,5 +1,4 @@
 using Syncfusion.Maui.Kanban;
-using Syncfusion.Maui.Toolkit.BottomSheet;
 using System.Runtime.CompilerServices;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;

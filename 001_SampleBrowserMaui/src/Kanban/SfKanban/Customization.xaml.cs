@@ -4,7 +4,6 @@ using Syncfusion.Maui.Kanban;
 using Syncfusion.Maui.Kanban.Internals;
 using SampleBrowser.Maui.Base;
 using KanbanModel = Syncfusion.Maui.Kanban.Internals;
-using Syncfusion.Maui.Inputs;
 
 namespace SampleBrowser.Maui.Kanban.SfKanban
 {
