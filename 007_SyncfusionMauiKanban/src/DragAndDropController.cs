@@ -184,7 +184,8 @@ namespace Syncfusion.Maui.Kanban.Internal
             isDropped = true;
             e.Handled = true;
             var model = KanbanHelper.GetActualKanbanModel(draggedCard.CardDetails);
-            var category = GetCategory(model, column, sender is KanbanPlaceholderView placeholder ? placeholder.GetCategory(e.GetPosition(placeholder) ?? default) : null);
+            var current = KanbanHelper.GetActualCardCategory(model, info.ColumnMappingPath ?? string.Empty);
+            var category = GetCategory(column, current, sender is KanbanPlaceholderView placeholder ? placeholder.GetCategory(e.GetPosition(placeholder) ?? default) : null);
             info.UpdateMultiCategoryPlaceholderView(column, false);
             var args = new KanbanDragEndEventArgs() { SourceColumn = sourceColumn!, SourceIndex = sourceIndex, Data = GetData(), TargetColumn = column, TargetIndex = targetIndex, TargetCategory = category };
             if (info.RaiseDragEndEvent(args))
@@ -205,7 +206,7 @@ namespace Syncfusion.Maui.Kanban.Internal
                 info.ResetCardItemView(draggedCard, column, column.ItemsCount);
             }
 
-            if (category != null && !Equals(category, KanbanHelper.GetActualCardCategory(model, info.ColumnMappingPath ?? string.Empty)))
+            if (category != null && !Equals(category, current))
             {
                 IsCategoryChanged = true;
                 SetCategory(model, category, info.ColumnMappingPath);
@@ -272,15 +273,14 @@ namespace Syncfusion.Maui.Kanban.Internal
         /// The chosen category; else the card's own where the column holds it; else the column's
         /// first.
         /// </summary>
-        private static object? GetCategory(KanbanModel model, KanbanColumn column, string? chosen)
+        private static object? GetCategory(KanbanColumn column, object? current, string? chosen)
         {
             if (!string.IsNullOrEmpty(chosen))
             {
                 return column.Categories.FirstOrDefault(category => category?.ToString() == chosen);
             }
 
-            var current = model.Data != null ? null : model.Category;
-            return column.Categories.Contains(current!) ? current : column.Categories.FirstOrDefault();
+            return current != null && column.Categories.Contains(current) ? current : column.Categories.FirstOrDefault();
         }
 
         private static void SetCategory(KanbanModel model, object category, string? columnMappingPath)
