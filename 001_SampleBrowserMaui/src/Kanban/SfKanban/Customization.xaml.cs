@@ -4,6 +4,7 @@ using Syncfusion.Maui.Kanban;
 using Syncfusion.Maui.Kanban.Internals;
 using SampleBrowser.Maui.Base;
 using KanbanModel = Syncfusion.Maui.Kanban.Internals;
+using Syncfusion.Maui.Inputs;
 
 namespace SampleBrowser.Maui.Kanban.SfKanban
 {
