@@ -26,7 +26,8 @@ namespace SampleBrowser.Maui.Host
     {
         /// <summary>
         /// Starts the app as the platform does: sets the dispatcher, builds the app through
-        /// <see cref="MauiProgram"/>, and creates and activates its window.
+        /// <see cref="MauiProgram"/>, and creates and activates its window, whose handler gives
+        /// its elements the app's services (animations run).
         /// </summary>
         /// <returns>The app's window, showing the home page.</returns>
         public static Window Start()
@@ -35,7 +36,9 @@ namespace SampleBrowser.Maui.Host
             DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new HostFontNamedSizeService());
             var mauiApp = MauiProgram.CreateMauiApp();
             var application = mauiApp.Services.GetRequiredService<IApplication>();
-            var window = (Window)application.CreateWindow(new ActivationState(new MauiContext(mauiApp.Services)));
+            var mauiContext = new MauiContext(mauiApp.Services);
+            var window = (Window)application.CreateWindow(new ActivationState(mauiContext));
+            window.Handler = new HostWindowHandler(mauiContext);
             ((IWindow)window).Created();
             ((IWindow)window).Activated();
             return window;
