@@ -53,6 +53,9 @@ namespace Syncfusion.Maui.Core
 
         /// <summary>The point given.</summary>
         TouchPoint,
+
+        /// <summary>The point where the view was last touched.</summary>
+        Touch,
     }
 
     /// <summary>
