@@ -266,7 +266,9 @@ namespace SampleBrowser.Maui.Tests
             menu.Opened += (sender, e) => done.TrySetResult();
             menu.Closed += (sender, e) => done.TrySetResult();
             menu.Navigated += (sender, e) => done.TrySetResult();
-            view.SendTap(point);
+            // The tap runs off the test's context, so the animations it starts go on on the
+            // animation ticker alone, as on the device's one UI thread.
+            await Task.Run(() => view.SendTap(point));
             await done.Task.WaitAsync(TimeSpan.FromSeconds(10));
             await Task.Delay(50);
             LayOut(menu);
