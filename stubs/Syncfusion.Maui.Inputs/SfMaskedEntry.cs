@@ -1,6 +1,6 @@
-// Stand-in for Syncfusion.Maui.Inputs: a masked entry. It keeps its mask, keyboard and value; a value
-// typed or set is fitted to the mask (digits, letters and literals in place, unfilled places shown by
-// the prompt character). Nothing is drawn.
+// Stand-in for Syncfusion.Maui.Inputs: a masked entry. It keeps its mask, keyboard, placeholder and
+// value; a value typed or set is fitted to the mask (digits, letters and literals in place, unfilled
+// places shown by the prompt character) and raises ValueChanged. Nothing is drawn.
 using System.Text;
 
 namespace Syncfusion.Maui.Inputs
@@ -16,13 +16,30 @@ namespace Syncfusion.Maui.Inputs
 
         /// <summary>Identifies the <see cref="Value"/> bindable property.</summary>
         public static readonly BindableProperty ValueProperty =
-            BindableProperty.Create(nameof(Value), typeof(object), typeof(SfMaskedEntry), null, BindingMode.TwoWay, coerceValue: (bindable, value) => ((SfMaskedEntry)bindable).ApplyMask(value));
+            BindableProperty.Create(nameof(Value), typeof(object), typeof(SfMaskedEntry), null, BindingMode.TwoWay, propertyChanged: OnValueChanged, coerceValue: (bindable, value) => ((SfMaskedEntry)bindable).ApplyMask(value));
 
         /// <summary>Identifies the <see cref="Keyboard"/> bindable property.</summary>
         public static readonly BindableProperty KeyboardProperty =
             BindableProperty.Create(nameof(Keyboard), typeof(Keyboard), typeof(SfMaskedEntry), Keyboard.Default);
 
+        /// <summary>Identifies the <see cref="Placeholder"/> bindable property.</summary>
+        public static readonly BindableProperty PlaceholderProperty =
+            BindableProperty.Create(nameof(Placeholder), typeof(string), typeof(SfMaskedEntry), null);
+
+        /// <summary>Identifies the <see cref="ShowBorder"/> bindable property.</summary>
+        public static readonly BindableProperty ShowBorderProperty =
+            BindableProperty.Create(nameof(ShowBorder), typeof(bool), typeof(SfMaskedEntry), true);
+
+        /// <summary>Identifies the <see cref="ClearButtonVisibility"/> bindable property.</summary>
+        public static readonly BindableProperty ClearButtonVisibilityProperty =
+            BindableProperty.Create(nameof(ClearButtonVisibility), typeof(ClearButtonVisibility), typeof(SfMaskedEntry), ClearButtonVisibility.WhileEditing);
+
         private const char PromptChar = '_';
+
+        /// <summary>
+        /// Occurs when the value changes.
+        /// </summary>
+        public event EventHandler<MaskedEntryValueChangedEventArgs>? ValueChanged;
 
         /// <summary>
         /// Gets or sets the mask: 0, 9 and # take a digit, L and ? a letter, A and a a letter or
@@ -44,6 +61,27 @@ namespace Syncfusion.Maui.Inputs
             set => this.SetValue(ValueProperty, value);
         }
 
+        /// <summary>Gets or sets the text shown while there is no value.</summary>
+        public string Placeholder
+        {
+            get => (string)this.GetValue(PlaceholderProperty);
+            set => this.SetValue(PlaceholderProperty, value);
+        }
+
+        /// <summary>Gets or sets a value indicating whether the entry has a border.</summary>
+        public bool ShowBorder
+        {
+            get => (bool)this.GetValue(ShowBorderProperty);
+            set => this.SetValue(ShowBorderProperty, value);
+        }
+
+        /// <summary>Gets or sets when the clear button shows.</summary>
+        public ClearButtonVisibility ClearButtonVisibility
+        {
+            get => (ClearButtonVisibility)this.GetValue(ClearButtonVisibilityProperty);
+            set => this.SetValue(ClearButtonVisibilityProperty, value);
+        }
+
         /// <summary>Gets or sets the keyboard used to type the value.</summary>
         public Keyboard Keyboard
         {
@@ -54,6 +92,12 @@ namespace Syncfusion.Maui.Inputs
         private static void OnMaskChanged(BindableObject bindable, object oldValue, object newValue)
         {
             bindable.CoerceValue(ValueProperty);
+        }
+
+        private static void OnValueChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var view = (SfMaskedEntry)bindable;
+            view.ValueChanged?.Invoke(view, new MaskedEntryValueChangedEventArgs(newValue, oldValue));
         }
 
         private object? ApplyMask(object? value)
@@ -113,5 +157,28 @@ namespace Syncfusion.Maui.Inputs
 
             return filled ? result.ToString() : null;
         }
+    }
+
+    /// <summary>
+    /// Tells how an entry's value changed.
+    /// </summary>
+    public class MaskedEntryValueChangedEventArgs : EventArgs
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="MaskedEntryValueChangedEventArgs"/> class.
+        /// </summary>
+        /// <param name="newValue">The new value.</param>
+        /// <param name="oldValue">The value before.</param>
+        public MaskedEntryValueChangedEventArgs(object? newValue, object? oldValue)
+        {
+            this.NewValue = newValue;
+            this.OldValue = oldValue;
+        }
+
+        /// <summary>Gets the new value.</summary>
+        public object? NewValue { get; }
+
+        /// <summary>Gets the value before.</summary>
+        public object? OldValue { get; }
     }
 }

@@ -1,6 +1,5 @@
 using SampleBrowser.Maui.Base;
 using Syncfusion.Maui.DataGrid;
-using Syncfusion.Maui.Primitives;
 using System.ComponentModel;
 using System.Globalization;
 

@@ -1,7 +1,6 @@
 using Syncfusion.Maui.Inputs;
 using Syncfusion.Maui.DataGrid;
 using SampleBrowser.Maui.Base;
-using SampleBrowser.Maui.Base.Controls;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
