@@ -1088,7 +1088,7 @@ namespace Syncfusion.Maui.DataGrid.Exporting
             if (RowExporting != null)
             {
                 //cell row value
-                var exportingEventArgs = new DataGridRowExcelExportingEventArgs(rowArea, exportOption.Sheet, (summaryRecordEntry.SummaryRow as DataGridTableSummaryRow).Position == SummaryRowPosition.Top ? ExportRowType.TableTopSummaryRow : ExportRowType.TableBottomSummaryRow);
+                var exportingEventArgs = new DataGridRowExcelExportingEventArgs(rowArea, exportOption.Sheet, (summaryRecordEntry.SummaryRow as DataGridTableSummaryRow).Position == SummaryRowPosition.Top ? ExportRowType.TopTableSummaryRow : ExportRowType.BottomTableSummaryRow);
                 RowExporting(dataGrid, exportingEventArgs);
             }
             IRange summaryCellArea;
