@@ -135,7 +135,8 @@ namespace Syncfusion.Maui.DataGrid.Exporting
             // unbound rows, groups or records, bottom unbound rows, bottom table summaries,
             // fixed-bottom unbound rows.
             this.ExportUnboundRowsToPdf(dataGrid, pdfGrid, exportOption, DataGridUnboundRowPosition.Top, false);
-            this.ExportTableSummariesToPdf(dataGrid, collectionView, pdfGrid, exportOption, SummaryRowPosition.Top);
+            exportOption.TableSummaryPosition = SummaryRowPosition.Top;
+            this.ExportTableSummariesToPdf(dataGrid, collectionView, pdfGrid, exportOption);
             this.ExportUnboundRowsToPdf(dataGrid, pdfGrid, exportOption, DataGridUnboundRowPosition.Top, true);
             var pagedView = collectionView as PagedCollectionView;
             if (exportOption.CanExportGroups && collectionView.Groups != null && !(pagedView != null && exportOption.CanExportAllPages))
@@ -161,7 +162,8 @@ namespace Syncfusion.Maui.DataGrid.Exporting
             }
 
             this.ExportUnboundRowsToPdf(dataGrid, pdfGrid, exportOption, DataGridUnboundRowPosition.Bottom, false);
-            this.ExportTableSummariesToPdf(dataGrid, collectionView, pdfGrid, exportOption, SummaryRowPosition.Bottom);
+            exportOption.TableSummaryPosition = SummaryRowPosition.Bottom;
+            this.ExportTableSummariesToPdf(dataGrid, collectionView, pdfGrid, exportOption);
             this.ExportUnboundRowsToPdf(dataGrid, pdfGrid, exportOption, DataGridUnboundRowPosition.Bottom, true);
             return pdfGrid;
         }
@@ -327,8 +329,9 @@ namespace Syncfusion.Maui.DataGrid.Exporting
             }
         }
 
-        private void ExportTableSummariesToPdf(SfDataGrid dataGrid, ICollectionViewAdv view, PdfGrid pdfGrid, DataGridPdfExportingOption exportOption, SummaryRowPosition position)
+        private void ExportTableSummariesToPdf(SfDataGrid dataGrid, ICollectionViewAdv view, PdfGrid pdfGrid, DataGridPdfExportingOption exportOption)
         {
+            var position = exportOption.TableSummaryPosition;
             if (!exportOption.CanExportTableSummary)
             {
                 return;
