@@ -77,5 +77,20 @@ namespace SampleBrowser.Maui.Host
 
             return CurrentPage(window);
         }
+
+        /// <summary>
+        /// Delivers a single tap to a view as the platform does: each of its tap gesture
+        /// recognizers that takes one tap raises its event and runs its command.
+        /// </summary>
+        /// <param name="view">The view tapped.</param>
+        public static void Tap(View view)
+        {
+            // The recognizer's entry point for taps is kept for the platforms.
+            var sendTapped = typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!;
+            foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>().Where(tap => tap.NumberOfTapsRequired == 1).ToList())
+            {
+                sendTapped.Invoke(tap, sendTapped.GetParameters().Select((parameter, index) => index == 0 ? view : null).ToArray());
+            }
+        }
     }
 }

@@ -20,6 +20,8 @@ namespace SampleBrowser.Maui
             layout.Add(Sample, 0, 0);
             if ((Sample.OptionView ?? Sample.PropertyView) is View options)
             {
+                // The options are the sample's own: they bind to what the sample binds to.
+                options.SetBinding(BindingContextProperty, new Binding(nameof(BindingContext), source: Sample));
                 layout.Add(options, 0, 1);
             }
 
