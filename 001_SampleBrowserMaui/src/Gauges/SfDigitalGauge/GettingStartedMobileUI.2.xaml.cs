@@ -6,11 +6,8 @@ using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.DataForm;
 using Syncfusion.Maui.Gauges;
-using Syncfusion.Maui.Scheduler;
-using Syncfusion.Maui.Toolkit.NumericUpDown;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.Core.Internals;
-using Syncfusion.Maui.Toolkit.Internals;
 using System.ComponentModel.DataAnnotations;
 using SampleBrowser.Maui.Base;
 

@@ -1,9 +1,6 @@
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.Gauges;
 using Syncfusion.Maui.Inputs;
-using Syncfusion.Maui.ListView;
-using Syncfusion.Maui.Picker;
-using Syncfusion.Maui.ProgressBar;
 using SampleBrowser.Maui.Base;
 
 #if __MOBILE__
