@@ -1,6 +1,6 @@
 // Stand-in for Syncfusion.Maui.Buttons: a radio button. It keeps its text and checked state; a tap
-// that the host or a test delivers checks it, and its radio group then unchecks the others. Nothing
-// is drawn.
+// that the host or a test delivers checks it, and its radio group, and the other buttons of its
+// group key, then uncheck the others; it tells when its state changes. Nothing is drawn.
 using Syncfusion.Maui.Core.Internals;
 
 namespace Syncfusion.Maui.Buttons
@@ -18,6 +18,14 @@ namespace Syncfusion.Maui.Buttons
         public static readonly BindableProperty IsCheckedProperty =
             BindableProperty.Create(nameof(IsChecked), typeof(bool), typeof(SfRadioButton), false, BindingMode.TwoWay, propertyChanged: OnIsCheckedChanged);
 
+        /// <summary>Identifies the <see cref="GroupKey"/> bindable property.</summary>
+        public static readonly BindableProperty GroupKeyProperty =
+            BindableProperty.Create(nameof(GroupKey), typeof(SfRadioGroupKey), typeof(SfRadioButton), null, propertyChanged: OnGroupKeyChanged);
+
+        /// <summary>Identifies the <see cref="Padding"/> bindable property.</summary>
+        public static readonly BindableProperty PaddingProperty =
+            BindableProperty.Create(nameof(Padding), typeof(Thickness), typeof(SfRadioButton), Thickness.Zero);
+
         /// <summary>
         /// Initializes a new instance of the <see cref="SfRadioButton"/> class.
         /// </summary>
@@ -25,6 +33,11 @@ namespace Syncfusion.Maui.Buttons
         {
             this.AddGestureListener(this);
         }
+
+        /// <summary>
+        /// Occurs when the button is checked or unchecked.
+        /// </summary>
+        public event EventHandler<StateChangedEventArgs>? StateChanged;
 
         /// <summary>Gets or sets the text beside the button.</summary>
         public string Text
@@ -38,6 +51,20 @@ namespace Syncfusion.Maui.Buttons
         {
             get => (bool)this.GetValue(IsCheckedProperty);
             set => this.SetValue(IsCheckedProperty, value);
+        }
+
+        /// <summary>Gets or sets the key that groups the button with buttons anywhere on the page.</summary>
+        public SfRadioGroupKey? GroupKey
+        {
+            get => (SfRadioGroupKey?)this.GetValue(GroupKeyProperty);
+            set => this.SetValue(GroupKeyProperty, value);
+        }
+
+        /// <summary>Gets or sets the space around the button's content.</summary>
+        public Thickness Padding
+        {
+            get => (Thickness)this.GetValue(PaddingProperty);
+            set => this.SetValue(PaddingProperty, value);
         }
 
         /// <inheritdoc/>
@@ -56,6 +83,22 @@ namespace Syncfusion.Maui.Buttons
             {
                 group.OnButtonChecked(button);
             }
+
+            if ((bool)newValue && button.GroupKey != null)
+            {
+                foreach (var other in button.GroupKey.Buttons.Where(other => other != button).ToList())
+                {
+                    other.IsChecked = false;
+                }
+            }
+
+            button.StateChanged?.Invoke(button, new StateChangedEventArgs((bool)newValue));
+        }
+
+        private static void OnGroupKeyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            (oldValue as SfRadioGroupKey)?.Buttons.Remove((SfRadioButton)bindable);
+            (newValue as SfRadioGroupKey)?.Buttons.Add((SfRadioButton)bindable);
         }
     }
 }

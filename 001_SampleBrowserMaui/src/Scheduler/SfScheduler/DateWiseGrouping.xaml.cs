@@ -5,7 +5,6 @@ namespace SampleBrowser.Maui.Scheduler.SfScheduler
     using SampleBrowser.Maui.Base;
     using SampleBrowser.Maui.Base.Converters;
     using Syncfusion.Maui.Scheduler;
-    using Syncfusion.Maui.Toolkit.NumericTextBox;
     public partial class DateWiseGrouping : SampleView
     {
         public DateWiseGrouping()

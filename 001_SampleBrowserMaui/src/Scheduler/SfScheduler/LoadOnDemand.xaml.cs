@@ -1,5 +1,4 @@
 using SampleBrowser.Maui.Base;
-using Syncfusion.Maui.DataSource;
 using Syncfusion.Maui.Scheduler;
 
 namespace SampleBrowser.Maui.Scheduler.SfScheduler
