@@ -41,13 +41,6 @@ namespace Syncfusion.Maui.Scheduler
 
         void INotifySchedulerLayout.RemoveHandler() => this.list.Clear();
 
-        void INotifySchedulerLayout.UpdateLayoutInteraction(bool isEnabled)
-        {
-            this.IsEnabled = !isEnabled;
-        }
-
-        void INotifySchedulerLayout.InvalidateLayout() => this.InvalidateMeasure();
-
         (DateTime Date, SchedulerResource Resource) INotifySchedulerLayout.GetPositionToDateTime(Rect viewRect, Point p, Point logicalPoint) => (this.visibleDates[0], null!);
 
         private void UpdateList()

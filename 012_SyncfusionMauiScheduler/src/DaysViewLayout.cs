@@ -114,20 +114,6 @@ namespace Syncfusion.Maui.Scheduler
             this.Clear();
         }
 
-        void INotifySchedulerLayout.UpdateLayoutInteraction(bool isEnabled)
-        {
-            this.IsEnabled = !isEnabled;
-        }
-
-        void INotifySchedulerLayout.InvalidateLayout() => this.InvalidateMeasure();
-
-        void INotifySchedulerLayout.InvalidateAppointmentsDraw()
-        {
-            this.appointmentInfos = null;
-            this.UpdateTimeSlotAppointments();
-            this.allDayLayout.InvalidateAllDayAppointmentsDraw();
-        }
-
         /// <summary>
         /// Gives the date and resource under a point of the time slots, at the exact time of the
         /// dragged appointment's top; above the slots, the date of the all-day column.

@@ -84,9 +84,17 @@ namespace Syncfusion.Maui.Scheduler
 
         void RemoveHandler();
 
-        void UpdateLayoutInteraction(bool isEnabled);
+        void UpdateLayoutInteraction(bool isEnabled)
+        {
+            if (this is VisualElement view)
+            {
+                view.IsEnabled = !isEnabled;
+            }
+        }
 
-        void InvalidateLayout();
+        void InvalidateLayout()
+        {
+        }
 
         void OnKeyDown(KeyEventArgs e, DateTime date, bool isAppointment, SchedulerResource resource)
         {

@@ -50,6 +50,8 @@ namespace Syncfusion.Maui.Scheduler
 
         private bool isLoaded;
 
+        private SchedulerView shownView;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="SfScheduler"/> class.
         /// </summary>
@@ -364,7 +366,12 @@ namespace Syncfusion.Maui.Scheduler
             var scheduler = (SfScheduler)bindable;
             if ((bool)newValue)
             {
+                // Adding starts the indicator only the first time; later it is started again here.
                 scheduler.AddBusyIndicatorLayout();
+                if (scheduler.customScrollLayout.Children.Count > 0)
+                {
+                    ((IAppointmentViewInfo)scheduler).StartBusyIndicator();
+                }
             }
             else
             {
@@ -559,8 +566,6 @@ namespace Syncfusion.Maui.Scheduler
                 this.RaiseQueryAppointments();
             }
         }
-
-        private SchedulerView shownView;
 
         private void CreateViewLayout()
         {

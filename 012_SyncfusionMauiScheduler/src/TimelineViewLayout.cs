@@ -92,13 +92,6 @@ namespace Syncfusion.Maui.Scheduler
             this.Clear();
         }
 
-        void INotifySchedulerLayout.UpdateLayoutInteraction(bool isEnabled)
-        {
-            this.IsEnabled = !isEnabled;
-        }
-
-        void INotifySchedulerLayout.InvalidateLayout() => this.InvalidateMeasure();
-
         /// <summary>
         /// Gives the date and time at the dragged appointment's left edge, and the resource of the
         /// row under the pointer.

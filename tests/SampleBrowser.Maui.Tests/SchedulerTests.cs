@@ -58,6 +58,11 @@ namespace SampleBrowser.Maui.Tests
 
             Click(scheduler, "<");
             Assert.Equal(first.AddMonths(-1).ToString("MMMM yyyy"), page.GetVisualTreeDescendants().OfType<Label>().First().Text);
+
+            Click(scheduler, "Month");
+            Click(scheduler, "Agenda");
+            var meeting = ((SchedulerGettingStartedViewModel)scheduler.BindingContext).Events.First(item => !item.IsAllDay && item.StartTime >= first.AddMonths(-1));
+            Assert.Contains($"{meeting.Subject} {meeting.StartTime:t} - {meeting.EndTime:t}", Texts(page));
         }
 
         [Fact]
