@@ -29,28 +29,23 @@ namespace Syncfusion.Maui.Buttons
         private static void OnIsOnChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var view = (SfSwitch)bindable;
-            view.StateChanged?.Invoke(view, new SwitchStateChangedEventArgs((bool?)oldValue, (bool?)newValue));
+            view.StateChanged?.Invoke(view, new SwitchStateChangedEventArgs((bool?)newValue));
         }
     }
 
     /// <summary>
-    /// The state of a switch before and after it was turned.
+    /// The state of a switch after it was turned.
     /// </summary>
     public class SwitchStateChangedEventArgs : EventArgs
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="SwitchStateChangedEventArgs"/> class.
         /// </summary>
-        /// <param name="oldValue">The state before.</param>
         /// <param name="newValue">The state after.</param>
-        public SwitchStateChangedEventArgs(bool? oldValue, bool? newValue)
+        public SwitchStateChangedEventArgs(bool? newValue)
         {
-            this.OldValue = oldValue;
             this.NewValue = newValue;
         }
-
-        /// <summary>Gets the state before.</summary>
-        public bool? OldValue { get; }
 
         /// <summary>Gets the state after.</summary>
         public bool? NewValue { get; }

@@ -9,9 +9,6 @@ namespace Syncfusion.Maui.Core.Internals
     /// </summary>
     public enum KeyboardKey
     {
-        /// <summary>A key without a name here.</summary>
-        None,
-
         /// <summary>The left arrow.</summary>
         Left,
 
@@ -23,15 +20,6 @@ namespace Syncfusion.Maui.Core.Internals
 
         /// <summary>The down arrow.</summary>
         Down,
-
-        /// <summary>The enter key.</summary>
-        Enter,
-
-        /// <summary>The tab key.</summary>
-        Tab,
-
-        /// <summary>The escape key.</summary>
-        Escape,
     }
 
     /// <summary>
@@ -50,15 +38,6 @@ namespace Syncfusion.Maui.Core.Internals
 
         /// <summary>Gets the key.</summary>
         public KeyboardKey Key { get; }
-
-        /// <summary>Gets or sets a value indicating whether shift was held.</summary>
-        public bool IsShiftKeyPressed { get; set; }
-
-        /// <summary>Gets or sets a value indicating whether control was held.</summary>
-        public bool IsCtrlKeyPressed { get; set; }
-
-        /// <summary>Gets or sets a value indicating whether a listener handled the key.</summary>
-        public bool Handled { get; set; }
     }
 
     /// <summary>
@@ -99,8 +78,7 @@ namespace Syncfusion.Maui.Core.Internals
         /// </summary>
         /// <param name="view">The view.</param>
         /// <param name="key">The key.</param>
-        /// <returns>The key's event data, telling whether a listener handled it.</returns>
-        public static KeyEventArgs SendKeyDown(this IView view, KeyboardKey key)
+        public static void SendKeyDown(this IView view, KeyboardKey key)
         {
             var args = new KeyEventArgs(key);
             if (Listeners.TryGetValue(view, out var listeners))
@@ -110,8 +88,6 @@ namespace Syncfusion.Maui.Core.Internals
                     listener.OnKeyDown(args);
                 }
             }
-
-            return args;
         }
     }
 }

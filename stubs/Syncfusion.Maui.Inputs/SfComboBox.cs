@@ -76,30 +76,23 @@ namespace Syncfusion.Maui.Inputs
         private static void OnSelectedItemChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var comboBox = (SfComboBox)bindable;
-            comboBox.SelectionChanged?.Invoke(comboBox, new SelectionChangedEventArgs(
-                oldValue == null ? new List<object>() : new List<object> { oldValue },
-                newValue == null ? new List<object>() : new List<object> { newValue }));
+            comboBox.SelectionChanged?.Invoke(comboBox, new SelectionChangedEventArgs(newValue == null ? new List<object>() : new List<object> { newValue }));
         }
     }
 
     /// <summary>
-    /// The items a selection change removed and added.
+    /// The items a selection change added.
     /// </summary>
     public class SelectionChangedEventArgs : EventArgs
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="SelectionChangedEventArgs"/> class.
         /// </summary>
-        /// <param name="removedItems">The items no longer selected.</param>
         /// <param name="addedItems">The items newly selected.</param>
-        public SelectionChangedEventArgs(IList<object> removedItems, IList<object> addedItems)
+        public SelectionChangedEventArgs(IList<object> addedItems)
         {
-            this.RemovedItems = removedItems;
             this.AddedItems = addedItems;
         }
-
-        /// <summary>Gets the items no longer selected.</summary>
-        public IList<object> RemovedItems { get; }
 
         /// <summary>Gets the items newly selected.</summary>
         public IList<object> AddedItems { get; }

@@ -24,7 +24,7 @@ namespace SampleBrowser.Maui.Scheduler.SfScheduler
             OnSwitch("datePickerButtonSwitch", isOn => scheduler.ShowDatePickerButton = isOn);
             bindable.FindByName<SfComboBox>("NavigationDirectionPicker").SelectionChanged += (sender, e) =>
             {
-                if (Enum.TryParse<SchedulerMonthNavigationDirection>(((SfComboBox)sender!).SelectedItem?.ToString(), out var direction))
+                if (Enum.TryParse<SchedulerMonthNavigationDirection>(e.AddedItems.FirstOrDefault()?.ToString(), out var direction))
                 {
                     scheduler.MonthView.NavigationDirection = direction;
                 }
