@@ -20,7 +20,7 @@ namespace SampleBrowser.Maui.Tests
             var events = ((SchedulerGettingStartedViewModel)scheduler.BindingContext).Events;
             var week = Enumerable.Range(0, 7).Select(day => Today.AddDays(-(int)Today.DayOfWeek + day)).ToList();
             Assert.Equal(SchedulerView.Week, scheduler.View);
-            Assert.Contains(Today.ToString("MMMM yyyy"), Texts(page));
+            Assert.Contains(week[3].ToString("MMMM yyyy"), Texts(page));
 
             var days = Part(scheduler, "DaysViewLayout");
             var meeting = events.First(item => !item.IsAllDay && week.Contains(item.StartTime.Date));
@@ -52,7 +52,7 @@ namespace SampleBrowser.Maui.Tests
             Click(scheduler, "Month");
             Assert.Equal(SchedulerView.Month, scheduler.View);
             var month = changes.Last().NewVisibleDates;
-            DateTime first = new DateTime(weekStart.AddDays(7).AddDays(3).Year, weekStart.AddDays(10).Month, 1);
+            DateTime first = new DateTime(weekStart.AddDays(7).Year, weekStart.AddDays(7).Month, 1);
             Assert.Equal(42, month.Count);
             Assert.Equal(first.AddDays(-(int)first.DayOfWeek), month[0]);
 
@@ -63,6 +63,19 @@ namespace SampleBrowser.Maui.Tests
             Click(scheduler, "Agenda");
             var meeting = ((SchedulerGettingStartedViewModel)scheduler.BindingContext).Events.First(item => !item.IsAllDay && item.StartTime >= first.AddMonths(-1));
             Assert.Contains($"{meeting.Subject} {meeting.StartTime:t} - {meeting.EndTime:t}", Texts(page));
+        }
+
+        [Fact]
+        public void TappingADateHeaderOpensItsDayWhenViewNavigationIsAllowed()
+        {
+            var (page, scheduler) = Open("GettingStarted");
+            var days = Part(scheduler, "DaysViewLayout");
+            DateTime wednesday = Today.AddDays(3 - (int)Today.DayOfWeek);
+            var column = CenterOf(Part(days, "TimeSlotsView"), $"{wednesday:g}");
+
+            days.SendTap(new Point(column.X, 10));
+
+            Assert.Equal((SchedulerView.Day, wednesday), (scheduler.View, scheduler.DisplayDate));
         }
 
         [Fact]
