@@ -55,5 +55,12 @@ namespace SampleBrowser.Maui.Base
         public virtual void OnDisappearing()
         {
         }
+
+        /// <summary>
+        /// Releases what the sample holds when it is torn down for good.
+        /// </summary>
+        public virtual void Destroy()
+        {
+        }
     }
 }

@@ -2,9 +2,6 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.Core;
 using SampleBrowser.Maui.Base;
-using Syncfusion.Maui.Toolkit.Charts;
-using Syncfusion.Maui.Toolkit.Carousel;
-using Syncfusion.Maui.Toolkit.NavigationDrawer;
 
 namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
 {

@@ -1,5 +1,4 @@
 using Syncfusion.Maui.Charts;
-using Syncfusion.Maui.Core.Primitives;
 
 namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
 {

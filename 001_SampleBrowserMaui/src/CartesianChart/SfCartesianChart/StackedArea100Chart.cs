@@ -4,7 +4,6 @@ using Microsoft.Maui.Controls.Xaml;
 
 using Syncfusion.Maui.Charts;
 using Syncfusion.Maui.Core;
-using Syncfusion.Maui.Data;
 
 using Microsoft.Maui.Controls.Shapes;
 using SampleBrowser.Maui.Base;

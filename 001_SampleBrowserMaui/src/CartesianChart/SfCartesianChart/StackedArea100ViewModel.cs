@@ -44,7 +44,7 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
         }
     }
 
-    public class ChartDataModel
+    public partial class ChartDataModel
     {
         #region Constructor
         /// <summary>

@@ -47,7 +47,7 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
                 // Zero spacing lets the margins on the dot and labels alone set the gaps within
                 // the row.
                 column.SetValue(StackBase.SpacingProperty, 0.0);
-                column.SetValue(Layout.PaddingProperty, new Thickness(3));
+                column.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(3));
                 column.SetValue(View.MarginProperty, new Thickness(0));
                 column.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Center);
 

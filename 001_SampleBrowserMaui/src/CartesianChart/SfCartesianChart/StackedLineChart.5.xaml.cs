@@ -2,7 +2,6 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Syncfusion.Maui.Charts;
-using Syncfusion.Maui.DataSource;
 using SampleBrowser.Maui.Base;
 
 namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart

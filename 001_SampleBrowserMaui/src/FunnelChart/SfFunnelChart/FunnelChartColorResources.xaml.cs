@@ -1,4 +1,3 @@
-using Syncfusion.Maui.Toolkit.Charts;
 
 namespace SampleBrowser.Maui.FunnelChart.SfFunnelChart
 {
