@@ -17,7 +17,7 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
         {
             var converter = (IValueConverter)this.tooltipChart.Resources["ValueConverter"];
             var icon = new Path { Scale = 0.5, HorizontalOptions = LayoutOptions.Start, VerticalOptions = LayoutOptions.Center };
-            icon.SetBinding(Path.DataProperty, new Binding("Item", converter: converter, converterParameter: "PathData"));
+            icon.SetBinding(Path.DataProperty, new Binding("Item", converter: new StringToPathConverter(), converterParameter: "PathData"));
             icon.SetBinding(Shape.FillProperty, new Binding("IconBrush", converter: (IValueConverter)this.tooltipChart.Resources["brushToColor"]));
             var label = new Label { FontSize = 13, VerticalTextAlignment = TextAlignment.Center };
             label.SetBinding(Label.TextProperty, new Binding("Item", converter: converter, converterParameter: "Label"));
