@@ -1,6 +1,7 @@
 // Stand-in for Syncfusion.Maui.Core's text input layout: it hosts an input view with a hint and
 // keeps its settings; its text is the hosted input's text. Nothing is drawn.
 // It also keeps the helper and error texts shown below the input and a leading view beside it.
+// A trailing view sits after the input, inside or outside its container.
 namespace Syncfusion.Maui.Core
 {
     /// <summary>
@@ -16,6 +17,18 @@ namespace Syncfusion.Maui.Core
 
         /// <summary>No container.</summary>
         None,
+    }
+
+    /// <summary>
+    /// Where a view beside the input sits: inside its container or outside it.
+    /// </summary>
+    public enum ViewPosition
+    {
+        /// <summary>Inside the container.</summary>
+        Inside,
+
+        /// <summary>Outside the container.</summary>
+        Outside,
     }
 
     /// <summary>
@@ -113,6 +126,50 @@ namespace Syncfusion.Maui.Core
         /// <summary>Identifies the <see cref="LeadingView"/> bindable property.</summary>
         public static readonly BindableProperty LeadingViewProperty =
             BindableProperty.Create(nameof(LeadingView), typeof(View), typeof(SfTextInputLayout), null, propertyChanged: OnLeadingViewChanged);
+
+        /// <summary>Identifies the <see cref="ShowHint"/> bindable property.</summary>
+        public static readonly BindableProperty ShowHintProperty =
+            BindableProperty.Create(nameof(ShowHint), typeof(bool), typeof(SfTextInputLayout), true);
+
+        /// <summary>Identifies the <see cref="ContainerBackground"/> bindable property.</summary>
+        public static readonly BindableProperty ContainerBackgroundProperty =
+            BindableProperty.Create(nameof(ContainerBackground), typeof(Brush), typeof(SfTextInputLayout), null);
+
+        /// <summary>Identifies the <see cref="TrailingView"/> bindable property.</summary>
+        public static readonly BindableProperty TrailingViewProperty =
+            BindableProperty.Create(nameof(TrailingView), typeof(View), typeof(SfTextInputLayout), null, propertyChanged: OnLeadingViewChanged);
+
+        /// <summary>Identifies the <see cref="TrailingViewPosition"/> bindable property.</summary>
+        public static readonly BindableProperty TrailingViewPositionProperty =
+            BindableProperty.Create(nameof(TrailingViewPosition), typeof(ViewPosition), typeof(SfTextInputLayout), ViewPosition.Inside);
+
+        /// <summary>Gets or sets a value indicating whether the hint shows.</summary>
+        public bool ShowHint
+        {
+            get => (bool)this.GetValue(ShowHintProperty);
+            set => this.SetValue(ShowHintProperty, value);
+        }
+
+        /// <summary>Gets or sets the container's background.</summary>
+        public Brush ContainerBackground
+        {
+            get => (Brush)this.GetValue(ContainerBackgroundProperty);
+            set => this.SetValue(ContainerBackgroundProperty, value);
+        }
+
+        /// <summary>Gets or sets the view shown after the input, such as an icon.</summary>
+        public View? TrailingView
+        {
+            get => (View?)this.GetValue(TrailingViewProperty);
+            set => this.SetValue(TrailingViewProperty, value);
+        }
+
+        /// <summary>Gets or sets whether the trailing view sits inside or outside the container.</summary>
+        public ViewPosition TrailingViewPosition
+        {
+            get => (ViewPosition)this.GetValue(TrailingViewPositionProperty);
+            set => this.SetValue(TrailingViewPositionProperty, value);
+        }
 
         /// <summary>Gets or sets the hint shown over the input.</summary>
         public string Hint

@@ -1,0 +1,122 @@
+// Stand-in for Syncfusion.Maui.Core's badge view: it keeps its content, the badge's text and the
+// badge's settings. Nothing is drawn.
+namespace Syncfusion.Maui.Core
+{
+    /// <summary>
+    /// How the badge lines up with its position.
+    /// </summary>
+    public enum BadgeAlignment
+    {
+        /// <summary>Its centre is on the position.</summary>
+        Center,
+    }
+
+    /// <summary>
+    /// The kind of badge, which gives its colours.
+    /// </summary>
+    public enum BadgeType
+    {
+        /// <summary>The colours set on it; none of its own.</summary>
+        None,
+    }
+
+    /// <summary>
+    /// The look and place of a badge.
+    /// </summary>
+    public class BadgeSettings : Element
+    {
+        /// <summary>Identifies the <see cref="Type"/> bindable property.</summary>
+        public static readonly BindableProperty TypeProperty =
+            BindableProperty.Create(nameof(Type), typeof(BadgeType), typeof(BadgeSettings), BadgeType.None);
+
+        /// <summary>Identifies the <see cref="BadgeAlignment"/> bindable property.</summary>
+        public static readonly BindableProperty BadgeAlignmentProperty =
+            BindableProperty.Create(nameof(BadgeAlignment), typeof(BadgeAlignment), typeof(BadgeSettings), BadgeAlignment.Center);
+
+        /// <summary>Identifies the <see cref="TextColor"/> bindable property.</summary>
+        public static readonly BindableProperty TextColorProperty =
+            BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(BadgeSettings), null);
+
+        /// <summary>Identifies the <see cref="Background"/> bindable property.</summary>
+        public static readonly BindableProperty BackgroundProperty =
+            BindableProperty.Create(nameof(Background), typeof(Brush), typeof(BadgeSettings), null);
+
+        /// <summary>Identifies the <see cref="FontSize"/> bindable property.</summary>
+        public static readonly BindableProperty FontSizeProperty =
+            BindableProperty.Create(nameof(FontSize), typeof(double), typeof(BadgeSettings), 12d);
+
+        /// <summary>Identifies the <see cref="FontFamily"/> bindable property.</summary>
+        public static readonly BindableProperty FontFamilyProperty =
+            BindableProperty.Create(nameof(FontFamily), typeof(string), typeof(BadgeSettings), null);
+
+        /// <summary>Gets or sets the kind of badge.</summary>
+        public BadgeType Type
+        {
+            get => (BadgeType)this.GetValue(TypeProperty);
+            set => this.SetValue(TypeProperty, value);
+        }
+
+        /// <summary>Gets or sets how the badge lines up with its position.</summary>
+        public BadgeAlignment BadgeAlignment
+        {
+            get => (BadgeAlignment)this.GetValue(BadgeAlignmentProperty);
+            set => this.SetValue(BadgeAlignmentProperty, value);
+        }
+
+        /// <summary>Gets or sets the badge text's colour.</summary>
+        public Color TextColor
+        {
+            get => (Color)this.GetValue(TextColorProperty);
+            set => this.SetValue(TextColorProperty, value);
+        }
+
+        /// <summary>Gets or sets the badge's background.</summary>
+        public Brush Background
+        {
+            get => (Brush)this.GetValue(BackgroundProperty);
+            set => this.SetValue(BackgroundProperty, value);
+        }
+
+        /// <summary>Gets or sets the badge text's font size.</summary>
+        public double FontSize
+        {
+            get => (double)this.GetValue(FontSizeProperty);
+            set => this.SetValue(FontSizeProperty, value);
+        }
+
+        /// <summary>Gets or sets the badge text's font family.</summary>
+        public string FontFamily
+        {
+            get => (string)this.GetValue(FontFamilyProperty);
+            set => this.SetValue(FontFamilyProperty, value);
+        }
+    }
+
+    /// <summary>
+    /// A view that shows a small badge with a text over its content.
+    /// </summary>
+    public class SfBadgeView : SfContentView
+    {
+        /// <summary>Identifies the <see cref="BadgeText"/> bindable property.</summary>
+        public static readonly BindableProperty BadgeTextProperty =
+            BindableProperty.Create(nameof(BadgeText), typeof(string), typeof(SfBadgeView), string.Empty);
+
+        /// <summary>Identifies the <see cref="BadgeSettings"/> bindable property.</summary>
+        public static readonly BindableProperty BadgeSettingsProperty =
+            BindableProperty.Create(nameof(BadgeSettings), typeof(BadgeSettings), typeof(SfBadgeView), null, defaultValueCreator: bindable => new BadgeSettings());
+
+        /// <summary>Gets or sets the badge's text.</summary>
+        public string BadgeText
+        {
+            get => (string)this.GetValue(BadgeTextProperty);
+            set => this.SetValue(BadgeTextProperty, value);
+        }
+
+        /// <summary>Gets or sets the badge's look and place.</summary>
+        public BadgeSettings BadgeSettings
+        {
+            get => (BadgeSettings)this.GetValue(BadgeSettingsProperty);
+            set => this.SetValue(BadgeSettingsProperty, value);
+        }
+    }
+}
