@@ -162,8 +162,6 @@ namespace SampleBrowser.Maui.Calendar.SfCalendar
 			};
 			this.SetValue(SampleView.OptionViewProperty, optionView);
 
-			this.Behaviors.Add(new GettingStartedBehavior());
-
 			RegisterName(nameScope, "border", this.border);
 			RegisterName(nameScope, "Calendar", this.Calendar);
 			RegisterName(nameScope, "comboBox", this.comboBox);
@@ -191,6 +189,8 @@ namespace SampleBrowser.Maui.Calendar.SfCalendar
 			RegisterName(nameScope, "navigationToAdjacentMonthSwitch", this.navigationToAdjacentMonthSwitch);
 			RegisterName(nameScope, "cornerRadiusLabel", this.cornerRadiusLabel);
 			RegisterName(nameScope, "cornerRadiusSlider", this.cornerRadiusSlider);
+
+			this.Behaviors.Add(new GettingStartedBehavior());
 		}
 
 		/// <summary>
