@@ -114,6 +114,39 @@ namespace Syncfusion.Maui.Core
         public static readonly BindableProperty LeadingViewProperty =
             BindableProperty.Create(nameof(LeadingView), typeof(View), typeof(SfTextInputLayout), null, propertyChanged: OnLeadingViewChanged);
 
+        /// <summary>Identifies the <see cref="ShowHint"/> bindable property.</summary>
+        public static readonly BindableProperty ShowHintProperty =
+            BindableProperty.Create(nameof(ShowHint), typeof(bool), typeof(SfTextInputLayout), true);
+
+        /// <summary>Identifies the <see cref="FocusedStrokeThickness"/> bindable property.</summary>
+        public static readonly BindableProperty FocusedStrokeThicknessProperty =
+            BindableProperty.Create(nameof(FocusedStrokeThickness), typeof(double), typeof(SfTextInputLayout), 2d);
+
+        /// <summary>Identifies the <see cref="UnfocusedStrokeThickness"/> bindable property.</summary>
+        public static readonly BindableProperty UnfocusedStrokeThicknessProperty =
+            BindableProperty.Create(nameof(UnfocusedStrokeThickness), typeof(double), typeof(SfTextInputLayout), 1d);
+
+        /// <summary>Gets or sets a value indicating whether the hint is shown.</summary>
+        public bool ShowHint
+        {
+            get => (bool)this.GetValue(ShowHintProperty);
+            set => this.SetValue(ShowHintProperty, value);
+        }
+
+        /// <summary>Gets or sets the border's thickness while the input has focus.</summary>
+        public double FocusedStrokeThickness
+        {
+            get => (double)this.GetValue(FocusedStrokeThicknessProperty);
+            set => this.SetValue(FocusedStrokeThicknessProperty, value);
+        }
+
+        /// <summary>Gets or sets the border's thickness while the input has no focus.</summary>
+        public double UnfocusedStrokeThickness
+        {
+            get => (double)this.GetValue(UnfocusedStrokeThicknessProperty);
+            set => this.SetValue(UnfocusedStrokeThicknessProperty, value);
+        }
+
         /// <summary>Gets or sets the hint shown over the input.</summary>
         public string Hint
         {

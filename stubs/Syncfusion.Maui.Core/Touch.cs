@@ -89,6 +89,13 @@ namespace Syncfusion.Maui.Core.Internals
 
         /// <summary>Gets or sets a value indicating whether a listener handled the action.</summary>
         public bool Handled { get; set; }
+
+        /// <summary>
+        /// Gets where the pointer is relative to the view the action was delivered to.
+        /// </summary>
+        /// <param name="relativeTo">The view the action was delivered to.</param>
+        /// <returns>The pointer's position in that view's coordinates.</returns>
+        public Point? GetPosition(Element? relativeTo) => this.TouchPoint;
     }
 
     /// <summary>

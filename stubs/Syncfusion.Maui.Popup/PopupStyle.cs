@@ -14,6 +14,23 @@ namespace Syncfusion.Maui.Popup
         public static readonly BindableProperty MessageFontSizeProperty =
             BindableProperty.Create(nameof(MessageFontSize), typeof(double), typeof(PopupStyle), 14d);
 
+        /// <summary>Identifies the <see cref="PopupBackground"/> bindable property.</summary>
+        public static readonly BindableProperty PopupBackgroundProperty =
+            BindableProperty.Create(nameof(PopupBackground), typeof(Brush), typeof(PopupStyle), null);
+
+        /// <summary>Gets or sets the popup's background.</summary>
+        public Brush? PopupBackground
+        {
+            get => (Brush?)this.GetValue(PopupBackgroundProperty);
+            set => this.SetValue(PopupBackgroundProperty, value);
+        }
+
+        /// <summary>Gets or sets the font size of the popup's header.</summary>
+        public double HeaderFontSize { get; set; } = 17;
+
+        /// <summary>Gets or sets a value indicating whether the popup casts a shadow.</summary>
+        public bool HasShadow { get; set; }
+
         /// <summary>Gets or sets the radius of the popup's corners.</summary>
         public CornerRadius CornerRadius
         {

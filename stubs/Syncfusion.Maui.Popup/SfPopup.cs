@@ -1,5 +1,8 @@
 // Stand-in for Syncfusion.Maui.Popup: a popup. It keeps its header, footer and style settings;
-// showing it builds its content from its content template and marks it open. Nothing is drawn.
+// showing it builds its content from its content template and marks it open, among the popups
+// open over the page; a tap on the footer's accept or decline button that a test delivers runs
+// that button's command and closes it. Nothing is drawn.
+using System.Windows.Input;
 namespace Syncfusion.Maui.Popup
 {
     /// <summary>
@@ -9,7 +12,7 @@ namespace Syncfusion.Maui.Popup
     {
         /// <summary>Identifies the <see cref="IsOpen"/> bindable property.</summary>
         public static readonly BindableProperty IsOpenProperty =
-            BindableProperty.Create(nameof(IsOpen), typeof(bool), typeof(SfPopup), false, BindingMode.TwoWay);
+            BindableProperty.Create(nameof(IsOpen), typeof(bool), typeof(SfPopup), false, BindingMode.TwoWay, propertyChanged: OnIsOpenChanged);
 
         /// <summary>Identifies the <see cref="ContentTemplate"/> bindable property.</summary>
         public static readonly BindableProperty ContentTemplateProperty =
@@ -30,6 +33,44 @@ namespace Syncfusion.Maui.Popup
         /// <summary>Identifies the <see cref="PopupStyle"/> bindable property.</summary>
         public static readonly BindableProperty PopupStyleProperty =
             BindableProperty.Create(nameof(PopupStyle), typeof(PopupStyle), typeof(SfPopup), null, defaultValueCreator: bindable => new PopupStyle());
+
+        private static readonly List<SfPopup> Open = new List<SfPopup>();
+
+        /// <summary>Occurs when the popup is opened.</summary>
+        public event EventHandler? Opened;
+
+        /// <summary>Gets the popups open over the page now, the last opened last.</summary>
+        public static IReadOnlyList<SfPopup> OpenPopups => Open.ToList();
+
+        /// <summary>Gets or sets the header's title.</summary>
+        public string HeaderTitle { get; set; } = string.Empty;
+
+        /// <summary>Gets or sets the header's height.</summary>
+        public double HeaderHeight { get; set; } = 72;
+
+        /// <summary>Gets or sets a value indicating whether the header shows a close button.</summary>
+        public bool ShowCloseButton { get; set; }
+
+        /// <summary>Gets or sets the text of the footer's accept button.</summary>
+        public string AcceptButtonText { get; set; } = "ACCEPT";
+
+        /// <summary>Gets or sets the text of the footer's decline button.</summary>
+        public string DeclineButtonText { get; set; } = "DECLINE";
+
+        /// <summary>Gets or sets how many buttons the footer shows.</summary>
+        public PopupButtonAppearanceMode AppearanceMode { get; set; }
+
+        /// <summary>Gets or sets the command run by the accept button.</summary>
+        public ICommand? AcceptCommand { get; set; }
+
+        /// <summary>Gets or sets the command run by the decline button.</summary>
+        public ICommand? DeclineCommand { get; set; }
+
+        /// <summary>Gets or sets how the popup sizes itself to its content.</summary>
+        public PopupAutoSizeMode AutoSizeMode { get; set; }
+
+        /// <summary>Gets or sets a value indicating whether the page is dimmed even when the popup is placed relative to a view.</summary>
+        public bool ShowOverlayAlways { get; set; } = true;
 
         /// <summary>Gets or sets a value indicating whether the popup is shown.</summary>
         public bool IsOpen
@@ -80,6 +121,54 @@ namespace Syncfusion.Maui.Popup
         {
             this.Content = this.ContentTemplate?.CreateContent() as View;
             this.IsOpen = true;
+        }
+
+        /// <summary>
+        /// Shows the popup beside a view.
+        /// </summary>
+        /// <param name="relative">The view it is placed by.</param>
+        /// <param name="position">Which side of the view.</param>
+        /// <param name="absoluteX">A further horizontal offset.</param>
+        /// <param name="absoluteY">A further vertical offset.</param>
+        public void ShowRelativeToView(View relative, PopupRelativePosition position, double absoluteX = 0, double absoluteY = 0)
+        {
+            this.Show();
+        }
+
+        /// <summary>
+        /// Delivers a tap on the footer's accept button: its command runs and the popup closes.
+        /// </summary>
+        public void SendAccept()
+        {
+            this.IsOpen = false;
+            if (this.AcceptCommand?.CanExecute(null) == true)
+            {
+                this.AcceptCommand.Execute(null);
+            }
+        }
+
+        /// <summary>
+        /// Delivers a tap on the footer's decline button: its command runs and the popup closes.
+        /// </summary>
+        public void SendDecline()
+        {
+            this.IsOpen = false;
+            if (this.DeclineCommand?.CanExecute(null) == true)
+            {
+                this.DeclineCommand.Execute(null);
+            }
+        }
+
+        private static void OnIsOpenChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var popup = (SfPopup)bindable;
+            Open.Remove(popup);
+            if ((bool)newValue)
+            {
+                popup.Content ??= popup.ContentTemplate?.CreateContent() as View;
+                Open.Add(popup);
+                popup.Opened?.Invoke(popup, EventArgs.Empty);
+            }
         }
     }
 }
