@@ -36,6 +36,7 @@ namespace SampleBrowser.Maui.Host
             DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new HostFontNamedSizeService());
             var mauiApp = MauiProgram.CreateMauiApp();
             var application = mauiApp.Services.GetRequiredService<IApplication>();
+            ((Application)application).DescendantAdded += HostWebView.OnDescendantAdded;
             var mauiContext = new MauiContext(mauiApp.Services);
             var window = (Window)application.CreateWindow(new ActivationState(mauiContext));
             window.Handler = new HostWindowHandler(mauiContext);

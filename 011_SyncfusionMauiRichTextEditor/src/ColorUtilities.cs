@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Syncfusion.Maui.RichTextEditor.Resources;
 
 namespace Syncfusion.Maui.RichTextEditor
 {
@@ -72,6 +71,7 @@ namespace Syncfusion.Maui.RichTextEditor
             return $"rgba({red}, {green}, {blue}, {alpha:F2})";
         }
 
+#if IOS || MACCATALYST
         /// <summary>
         /// Converts a MAUI Color to UIColor for iOS platform.
         /// </summary>
@@ -87,6 +87,7 @@ namespace Syncfusion.Maui.RichTextEditor
                 (System.Runtime.InteropServices.NFloat)mauiColor.Blue,
                 (System.Runtime.InteropServices.NFloat)mauiColor.Alpha);
         }
+#endif
 
         /// <summary>
         /// Parses a hex color string to MAUI Color.

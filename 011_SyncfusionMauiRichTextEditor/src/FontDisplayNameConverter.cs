@@ -3,7 +3,6 @@ using System.Globalization;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Layouts;
-using Syncfusion.Maui.RichTextEditor.Resources;
 namespace Syncfusion.Maui.RichTextEditor
 {
     /// <summary>

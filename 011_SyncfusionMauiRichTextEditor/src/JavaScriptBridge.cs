@@ -138,7 +138,7 @@ internal class JavaScriptBridge
     /// Processes a message received from JavaScript.
     /// </summary>
     /// <param name="messageJson">The JSON message from JavaScript.</param>
-    private void ProcessMessage(string messageJson)
+    internal void ProcessMessage(string messageJson)
     {
         OnMessageReceived(new JavaScriptMessageEventArgs(messageJson));
         

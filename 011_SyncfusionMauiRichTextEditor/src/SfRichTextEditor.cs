@@ -282,11 +282,13 @@ namespace Syncfusion.Maui.RichTextEditor
             {
                 _webView.HeightRequest = calculatedHeight;
                 HideScrollBar();
+#if IOS || MACCATALYST
                 var nativeWebView = _webView?.Handler?.PlatformView as WebKit.WKWebView;
                 if (nativeWebView != null)
                 {
                     nativeWebView.ScrollView.ShowsVerticalScrollIndicator = false;
                 }
+#endif
                 
               
                 bool needsScrolling = (contentHeight > MaximumHeightRequest - sfBorderThickness ||
@@ -310,11 +312,13 @@ namespace Syncfusion.Maui.RichTextEditor
                 ShowScrollbar();
             }
 
+#if IOS || MACCATALYST
             var nativeWebView1 = _webView?.Handler?.PlatformView as WebKit.WKWebView;
             if (nativeWebView1 != null)
             {
                 nativeWebView1.ScrollView.ShowsVerticalScrollIndicator = true;
             }
+#endif
         }
 
         /// <summary>
@@ -3143,20 +3147,24 @@ namespace Syncfusion.Maui.RichTextEditor
                 {
                     if (view == _webView)
                     {
+#if IOS || MACCATALYST
                         handler.PlatformView.Opaque = false;
                         handler.PlatformView.BackgroundColor = ((Color)newValue).ToUIColor();
+#endif
                     }
                 });
         }
 
         internal void UpdateWebViewBackgroundColor(WebView webView, object newValue)
         {
+#if IOS || MACCATALYST
             var nativeWebView = webView?.Handler?.PlatformView as WebKit.WKWebView;
             if (nativeWebView != null)
             {
                 nativeWebView.BackgroundColor = ((Color)newValue).ToUIColor();
                 nativeWebView.Opaque = false;
             }
+#endif
         }
 
         private static void OnParagraphFormatsChanged(BindableObject bindable, object oldValue, object newValue)

@@ -2,24 +2,6 @@ using System;
 
 namespace Syncfusion.Maui.RichTextEditor
 {
-    internal enum ActionType
-    {
-        TextInsert,
-        TextDelete,
-        TextModify,
-        StyleChange,
-        ParagraphChange,
-        ImageInsert,
-        ImageDelete,
-        TableInsert,
-        TableDelete,
-        TableModify,
-        LinkInsert,
-        LinkModify,
-        StackInsert,
-        StackDelete,
-        StackModify
-    }
     internal sealed class EditorAction
     {
         internal ActionType Type { get; }
