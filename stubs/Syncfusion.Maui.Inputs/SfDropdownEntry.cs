@@ -35,6 +35,17 @@ namespace Syncfusion.Maui.Inputs.DropDownControls
         public static readonly BindableProperty ShowBorderProperty =
             BindableProperty.Create(nameof(ShowBorder), typeof(bool), typeof(SfDropdownEntry), true);
 
+        /// <summary>Identifies the <see cref="Padding"/> bindable property.</summary>
+        public static readonly BindableProperty PaddingProperty =
+            BindableProperty.Create(nameof(Padding), typeof(Thickness), typeof(SfDropdownEntry), default(Thickness));
+
+        /// <summary>Gets or sets the space around the entry's text.</summary>
+        public Thickness Padding
+        {
+            get => (Thickness)this.GetValue(PaddingProperty);
+            set => this.SetValue(PaddingProperty, value);
+        }
+
         /// <summary>Gets or sets the text in the entry.</summary>
         public string Text
         {

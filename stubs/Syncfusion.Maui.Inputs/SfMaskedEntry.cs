@@ -26,6 +26,10 @@ namespace Syncfusion.Maui.Inputs
         public static readonly BindableProperty PlaceholderProperty =
             BindableProperty.Create(nameof(Placeholder), typeof(string), typeof(SfMaskedEntry), null);
 
+        /// <summary>Identifies the <see cref="TextColor"/> bindable property.</summary>
+        public static readonly BindableProperty TextColorProperty =
+            BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(SfMaskedEntry), null);
+
         /// <summary>Identifies the <see cref="ShowBorder"/> bindable property.</summary>
         public static readonly BindableProperty ShowBorderProperty =
             BindableProperty.Create(nameof(ShowBorder), typeof(bool), typeof(SfMaskedEntry), true);
@@ -66,6 +70,13 @@ namespace Syncfusion.Maui.Inputs
         {
             get => (string)this.GetValue(PlaceholderProperty);
             set => this.SetValue(PlaceholderProperty, value);
+        }
+
+        /// <summary>Gets or sets the text's colour.</summary>
+        public Color TextColor
+        {
+            get => (Color)this.GetValue(TextColorProperty);
+            set => this.SetValue(TextColorProperty, value);
         }
 
         /// <summary>Gets or sets a value indicating whether the entry has a border.</summary>
