@@ -97,18 +97,19 @@ namespace SampleBrowser.Maui.Tests
         }
 
         [Fact]
-        public void AParagraphChangeThePageConfirmsUpdatesTheToolbar()
+        public void AParagraphChangeThePageConfirmsUpdatesTheToolbarFromThePagesFormat()
         {
             var (_, editor, page) = Open("GettingStartedMobile");
-            page.Answer("window.setAlignment('center')", "true");
             page.Answer("window.formatBlock('h4')", "true");
-
-            editor.AlignCenter();
+            page.Answer("JSON.stringify(window.getCurrentBlockFormat())", "{\"headingLevel\":4}");
             editor.ApplyParagraphFormat(RichTextEditorParagraphFormat.Heading4);
-
             WaitUntil(() => Combo(editor, "HeadingStyle").Text == "Heading 4");
+
+            page.Answer("window.setAlignment('center')", "true");
+            editor.AlignCenter();
             var alignment = Combo(editor, "Alignment");
             WaitUntil(() => alignment.SelectedItem == alignment.ItemsSource!.Cast<object>().ElementAt(1));
+            Assert.Equal("Heading 4", Combo(editor, "HeadingStyle").Text);
         }
 
         [Fact]
