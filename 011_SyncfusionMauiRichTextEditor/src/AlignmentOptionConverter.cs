@@ -3,7 +3,6 @@ using System.Globalization;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Layouts;
-using UIKit;
 namespace Syncfusion.Maui.RichTextEditor
 {
     class AlignmentOptionConverter : IValueConverter
