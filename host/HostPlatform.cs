@@ -24,6 +24,13 @@ namespace SampleBrowser.Maui.Host
     /// </summary>
     public static class HostPlatform
     {
+        private static IMauiContext? mauiContext;
+
+        /// <summary>
+        /// Gets the size of the window that pages are laid out in.
+        /// </summary>
+        public static Size WindowSize { get; } = new Size(1280, 800);
+
         /// <summary>
         /// Starts the app as the platform does: sets the dispatcher, builds the app through
         /// <see cref="MauiProgram"/>, and creates and activates its window, whose handler gives
@@ -36,7 +43,7 @@ namespace SampleBrowser.Maui.Host
             DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new HostFontNamedSizeService());
             var mauiApp = MauiProgram.CreateMauiApp();
             var application = mauiApp.Services.GetRequiredService<IApplication>();
-            var mauiContext = new MauiContext(mauiApp.Services);
+            mauiContext = new MauiContext(mauiApp.Services);
             var window = (Window)application.CreateWindow(new ActivationState(mauiContext));
             window.Handler = new HostWindowHandler(mauiContext);
             ((IWindow)window).Created();
@@ -55,7 +62,8 @@ namespace SampleBrowser.Maui.Host
         }
 
         /// <summary>
-        /// Opens a control's page, and then a sample's, by tapping their entries in the browser.
+        /// Opens a control's page, and then a sample's, by tapping their entries in the browser,
+        /// and lays out the page that is shown at the end.
         /// </summary>
         /// <param name="window">The app's window.</param>
         /// <param name="names">The control's name, and the sample's if one is to be opened.</param>
@@ -75,6 +83,7 @@ namespace SampleBrowser.Maui.Host
                 ((IButtonController)entry).SendClicked();
             }
 
+            Layout(window);
             return CurrentPage(window);
         }
 
@@ -91,6 +100,16 @@ namespace SampleBrowser.Maui.Host
             {
                 sendTapped.Invoke(tap, sendTapped.GetParameters().Select((parameter, index) => index == 0 ? view : null).ToArray());
             }
+        }
+
+        /// <summary>
+        /// Lays out the page that the window shows, as the platform does when the page is shown
+        /// or its content changes.
+        /// </summary>
+        /// <param name="window">The app's window.</param>
+        public static void Layout(Window window)
+        {
+            HostViewHandler.Layout(CurrentPage(window), WindowSize, mauiContext!);
         }
     }
 }

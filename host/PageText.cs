@@ -18,7 +18,7 @@ namespace SampleBrowser.Maui.Host
             "Scale", "TranslationX", "TranslationY", "StrokeThickness", "CharacterSpacing", "LineHeight",
             "TextDecorations", "FlowDirection", "Orientation", "Aspect", "Style", "StyleClass", "AutomationId",
             "class", "InputTransparent", "CascadeInputTransparent", "IsClippedToBounds", "Shadow", "Visual",
-            "RowDefinitions", "ColumnDefinitions",
+            "RowDefinitions", "ColumnDefinitions", "X", "Y", "Width", "Height",
         };
 
         /// <summary>
@@ -86,6 +86,7 @@ namespace SampleBrowser.Maui.Host
             return value switch
             {
                 string text => "\"" + text.Replace("\n", "\\n") + "\"",
+                FormattedString formatted => "\"" + formatted.ToString().Replace("\n", "\\n") + "\"",
                 bool or Enum or DateTime or TimeSpan => Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture),
                 double or float or decimal or int or long or short or byte => Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture),
                 IEnumerable items and not Element => "[" + items.Cast<object?>().Count() + " items]",

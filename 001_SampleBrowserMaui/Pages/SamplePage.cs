@@ -3,8 +3,8 @@ using SampleBrowser.Maui.Base;
 namespace SampleBrowser.Maui
 {
     /// <summary>
-    /// A sample's page: it hosts one sample view, with the sample's options below it, and tells
-    /// the sample when the page is shown and left.
+    /// A sample's page: it hosts one sample view, with the sample's options below it bound to the
+    /// sample's view model, and tells the sample when the page is shown and left.
     /// </summary>
     public class SamplePage : ContentPage
     {
