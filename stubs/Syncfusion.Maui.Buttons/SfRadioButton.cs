@@ -1,6 +1,7 @@
 // Stand-in for Syncfusion.Maui.Buttons: a radio button. It keeps its text and checked state; a tap
-// that the host or a test delivers checks it, and its radio group, and the other buttons of its
-// group key, then uncheck the others; it tells when its state changes. Nothing is drawn.
+// that the host or a test delivers checks it, and its radio group, the other buttons of its group
+// key, or (outside both) the radio buttons that share its parent then uncheck the others; it tells
+// when its state changes. Nothing is drawn.
 using Syncfusion.Maui.Core.Internals;
 
 namespace Syncfusion.Maui.Buttons
@@ -13,6 +14,10 @@ namespace Syncfusion.Maui.Buttons
         /// <summary>Identifies the <see cref="Text"/> bindable property.</summary>
         public static readonly BindableProperty TextProperty =
             BindableProperty.Create(nameof(Text), typeof(string), typeof(SfRadioButton), string.Empty);
+
+        /// <summary>Identifies the <see cref="FontSize"/> bindable property.</summary>
+        public static readonly BindableProperty FontSizeProperty =
+            BindableProperty.Create(nameof(FontSize), typeof(double), typeof(SfRadioButton), 14d);
 
         /// <summary>Identifies the <see cref="IsChecked"/> bindable property.</summary>
         public static readonly BindableProperty IsCheckedProperty =
@@ -44,6 +49,13 @@ namespace Syncfusion.Maui.Buttons
         {
             get => (string)this.GetValue(TextProperty);
             set => this.SetValue(TextProperty, value);
+        }
+
+        /// <summary>Gets or sets the text's size.</summary>
+        public double FontSize
+        {
+            get => (double)this.GetValue(FontSizeProperty);
+            set => this.SetValue(FontSizeProperty, value);
         }
 
         /// <summary>Gets or sets a value indicating whether the button is checked.</summary>
@@ -87,6 +99,13 @@ namespace Syncfusion.Maui.Buttons
             if ((bool)newValue && button.GroupKey != null)
             {
                 foreach (var other in button.GroupKey.Buttons.Where(other => other != button).ToList())
+                {
+                    other.IsChecked = false;
+                }
+            }
+            else if ((bool)newValue && button.Parent is Layout parent and not SfRadioGroup)
+            {
+                foreach (var other in parent.Children.OfType<SfRadioButton>().Where(other => other != button && other.GroupKey == null))
                 {
                     other.IsChecked = false;
                 }
