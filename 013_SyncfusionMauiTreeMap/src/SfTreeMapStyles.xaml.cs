@@ -7,7 +7,6 @@ namespace Syncfusion.Maui.TreeMap
     /// Represents the default style of <see cref="SfTreeMap"/>.
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Theme\\SfTreeMapStyles.xaml")]
     public partial class SfTreeMapStyles : ResourceDictionary
     {
         /// <summary>
