@@ -47,7 +47,14 @@ namespace SampleBrowser.Maui.Host
             }
 
             text.AppendLine();
-            foreach (var child in ((IVisualTreeElement)element).GetVisualChildren().OfType<Element>())
+            var children = ((IVisualTreeElement)element).GetVisualChildren().OfType<Element>().ToList();
+            if (element is IContentView { PresentedContent: Element content } && !children.Contains(content))
+            {
+                // A control that presents its own content (not a child of its visual tree) shows it too.
+                children.Add(content);
+            }
+
+            foreach (var child in children)
             {
                 Write(child, depth + 1, text);
             }
