@@ -1009,16 +1009,16 @@ namespace Syncfusion.Maui.Maps
         internal View GetDefaultTooltipView(ActiveElement element, MapTooltipInfo tooltipInfo, string? tooltipText, IShapeLayer? layer = null)
         {
             var style = new Style(typeof(Label));
-            style.Setters.Add(new Setter { Property = VerticalOptionsProperty, Value = LayoutOptions.Fill });
-            style.Setters.Add(new Setter { Property = HorizontalOptionsProperty, Value = LayoutOptions.Fill });
-            style.Setters.Add(new Setter { Property = MarginProperty, Value = tooltipInfo.Padding });
+            style.Setters.Add(new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.Fill });
+            style.Setters.Add(new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.Fill });
+            style.Setters.Add(new Setter { Property = View.MarginProperty, Value = tooltipInfo.Padding });
             style.Setters.Add(new Setter { Property = Label.VerticalTextAlignmentProperty, Value = Microsoft.Maui.TextAlignment.Center });
             style.Setters.Add(new Setter { Property = Label.HorizontalTextAlignmentProperty, Value = Microsoft.Maui.TextAlignment.Center });
             style.Setters.Add(new Setter { Property = Label.FontSizeProperty, Value = tooltipInfo.TextStyle.FontSize });
             style.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = tooltipInfo.TextStyle.TextColor ?? Colors.White });
             style.Setters.Add(new Setter { Property = Label.FontAttributesProperty, Value = tooltipInfo.TextStyle.FontAttributes });
             style.Setters.Add(new Setter { Property = Label.FontFamilyProperty, Value = tooltipInfo.TextStyle.FontFamily });
-            style.Setters.Add(new Setter { Property = BackgroundProperty, Value = tooltipInfo.Background });
+            style.Setters.Add(new Setter { Property = VisualElement.BackgroundProperty, Value = tooltipInfo.Background });
             Label label = new Label() { Style = style };
             if (tooltipInfo != null && tooltipInfo.DataItem != null)
             {

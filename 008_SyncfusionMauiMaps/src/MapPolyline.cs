@@ -38,14 +38,14 @@ namespace Syncfusion.Maui.Maps
 		/// </summary>
 		/// <remarks> Gets or sets the border brush for the polyline to indicate its boundaries.</remarks>
 		public static readonly BindableProperty StrokeProperty =
-			BindableProperty.Create(nameof(Stroke), typeof(Brush), typeof(MapPolyline), mode: BindingMode.OneWay, defaultValueCreator: bindable => new SolidColorBrush(Color.FromRgb(47, 94, 255)));
+			BindableProperty.Create(nameof(Stroke), typeof(Brush), typeof(MapPolyline), defaultBindingMode: BindingMode.OneWay, defaultValueCreator: bindable => new SolidColorBrush(Color.FromRgb(47, 94, 255)));
 
 		/// <summary>
 		/// The StrokeDashArray property of the MapPolyline.
 		/// </summary>
 		/// <remarks> Gets or sets the pattern of dashes and gaps that is used to outline the polylines.</remarks>
 		public static readonly BindableProperty StrokeDashArrayProperty =
-			BindableProperty.Create(nameof(StrokeDashArray), typeof(DoubleCollection), typeof(MapPolyline), mode: BindingMode.OneWay, defaultValueCreator: bindable => new DoubleCollection());
+			BindableProperty.Create(nameof(StrokeDashArray), typeof(DoubleCollection), typeof(MapPolyline), defaultBindingMode: BindingMode.OneWay, defaultValueCreator: bindable => new DoubleCollection());
 
 		#endregion
 
@@ -58,7 +58,7 @@ namespace Syncfusion.Maui.Maps
 		{
 			// Theme resources are loaded before Points is set so the default brushes are in place
 			// when the polyline is first drawn.
-			this.InitializeThemeResources(nameof(SfMapsTheme));
+			this.InitializeThemeResources("SfMapsTheme");
 			// Each instance gets its own ObservableCollection, so the layer can listen for point
 			// additions and redraw the line.
 			Points = new ObservableCollection<MapLatLng>();

@@ -1159,7 +1159,7 @@ public sealed class MapShapeLayer : MapLayer, IShapeLayer
             // conversion depends on the current transform.
             marker.Position = this.ScreenPointFromLatLng(marker.Longitude, marker.Latitude);
 
-            this.UpdateMarkerPath(marker, isUpdate: false);
+            this.UpdateMarkerPath(marker, isTileLayer: false);
         }
     }
 
