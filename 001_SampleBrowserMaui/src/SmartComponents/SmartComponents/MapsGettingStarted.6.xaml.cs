@@ -1,12 +1,10 @@
 using System;
 using Syncfusion.Maui.Maps;
 using SampleBrowser.Maui.Base;
-using SampleBrowser.Maui.SmartComponents.SmartComponents.Base;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Controls.Xaml;
-using Syncfusion.Maui.Picker;
 using SampleBrowser.Maui.SmartComponents.SmartComponents.Model;
 namespace SampleBrowser.Maui.SmartComponents.SmartComponents
 {
