@@ -1,6 +1,7 @@
 // Stand-in for the device platform's view handlers: there are no platform views, but a page is
 // measured and arranged as a platform would do it. A layout measures and arranges its children
-// through its own layout code; other views take their requested size, or their text's size.
+// through its own layout code; other views take their requested size, or their text's size. A
+// view added to a layout that has a handler gets its own at once, as on a platform.
 using Microsoft.Maui.Handlers;
 
 namespace SampleBrowser.Maui.Host
@@ -11,11 +12,17 @@ namespace SampleBrowser.Maui.Host
     /// </summary>
     public sealed class HostViewHandler : ViewHandler<IView, object>
     {
+        private static readonly CommandMapper<IView, IViewHandler> Commands = new(ViewCommandMapper)
+        {
+            [nameof(ILayoutHandler.Add)] = AttachAdded,
+            [nameof(ILayoutHandler.Insert)] = AttachAdded,
+        };
+
         /// <summary>
         /// Initializes a new instance of the <see cref="HostViewHandler"/> class.
         /// </summary>
         public HostViewHandler()
-            : base(ViewMapper)
+            : base(ViewMapper, Commands)
         {
         }
 
@@ -84,6 +91,18 @@ namespace SampleBrowser.Maui.Host
                 var handler = new HostViewHandler();
                 handler.SetMauiContext(mauiContext);
                 view.Handler = handler;
+                foreach (var child in ((IVisualTreeElement)view).GetVisualChildren().OfType<IView>())
+                {
+                    Attach(child, mauiContext);
+                }
+            }
+        }
+
+        private static void AttachAdded(IViewHandler handler, IView view, object? args)
+        {
+            if (args is LayoutHandlerUpdate update)
+            {
+                Attach(update.View, handler.MauiContext!);
             }
         }
 
