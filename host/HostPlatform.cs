@@ -62,8 +62,7 @@ namespace SampleBrowser.Maui.Host
         }
 
         /// <summary>
-        /// Opens a control's page, and then a sample's, by tapping their entries in the browser,
-        /// and lays out the page that is shown at the end.
+        /// Opens a control's page, and then a sample's, by tapping their entries in the browser.
         /// </summary>
         /// <param name="window">The app's window.</param>
         /// <param name="names">The control's name, and the sample's if one is to be opened.</param>
@@ -83,7 +82,6 @@ namespace SampleBrowser.Maui.Host
                 ((IButtonController)entry).SendClicked();
             }
 
-            Layout(window);
             return CurrentPage(window);
         }
 

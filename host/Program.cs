@@ -6,6 +6,7 @@ try
 {
     var window = HostPlatform.Start();
     var page = HostPlatform.Open(window, args);
+    HostPlatform.Layout(window);
     Console.Write(PageText.Render(page));
     return 0;
 }

@@ -193,6 +193,7 @@ namespace SampleBrowser.Maui.Tests
         {
             var window = HostPlatform.Start();
             var page = Assert.IsType<SamplePage>(HostPlatform.Open(window, "SmartComponents", "MapsGettingStarted"));
+            HostPlatform.Layout(window);
             var maps = page.Sample.FindByName<SfMaps>("maps");
             return (page.Sample, maps, (MapTileLayer)maps.Layer);
         }

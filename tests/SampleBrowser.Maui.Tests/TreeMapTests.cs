@@ -173,6 +173,7 @@ namespace SampleBrowser.Maui.Tests
         {
             var window = HostPlatform.Start();
             var page = Assert.IsType<SamplePage>(HostPlatform.Open(window, "TreeMap", sample));
+            HostPlatform.Layout(window);
             return (window, page.Sample.FindByName<SfTreeMap>("treeMap"));
         }
 
