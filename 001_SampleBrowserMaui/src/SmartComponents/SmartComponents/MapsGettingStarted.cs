@@ -3,6 +3,7 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Graphics;
 using SampleBrowser.Maui.Base;
+using Syncfusion.Maui.DataSource;
 using Syncfusion.Maui.Inputs;
 using Syncfusion.Maui.Maps;
 

@@ -54,7 +54,8 @@ namespace SampleBrowser.Maui.TreeMap.SfTreeMap
 
         private void OnColorOptionChanged(object? sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName != nameof(SfSegmentedControl.SelectedIndex) || this.colorOptions!.SelectedIndex is not int index
+            var index = this.colorOptions!.SelectedIndex;
+            if (e.PropertyName != nameof(SfSegmentedControl.SelectedIndex) || index < 0 || index >= RangeShades.Length
                 || this.treeMap!.LeafItemBrushSettings is not TreeMapRangeBrushSettings rangeSettings)
             {
                 return;
