@@ -21,6 +21,28 @@ namespace Syncfusion.Maui.Inputs
         public static readonly BindableProperty TokenItemStyleProperty =
             BindableProperty.Create(nameof(TokenItemStyle), typeof(Style), typeof(SfAutocomplete), null);
 
+        /// <summary>Identifies the <see cref="DropDownItemHeight"/> bindable property.</summary>
+        public static readonly BindableProperty DropDownItemHeightProperty =
+            BindableProperty.Create(nameof(DropDownItemHeight), typeof(double), typeof(SfAutocomplete), 48d);
+
+        /// <summary>Identifies the <see cref="NoResultsFoundTemplate"/> bindable property.</summary>
+        public static readonly BindableProperty NoResultsFoundTemplateProperty =
+            BindableProperty.Create(nameof(NoResultsFoundTemplate), typeof(DataTemplate), typeof(SfAutocomplete), null);
+
+        /// <summary>Gets or sets the height of a suggestion.</summary>
+        public double DropDownItemHeight
+        {
+            get => (double)this.GetValue(DropDownItemHeightProperty);
+            set => this.SetValue(DropDownItemHeightProperty, value);
+        }
+
+        /// <summary>Gets or sets the view shown when no suggestion matches the text.</summary>
+        public DataTemplate? NoResultsFoundTemplate
+        {
+            get => (DataTemplate?)this.GetValue(NoResultsFoundTemplateProperty);
+            set => this.SetValue(NoResultsFoundTemplateProperty, value);
+        }
+
         /// <summary>Gets or sets whether tokens wrap onto more lines.</summary>
         public TokensWrapMode TokensWrapMode
         {
