@@ -1,15 +1,16 @@
-// Stand-in for Syncfusion.Maui.Buttons: a button. It keeps its text, content template and look as
-// set; a tap that the host or a test delivers to an enabled button runs its command. Nothing is
+// Stand-in for Syncfusion.Maui.Buttons: a button. It keeps its text, content (a template, or a view
+// placed in it) and look as set; a tap that the host or a test delivers to an enabled button runs its command. Nothing is
 // drawn.
 using System.Windows.Input;
+using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
 
 namespace Syncfusion.Maui.Buttons
 {
     /// <summary>
-    /// A button that runs a command when tapped.
+    /// A button that runs a command when tapped. A view placed in it in XAML is held as its child.
     /// </summary>
-    public class SfButton : View, ITapGestureListener
+    public class SfButton : SfView, ITapGestureListener
     {
         /// <summary>Identifies the <see cref="Text"/> bindable property.</summary>
         public static readonly BindableProperty TextProperty =
@@ -77,6 +78,12 @@ namespace Syncfusion.Maui.Buttons
 
         /// <summary>Gets or sets the radius of the button's corners.</summary>
         public CornerRadius CornerRadius { get; set; }
+
+        /// <summary>Gets or sets the text's horizontal alignment.</summary>
+        public TextAlignment HorizontalTextAlignment { get; set; } = TextAlignment.Center;
+
+        /// <summary>Gets or sets the text's vertical alignment.</summary>
+        public TextAlignment VerticalTextAlignment { get; set; } = TextAlignment.Center;
 
         /// <summary>Gets or sets a value indicating whether a tap shows a ripple.</summary>
         public bool EnableRippleEffect { get; set; } = true;

@@ -31,6 +31,9 @@ namespace Syncfusion.Maui.Popup
         /// <summary>Gets or sets a value indicating whether the popup casts a shadow.</summary>
         public bool HasShadow { get; set; }
 
+        /// <summary>Gets or sets the colour laid over the page behind the popup.</summary>
+        public Color? OverlayColor { get; set; }
+
         /// <summary>Gets or sets the radius of the popup's corners.</summary>
         public CornerRadius CornerRadius
         {

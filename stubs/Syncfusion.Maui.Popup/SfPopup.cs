@@ -69,6 +69,12 @@ namespace Syncfusion.Maui.Popup
         /// <summary>Gets or sets how the popup sizes itself to its content.</summary>
         public PopupAutoSizeMode AutoSizeMode { get; set; }
 
+        /// <summary>Gets or sets the view the popup is placed by when it opens.</summary>
+        public View? RelativeView { get; set; }
+
+        /// <summary>Gets or sets which side of its relative view the popup is placed on.</summary>
+        public PopupRelativePosition RelativePosition { get; set; }
+
         /// <summary>Gets or sets a value indicating whether the page is dimmed even when the popup is placed relative to a view.</summary>
         public bool ShowOverlayAlways { get; set; } = true;
 

@@ -1,5 +1,3 @@
-using Syncfusion.Maui.Inputs.DropDownControls;
-
 namespace SampleBrowser.Maui.Chat.SfChat
 {
 	/// <summary>
