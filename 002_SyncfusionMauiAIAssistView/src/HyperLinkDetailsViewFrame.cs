@@ -8,7 +8,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Text.RegularExpressions;
 
-namespace Syncfusion.Maui.AIAssistView
+namespace Syncfusion.Maui.AIAssistView.Internals
 {
     /// <summary>
     /// SfListView View need to initialize items.

@@ -5,7 +5,7 @@ using Syncfusion.Maui.AIAssistView.Helpers;
 using Syncfusion.Maui.Core.Internals;
 
 
-namespace Syncfusion.Maui.AIAssistView
+namespace Syncfusion.Maui.AIAssistView.Internals
 {
     /// <summary>
     /// View that holds the text message.

@@ -1,6 +1,6 @@
 using Microsoft.Maui.Controls;
 
-namespace Syncfusion.Maui.AIAssistView
+namespace Syncfusion.Maui.AIAssistView.Internals
 {
     /// <summary>
     /// Represents a card view.

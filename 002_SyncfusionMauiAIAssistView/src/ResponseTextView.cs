@@ -15,7 +15,7 @@ using Foundation;
 using UIKit;
 #endif
 
-namespace Syncfusion.Maui.AIAssistView
+namespace Syncfusion.Maui.AIAssistView.Internals
 {
     /// <summary>
     /// ResponseTextView.

@@ -31,11 +31,11 @@ namespace Syncfusion.Maui.Core.Internals
         /// <typeparam name="TSource">The type of the source.</typeparam>
         /// <typeparam name="TProperty">The type of the property.</typeparam>
         /// <param name="path">The path of the property.</param>
-        /// <param name="converter">Reads the same property; the path decides what is bound.</param>
         /// <param name="source">The source, or null for the binding context.</param>
+        /// <param name="converter">Reads the same property; the path decides what is bound.</param>
         /// <param name="mode">The binding mode.</param>
         /// <returns>The binding.</returns>
-        public static BindingBase CreateBinding<TSource, TProperty>(string path, Func<TSource, TProperty> converter, object? source, BindingMode mode)
+        public static BindingBase CreateBinding<TSource, TProperty>(string path, object? source, Func<TSource, TProperty> converter, BindingMode mode = BindingMode.Default)
         {
             return new Binding(path, mode, null, null, null, source);
         }

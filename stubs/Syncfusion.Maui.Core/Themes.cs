@@ -92,12 +92,16 @@ namespace Syncfusion.Maui.Themes
                     StyleDictionaries[controlKey] = styles;
                 }
 
-                if (element is VisualElement visual && !visual.Resources.MergedDictionaries.Contains(styles))
+                // A control whose styles all come from its own code has no dictionary to merge.
+                if (styles != null)
                 {
-                    visual.Resources.MergedDictionaries.Add(styles);
-                }
+                    if (element is VisualElement visual && !visual.Resources.MergedDictionaries.Contains(styles))
+                    {
+                        visual.Resources.MergedDictionaries.Add(styles);
+                    }
 
-                ApplyToWaiting(controlKey, styles);
+                    ApplyToWaiting(controlKey, styles);
+                }
             }
             else if (element is not VisualElement)
             {

@@ -15,36 +15,6 @@ namespace Syncfusion.Maui.AIAssistView.Internals
         private ContentView actualMessageView;
 
         /// <summary>
-        /// Variables definition for AssistView Messages View
-        /// </summary>
-        internal SfGrid requestView;
-
-        /// <summary>
-        /// Variable definition for AssistView Request Author View
-        /// </summary>
-        RequestAuthorView requestAuthorView;
-
-        /// <summary>
-        /// Variable definition for AssistView Request Author Label
-        /// </summary>
-        SfLabel requestAuthorNameLabel;
-
-        /// <summary>
-        /// Variable definition for AssistView Request Content View
-        /// </summary>
-        internal RequestContentView requestContentView;
-
-        /// <summary>
-        /// Variable definition for AssistView Request Avatar Icon
-        /// </summary>
-        internal RequestAvatarView requestAvatarIcon;
-
-        /// <summary>
-        /// Variable definition for AssistView Request Avatar View
-        /// </summary>
-        AvatarView avatarView;
-
-        /// <summary>
         /// Method to initialize the request template
         /// </summary>
         public AssistRequestTemplate()

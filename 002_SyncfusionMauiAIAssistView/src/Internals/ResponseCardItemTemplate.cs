@@ -12,45 +12,6 @@ namespace Syncfusion.Maui.AIAssistView.Internals;
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public sealed partial class ResponseCardItemTemplate : AssistResponseTemplate
 {
-    #region Fields
-
-    /// <summary>
-    /// Represents textMessageContainer.
-    /// </summary>
-    private SfGrid textMessageContainer;
-
-    /// <summary>
-    /// Represents textMessageBorder.
-    /// </summary>
-    private SfBorder textMessageBorder;
-
-    /// <summary>
-    /// Represents incomingLabel.
-    /// </summary>
-    private ResponseTextView incomingLabel;
-
-    /// <summary>
-    /// Represents cardMessageContainer.
-    /// </summary>
-    private SfGrid cardMessageContainer;
-
-    /// <summary>
-    /// Represents cardMessageList.
-    /// </summary>
-    private ScrollView cardMessageList;
-
-    /// <summary>
-    /// Represents responseCardView.
-    /// </summary>
-    private ResponseCardView responseCardView;
-
-    /// <summary>
-    /// Represents cardStackView.
-    /// </summary>
-    private SfStackLayout cardStackView;
-
-    #endregion
-
     #region Constructor
 
     /// <summary>

@@ -50,7 +50,7 @@ namespace SampleBrowser.Maui.AIAssistView.SfAIAssistView
             set { showHeader = value; OnPropertyChanged(nameof(ShowHeader)); }
         }
 
-        public ObservableCollection<object> AssistMessages { get; set; }
+        public ObservableCollection<IAssistItem> AssistMessages { get; set; }
 
         public Command AssistViewRequestCommand { get; }
 
@@ -66,10 +66,11 @@ namespace SampleBrowser.Maui.AIAssistView.SfAIAssistView
 
         public ControlTemplateViewModel()
         {
-            AssistMessages = new ObservableCollection<object>();
+            AssistMessages = new ObservableCollection<IAssistItem>();
             AssistViewRequestCommand = new Command(OnSendCommand);
             CopyCommand = new Command(OnCopyCommand);
             RetryCommand = new Command(OnRetryButtonCommand);
+            RefreshCommand = new Command(OnRefreshCommand);
             ChatTappedCommand = new Command<object>(Chat);
             ComposeTappedCommand = new Command<object>(Compose);
 

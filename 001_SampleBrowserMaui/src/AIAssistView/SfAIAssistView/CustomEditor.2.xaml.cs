@@ -1,4 +1,3 @@
-using SampleBrowser.Maui.AIAssistView.SfAIAssistView.ViewModel;
 using SampleBrowser.Maui.Base;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.Core;
