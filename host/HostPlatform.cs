@@ -1,4 +1,4 @@
-// Stand-in for the device platform: it starts the app as a platform would (dispatcher, app,
+// Stand-in for the device platform: it starts the app as a platform would (dispatcher, clipboard, app,
 // window) and delivers the user's taps to the browser's pages. Nothing is rendered.
 namespace SampleBrowser.Maui.Host
 {
@@ -25,7 +25,7 @@ namespace SampleBrowser.Maui.Host
     public static class HostPlatform
     {
         /// <summary>
-        /// Starts the app as the platform does: sets the dispatcher, builds the app through
+        /// Starts the app as the platform does: sets the dispatcher and clipboard, builds the app through
         /// <see cref="MauiProgram"/>, and creates and activates its window, whose handler gives
         /// its elements the app's services (animations run).
         /// </summary>
@@ -33,6 +33,7 @@ namespace SampleBrowser.Maui.Host
         public static Window Start()
         {
             DispatcherProvider.SetCurrent(new HostDispatcherProvider());
+            HostClipboard.Install();
             DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new HostFontNamedSizeService());
             var mauiApp = MauiProgram.CreateMauiApp();
             var application = mauiApp.Services.GetRequiredService<IApplication>();

@@ -24,15 +24,32 @@ namespace SampleBrowser.Maui.Tests
 
         private static void TapSend(SfChatView chat) => Find<SendMessageView>(chat).SendTap(new Point(10, 10));
 
+        // A test acts as the user on the app's thread: it holds the host dispatcher's lock, which
+        // dispatched work (replies and timers) waits for, and lets go of it only while it waits.
+        private static void OnUiThread(Action test)
+        {
+            lock (HostDispatcherProvider.Dispatcher.Gate)
+            {
+                test();
+            }
+        }
+
         private static void WaitFor(Func<bool> condition)
         {
             var until = DateTime.Now.AddSeconds(10);
             while (!condition() && DateTime.Now < until)
             {
-                Thread.Sleep(50);
+                Pause(50);
             }
 
             Assert.True(condition());
+        }
+
+        private static void Pause(int milliseconds)
+        {
+            Monitor.Exit(HostDispatcherProvider.Dispatcher.Gate);
+            Thread.Sleep(milliseconds);
+            Monitor.Enter(HostDispatcherProvider.Dispatcher.Gate);
         }
 
         private static List<string> Texts(SfChatView chat) => chat.Messages.OfType<TextMessage>().Select(message => message.Text).ToList();
@@ -40,188 +57,221 @@ namespace SampleBrowser.Maui.Tests
         [Fact]
         public void GettingStartedShowsTheConversationWithItsAuthors()
         {
-            var (page, chat) = Open("GettingStarted");
-
-            var text = PageText.Render(page);
-            Assert.Equal(4, chat.Messages.Count);
-            foreach (TextMessage message in chat.Messages)
+            OnUiThread(() =>
             {
-                Assert.Contains(message.Text, text);
-            }
+                var (page, chat) = Open("GettingStarted");
 
-            Assert.Contains("Label Text=\"Andrea\"", text);
-            Assert.Contains("Label Text=\"Harrison\"", text);
-            Assert.Equal("Nancy", chat.CurrentUser.Name);
-            Assert.Single(chat.GetVisualTreeDescendants().OfType<OutgoingMessageTemplate>());
+                var text = PageText.Render(page);
+                Assert.Equal(4, chat.Messages.Count);
+                foreach (TextMessage message in chat.Messages)
+                {
+                    Assert.Contains(message.Text, text);
+                }
+
+                Assert.Contains("Label Text=\"Andrea\"", text);
+                Assert.Contains("Label Text=\"Harrison\"", text);
+                Assert.Equal("Nancy", chat.CurrentUser.Name);
+                Assert.Single(chat.GetVisualTreeDescendants().OfType<OutgoingMessageTemplate>());
+            });
         }
 
         [Fact]
         public void ASentMessageJoinsTheConversationAndRaisesTheSendEvent()
         {
-            var (page, chat) = Open("GettingStarted");
-            var sent = new List<string>();
-            chat.SendMessage += (sender, e) => sent.Add(e.Message!.Text);
+            OnUiThread(() =>
+            {
+                var (page, chat) = Open("GettingStarted");
+                var sent = new List<string>();
+                chat.SendMessage += (sender, e) => sent.Add(e.Message!.Text);
 
-            Type(chat, "Count me in for Friday.");
-            TapSend(chat);
+                Type(chat, "Count me in for Friday.");
+                TapSend(chat);
 
-            Assert.Equal(new[] { "Count me in for Friday." }, sent);
-            var message = Assert.IsType<TextMessage>(chat.Messages[^1]);
-            Assert.Equal("Count me in for Friday.", message.Text);
-            Assert.Same(chat.CurrentUser, message.Author);
-            Assert.Equal(string.Empty, Find<ChatEditorView>(chat).Text);
-            Assert.Contains("Count me in for Friday.", Find<OutgoingMessageTemplate>(chat, view => view.BindingContext == message).GetVisualTreeDescendants().OfType<Label>().Select(label => label.Text));
+                Assert.Equal(new[] { "Count me in for Friday." }, sent);
+                var message = Assert.IsType<TextMessage>(chat.Messages[^1]);
+                Assert.Equal("Count me in for Friday.", message.Text);
+                Assert.Same(chat.CurrentUser, message.Author);
+                Assert.Equal(string.Empty, Find<ChatEditorView>(chat).Text);
+                Assert.Contains("Count me in for Friday.", Find<OutgoingMessageTemplate>(chat, view => view.BindingContext == message).GetVisualTreeDescendants().OfType<Label>().Select(label => label.Text));
+            });
         }
 
         [Fact]
         public void EnterSendsTheTypedMessageToo()
         {
-            var (_, chat) = Open("GettingStarted");
+            OnUiThread(() =>
+            {
+                var (_, chat) = Open("GettingStarted");
 
-            Type(chat, "Sent with Enter");
-            ((IEditorController)Find<ChatEditorView>(chat)).SendCompleted();
+                Type(chat, "Sent with Enter");
+                ((IEditorController)Find<ChatEditorView>(chat)).SendCompleted();
 
-            Assert.Equal("Sent with Enter", Texts(chat)[^1]);
+                Assert.Equal("Sent with Enter", Texts(chat)[^1]);
+            });
         }
 
         [Fact]
         public void ABlankMessageIsNotSent()
         {
-            var (_, chat) = Open("GettingStarted");
-            var sent = 0;
-            chat.SendMessage += (sender, e) => sent++;
+            OnUiThread(() =>
+            {
+                var (_, chat) = Open("GettingStarted");
+                var sent = 0;
+                chat.SendMessage += (sender, e) => sent++;
 
-            Type(chat, "   ");
-            Assert.False(Find<SendMessageView>(chat).IsEnabled);
-            TapSend(chat);
-            ((IEditorController)Find<ChatEditorView>(chat)).SendCompleted();
+                Type(chat, "   ");
+                Assert.False(Find<SendMessageView>(chat).IsEnabled);
+                TapSend(chat);
+                ((IEditorController)Find<ChatEditorView>(chat)).SendCompleted();
 
-            Assert.Equal(0, sent);
-            Assert.Equal(4, chat.Messages.Count);
-            Assert.Equal("   ", Find<ChatEditorView>(chat).Text);
+                Assert.Equal(0, sent);
+                Assert.Equal(4, chat.Messages.Count);
+                Assert.Equal("   ", Find<ChatEditorView>(chat).Text);
+            });
         }
 
         [Fact]
         public void AHandledSendKeepsTheMessageOutOfTheConversation()
         {
-            var (_, chat) = Open("GettingStarted");
-            chat.SendMessage += (sender, e) => e.Handled = true;
+            OnUiThread(() =>
+            {
+                var (_, chat) = Open("GettingStarted");
+                chat.SendMessage += (sender, e) => e.Handled = true;
 
-            Type(chat, "Draft");
-            TapSend(chat);
+                Type(chat, "Draft");
+                TapSend(chat);
 
-            Assert.Equal(4, chat.Messages.Count);
-            Assert.Equal(string.Empty, Find<ChatEditorView>(chat).Text);
+                Assert.Equal(4, chat.Messages.Count);
+                Assert.Equal(string.Empty, Find<ChatEditorView>(chat).Text);
+            });
         }
 
         [Fact]
         public void TheTypingIndicatorShowsWhileAReplyIsTypedAndHidesWhenItArrives()
         {
-            var (page, chat) = Open("GettingStarted");
-            var viewModel = (GettingStartedViewModel)page.Sample.BindingContext;
+            OnUiThread(() =>
+            {
+                var (page, chat) = Open("GettingStarted");
+                var viewModel = (GettingStartedViewModel)page.Sample.BindingContext;
 
-            Type(chat, "Great, thanks!");
-            TapSend(chat);
+                Type(chat, "Great, thanks!");
+                TapSend(chat);
 
-            Assert.True(chat.ShowTypingIndicator);
-            Assert.Equal("Andrea is typing...", chat.TypingIndicator.Text);
-            Assert.Equal("Andrea", Assert.Single(chat.TypingIndicator.Authors).Name);
-            Assert.Contains("Label Text=\"Andrea is typing...\"", PageText.Render(page));
+                Assert.True(chat.ShowTypingIndicator);
+                Assert.Equal("Andrea is typing...", chat.TypingIndicator.Text);
+                Assert.Equal("Andrea", Assert.Single(chat.TypingIndicator.Authors).Name);
+                Assert.Contains("Label Text=\"Andrea is typing...\"", PageText.Render(page));
 
-            WaitFor(() => !viewModel.ShowTypingIndicator);
-            Assert.False(chat.ShowTypingIndicator);
-            Assert.Equal("Thanks! I'll send the deck to everyone this afternoon.", Texts(chat)[^1]);
-            Assert.Equal("Andrea", ((TextMessage)chat.Messages[^1]).Author.Name);
+                WaitFor(() => !viewModel.ShowTypingIndicator);
+                Assert.False(chat.ShowTypingIndicator);
+                Assert.Equal("Thanks! I'll send the deck to everyone this afternoon.", Texts(chat)[^1]);
+                Assert.Equal("Andrea", ((TextMessage)chat.Messages[^1]).Author.Name);
+            });
         }
 
         [Fact]
         public void RepliesStopWhenNoneAreLeft()
         {
-            var (_, chat) = Open("GettingStarted");
-            var viewModel = (GettingStartedViewModel)chat.BindingContext;
-            for (var reply = 0; reply < 2; reply++)
+            OnUiThread(() =>
             {
-                Type(chat, $"Message {reply}");
+                var (_, chat) = Open("GettingStarted");
+                var viewModel = (GettingStartedViewModel)chat.BindingContext;
+                for (var reply = 0; reply < 2; reply++)
+                {
+                    Type(chat, $"Message {reply}");
+                    TapSend(chat);
+                    WaitFor(() => !viewModel.ShowTypingIndicator);
+                }
+
+                Type(chat, "Anyone there?");
                 TapSend(chat);
-                WaitFor(() => !viewModel.ShowTypingIndicator);
-            }
 
-            Type(chat, "Anyone there?");
-            TapSend(chat);
-
-            Assert.False(chat.ShowTypingIndicator);
-            Assert.Equal("Anyone there?", Texts(chat)[^1]);
-            Assert.Equal(9, chat.Messages.Count);
+                Assert.False(chat.ShowTypingIndicator);
+                Assert.Equal("Anyone there?", Texts(chat)[^1]);
+                Assert.Equal(9, chat.Messages.Count);
+            });
         }
 
         [Fact]
         public void ATappedSuggestionIsSentAndTheSuggestionsHide()
         {
-            var (_, chat) = Open("GettingStarted");
-            SuggestionItemSelectedEventArgs? selected = null;
-            chat.SuggestionItemSelected += (sender, e) => selected = e;
+            OnUiThread(() =>
+            {
+                var (_, chat) = Open("GettingStarted");
+                SuggestionItemSelectedEventArgs? selected = null;
+                chat.SuggestionItemSelected += (sender, e) => selected = e;
 
-            Find<SfChip>(chat, chip => chip.Text == "Add the customer quotes").SendTap(new Point(5, 5));
+                Find<SfChip>(chat, chip => chip.Text == "Add the customer quotes").SendTap(new Point(5, 5));
 
-            Assert.NotNull(selected);
-            Assert.Equal("Add the customer quotes", Texts(chat)[^1]);
-            Assert.Same(chat.CurrentUser, ((TextMessage)chat.Messages[^1]).Author);
-            Assert.True(((MessageBase)chat.Messages[3]).IsSuggestionViewHiddenAfterSelection);
-            Assert.DoesNotContain(chat.GetVisualTreeDescendants().OfType<SfChipGroup>(), group => group.IsVisible);
+                Assert.NotNull(selected);
+                Assert.Equal("Add the customer quotes", Texts(chat)[^1]);
+                Assert.Same(chat.CurrentUser, ((TextMessage)chat.Messages[^1]).Author);
+                Assert.True(((MessageBase)chat.Messages[3]).IsSuggestionViewHiddenAfterSelection);
+                Assert.DoesNotContain(chat.GetVisualTreeDescendants().OfType<SfChipGroup>(), group => group.IsVisible);
+            });
         }
 
         [Fact]
         public void ASuggestionHandlerCanCancelTheSendAndKeepTheSuggestions()
         {
-            var (_, chat) = Open("GettingStarted");
-            chat.SuggestionItemSelected += (sender, e) =>
+            OnUiThread(() =>
             {
-                e.CancelSendMessage = true;
-                e.HideAfterSelection = false;
-            };
+                var (_, chat) = Open("GettingStarted");
+                chat.SuggestionItemSelected += (sender, e) =>
+                {
+                    e.CancelSendMessage = true;
+                    e.HideAfterSelection = false;
+                };
 
-            Find<SfChip>(chat, chip => chip.Text == "Looks great, share them").SendTap(new Point(5, 5));
+                Find<SfChip>(chat, chip => chip.Text == "Looks great, share them").SendTap(new Point(5, 5));
 
-            Assert.Equal(4, chat.Messages.Count);
-            Assert.Contains(chat.GetVisualTreeDescendants().OfType<SfChipGroup>(), group => group.IsVisible);
+                Assert.Equal(4, chat.Messages.Count);
+                Assert.Contains(chat.GetVisualTreeDescendants().OfType<SfChipGroup>(), group => group.IsVisible);
+            });
         }
 
         [Fact]
         public void LoadMoreBringsOlderMessagesUntilNoneAreLeft()
         {
-            var (page, chat) = Open("LoadMore");
-            var newest = Texts(chat);
-            Assert.Equal(4, newest.Count);
-
-            var loads = 0;
-            while (Find<Button>(chat, button => button.Text == "Load more").IsVisible)
+            OnUiThread(() =>
             {
-                Find<Button>(chat, button => button.Text == "Load more").SendClicked();
-                Assert.True(chat.IsLazyLoading);
-                WaitFor(() => !chat.IsLazyLoading);
-                loads++;
-                Assert.Equal(Math.Min(14, 4 * (loads + 1)), chat.Messages.Count);
-            }
+                var (page, chat) = Open("LoadMore");
+                var newest = Texts(chat);
+                Assert.Equal(4, newest.Count);
 
-            Assert.Equal(3, loads);
-            var all = Texts(chat);
-            Assert.Equal("Hi Nancy, do you have a minute for the travel plans?", all[0]);
-            Assert.Equal(newest, all.Skip(10));
-            Assert.Equal(14, chat.GetVisualTreeDescendants().OfType<IncomingMessageTextView>().Count());
-            Assert.False(chat.LoadMoreCommand.CanExecute(chat));
-            Assert.Contains("Hi Nancy, do you have a minute for the travel plans?", PageText.Render(page));
+                var loads = 0;
+                while (Find<Button>(chat, button => button.Text == "Load more").IsVisible)
+                {
+                    Find<Button>(chat, button => button.Text == "Load more").SendClicked();
+                    Assert.True(chat.IsLazyLoading);
+                    WaitFor(() => !chat.IsLazyLoading);
+                    loads++;
+                    Assert.Equal(Math.Min(14, 4 * (loads + 1)), chat.Messages.Count);
+                }
+
+                Assert.Equal(3, loads);
+                var all = Texts(chat);
+                Assert.Equal("Hi Nancy, do you have a minute for the travel plans?", all[0]);
+                Assert.Equal(newest, all.Skip(10));
+                Assert.Equal(14, chat.GetVisualTreeDescendants().OfType<IncomingMessageTextView>().Count());
+                Assert.False(chat.LoadMoreCommand.CanExecute(chat));
+                Assert.Contains("Hi Nancy, do you have a minute for the travel plans?", PageText.Render(page));
+            });
         }
 
         [Fact]
         public void AutoLoadMoreLoadsEveryOlderMessage()
         {
-            var (page, chat) = Open("LoadMore");
+            OnUiThread(() =>
+            {
+                var (page, chat) = Open("LoadMore");
 
-            page.Sample.FindByName<SfComboBox>("comboBox").SelectedItem = "Auto";
+                page.Sample.FindByName<SfComboBox>("comboBox").SelectedItem = "Auto";
 
-            Assert.Equal(LoadMoreOption.Auto, chat.LoadMoreBehavior);
-            Assert.False(Find<Button>(chat, button => button.Text == "Load more").IsVisible);
-            WaitFor(() => chat.Messages.Count == 14 && !chat.IsLazyLoading);
+                Assert.Equal(LoadMoreOption.Auto, chat.LoadMoreBehavior);
+                Assert.False(Find<Button>(chat, button => button.Text == "Load more").IsVisible);
+                WaitFor(() => chat.Messages.Count == 14 && !chat.IsLazyLoading);
+            });
         }
     }
 }

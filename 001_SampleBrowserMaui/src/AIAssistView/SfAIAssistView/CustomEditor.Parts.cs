@@ -56,7 +56,9 @@ namespace SampleBrowser.Maui.AIAssistView.SfAIAssistView
             internal object LoadDataTemplate()
             {
                 var editor = new CustomStyleEditor { AutoSize = EditorAutoSizeOption.TextChanges, MaximumHeightRequest = 88, Placeholder = "Type Message..." };
-                editor.SetBinding(Editor.TextProperty, new Binding("BindingContext.InputText", source: this.root.sfAIAssistView));
+                // The template's binding context is the assist view's, the view model, whose input
+                // text the editor shows.
+                editor.SetBinding(Editor.TextProperty, nameof(GettingStartedViewModel.InputText));
                 editor.Behaviors.Add(new EditorTextChangedBehavior());
 
                 var popup = new SfPopup { AutoSizeMode = PopupAutoSizeMode.Both, RelativePosition = PopupRelativePosition.AlignTop, ShowHeader = false, ContentTemplate = new DataTemplate(this.root.LoadUploadFromComputerTemplate) };
@@ -118,8 +120,7 @@ namespace SampleBrowser.Maui.AIAssistView.SfAIAssistView
     }
 
     /// <summary>
-    /// Sends the custom editor's text when Enter ends it: the line break is taken out and the view
-    /// model's send command runs.
+    /// Sends the custom editor's text, without the line break, when Enter ends it.
     /// </summary>
     public class EditorTextChangedBehavior : Behavior<CustomStyleEditor>
     {
@@ -147,8 +148,9 @@ namespace SampleBrowser.Maui.AIAssistView.SfAIAssistView
         {
             if (sender is CustomStyleEditor editor && e.NewTextValue?.EndsWith('\n') == true && editor.BindingContext is GettingStartedViewModel viewModel)
             {
-                editor.Text = e.NewTextValue.TrimEnd('\r', '\n');
-                viewModel.SendButtonCommand.Execute(null);
+                // The text is sent once this change of it is done.
+                var text = e.NewTextValue.TrimEnd('\r', '\n');
+                editor.Dispatcher.DispatchDelayed(TimeSpan.Zero, () => viewModel.ChipCommand.Execute(text));
             }
         }
     }
