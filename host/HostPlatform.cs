@@ -40,7 +40,7 @@ namespace SampleBrowser.Maui.Host
             ((Application)application).DescendantAdded += HostWebView.OnDescendantAdded;
             var mauiContext = new MauiContext(mauiApp.Services);
             var window = (Window)application.CreateWindow(new ActivationState(mauiContext));
-            window.Handler = new HostWindowHandler(mauiContext);
+            window.Handler = new HostWindowHandler(new MauiContext(new HostServices(mauiApp.Services)));
             ((IWindow)window).Created();
             ((IWindow)window).Activated();
             return window;
