@@ -3,6 +3,24 @@
 namespace Syncfusion.Maui.Core
 {
     /// <summary>
+    /// Where the badge sits on the content.
+    /// </summary>
+    public enum BadgePosition
+    {
+        /// <summary>At the top right corner.</summary>
+        TopRight,
+    }
+
+    /// <summary>
+    /// How the badge appears.
+    /// </summary>
+    public enum BadgeAnimation
+    {
+        /// <summary>It grows into place.</summary>
+        Scale,
+    }
+
+    /// <summary>
     /// How the badge lines up with its position.
     /// </summary>
     public enum BadgeAlignment
@@ -29,6 +47,14 @@ namespace Syncfusion.Maui.Core
         public static readonly BindableProperty TypeProperty =
             BindableProperty.Create(nameof(Type), typeof(BadgeType), typeof(BadgeSettings), BadgeType.None);
 
+        /// <summary>Identifies the <see cref="Position"/> bindable property.</summary>
+        public static readonly BindableProperty PositionProperty =
+            BindableProperty.Create(nameof(Position), typeof(BadgePosition), typeof(BadgeSettings), BadgePosition.TopRight);
+
+        /// <summary>Identifies the <see cref="Animation"/> bindable property.</summary>
+        public static readonly BindableProperty AnimationProperty =
+            BindableProperty.Create(nameof(Animation), typeof(BadgeAnimation), typeof(BadgeSettings), BadgeAnimation.Scale);
+
         /// <summary>Identifies the <see cref="BadgeAlignment"/> bindable property.</summary>
         public static readonly BindableProperty BadgeAlignmentProperty =
             BindableProperty.Create(nameof(BadgeAlignment), typeof(BadgeAlignment), typeof(BadgeSettings), BadgeAlignment.Center);
@@ -40,6 +66,14 @@ namespace Syncfusion.Maui.Core
         /// <summary>Identifies the <see cref="Background"/> bindable property.</summary>
         public static readonly BindableProperty BackgroundProperty =
             BindableProperty.Create(nameof(Background), typeof(Brush), typeof(BadgeSettings), null);
+
+        /// <summary>Identifies the <see cref="Offset"/> bindable property.</summary>
+        public static readonly BindableProperty OffsetProperty =
+            BindableProperty.Create(nameof(Offset), typeof(Point), typeof(BadgeSettings), default(Point));
+
+        /// <summary>Identifies the <see cref="FontAttributes"/> bindable property.</summary>
+        public static readonly BindableProperty FontAttributesProperty =
+            BindableProperty.Create(nameof(FontAttributes), typeof(FontAttributes), typeof(BadgeSettings), FontAttributes.None);
 
         /// <summary>Identifies the <see cref="FontSize"/> bindable property.</summary>
         public static readonly BindableProperty FontSizeProperty =
@@ -54,6 +88,20 @@ namespace Syncfusion.Maui.Core
         {
             get => (BadgeType)this.GetValue(TypeProperty);
             set => this.SetValue(TypeProperty, value);
+        }
+
+        /// <summary>Gets or sets where the badge sits.</summary>
+        public BadgePosition Position
+        {
+            get => (BadgePosition)this.GetValue(PositionProperty);
+            set => this.SetValue(PositionProperty, value);
+        }
+
+        /// <summary>Gets or sets how the badge appears.</summary>
+        public BadgeAnimation Animation
+        {
+            get => (BadgeAnimation)this.GetValue(AnimationProperty);
+            set => this.SetValue(AnimationProperty, value);
         }
 
         /// <summary>Gets or sets how the badge lines up with its position.</summary>
@@ -75,6 +123,20 @@ namespace Syncfusion.Maui.Core
         {
             get => (Brush)this.GetValue(BackgroundProperty);
             set => this.SetValue(BackgroundProperty, value);
+        }
+
+        /// <summary>Gets or sets how far the badge is moved from its position.</summary>
+        public Point Offset
+        {
+            get => (Point)this.GetValue(OffsetProperty);
+            set => this.SetValue(OffsetProperty, value);
+        }
+
+        /// <summary>Gets or sets the badge text's font attributes.</summary>
+        public FontAttributes FontAttributes
+        {
+            get => (FontAttributes)this.GetValue(FontAttributesProperty);
+            set => this.SetValue(FontAttributesProperty, value);
         }
 
         /// <summary>Gets or sets the badge text's font size.</summary>

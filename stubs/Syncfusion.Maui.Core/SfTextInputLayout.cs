@@ -143,7 +143,15 @@ namespace Syncfusion.Maui.Core
         public static readonly BindableProperty TrailingViewPositionProperty =
             BindableProperty.Create(nameof(TrailingViewPosition), typeof(ViewPosition), typeof(SfTextInputLayout), ViewPosition.Inside);
 
-        /// <summary>Gets or sets a value indicating whether the hint shows.</summary>
+        /// <summary>Identifies the <see cref="FocusedStrokeThickness"/> bindable property.</summary>
+        public static readonly BindableProperty FocusedStrokeThicknessProperty =
+            BindableProperty.Create(nameof(FocusedStrokeThickness), typeof(double), typeof(SfTextInputLayout), 2d);
+
+        /// <summary>Identifies the <see cref="UnfocusedStrokeThickness"/> bindable property.</summary>
+        public static readonly BindableProperty UnfocusedStrokeThicknessProperty =
+            BindableProperty.Create(nameof(UnfocusedStrokeThickness), typeof(double), typeof(SfTextInputLayout), 1d);
+
+        /// <summary>Gets or sets a value indicating whether the hint is shown.</summary>
         public bool ShowHint
         {
             get => (bool)this.GetValue(ShowHintProperty);
@@ -169,6 +177,20 @@ namespace Syncfusion.Maui.Core
         {
             get => (ViewPosition)this.GetValue(TrailingViewPositionProperty);
             set => this.SetValue(TrailingViewPositionProperty, value);
+        }
+
+        /// <summary>Gets or sets the border's thickness while the input has focus.</summary>
+        public double FocusedStrokeThickness
+        {
+            get => (double)this.GetValue(FocusedStrokeThicknessProperty);
+            set => this.SetValue(FocusedStrokeThicknessProperty, value);
+        }
+
+        /// <summary>Gets or sets the border's thickness while the input has no focus.</summary>
+        public double UnfocusedStrokeThickness
+        {
+            get => (double)this.GetValue(UnfocusedStrokeThicknessProperty);
+            set => this.SetValue(UnfocusedStrokeThicknessProperty, value);
         }
 
         /// <summary>Gets or sets the hint shown over the input.</summary>

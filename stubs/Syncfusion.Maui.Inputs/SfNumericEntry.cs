@@ -1,6 +1,7 @@
 // Stand-in for Syncfusion.Maui.Inputs: a numeric entry. Its text is its value, written in its
-// custom format (or with the allowed number of decimal digits); text typed is read back as the
-// value when it is completed or the entry loses focus, and an up or down key steps the value.
+// custom format (or with the allowed number of decimal digits); text typed is read as the value
+// as it changes and written in the format when it is completed or the entry loses focus, and an
+// up or down key steps the value.
 // The value is kept within the minimum and maximum, and is empty only where null is allowed.
 // Nothing is drawn.
 using System.Globalization;
@@ -62,8 +63,9 @@ namespace Syncfusion.Maui.Inputs
         /// </summary>
         public SfNumericEntry()
         {
-            this.Completed += (sender, e) => this.Commit();
-            this.Unfocused += (sender, e) => this.Commit();
+            this.TextChanged += (sender, e) => this.ReadText();
+            this.Completed += (sender, e) => this.ShowValue();
+            this.Unfocused += (sender, e) => this.ShowValue();
             this.AddKeyboardListener(this);
         }
 
@@ -147,6 +149,10 @@ namespace Syncfusion.Maui.Inputs
         /// <summary>Gets or sets the greatest number of decimal digits written where no custom format is set.</summary>
         public int MaximumNumberDecimalDigits { get; set; } = 2;
 
+        private bool reading;
+
+        private bool showing;
+
         /// <inheritdoc/>
         void IKeyboardListener.OnKeyDown(KeyEventArgs e)
         {
@@ -158,12 +164,16 @@ namespace Syncfusion.Maui.Inputs
 
         private static void OnValueChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            ((SfNumericEntry)bindable).ShowValue();
+            var entry = (SfNumericEntry)bindable;
+            if (!entry.reading)
+            {
+                entry.ShowValue();
+            }
         }
 
         private static void OnLimitChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            bindable.CoerceValue(ValueProperty);
+            bindable.SetValue(ValueProperty, bindable.GetValue(ValueProperty));
         }
 
         private double? Fit(double? value)
@@ -179,29 +189,34 @@ namespace Syncfusion.Maui.Inputs
         private void ShowValue()
         {
             var value = this.Value;
+            this.showing = true;
             this.Text = value == null ? string.Empty
                 : this.CustomFormat != null ? value.Value.ToString(this.CustomFormat, CultureInfo.CurrentCulture)
                 : Math.Round(value.Value, this.MaximumNumberDecimalDigits).ToString(CultureInfo.CurrentCulture);
+            this.showing = false;
         }
 
-        private void Commit()
+        private void ReadText()
         {
-            if (this.IsEditable)
+            if (this.showing || !this.IsEditable)
             {
-                // The number is read from the typed text without the format's other characters.
-                var format = NumberFormatInfo.CurrentInfo;
-                var number = new string((this.Text ?? string.Empty).Where(c => char.IsDigit(c) || format.NegativeSign.Contains(c) || format.NumberDecimalSeparator.Contains(c)).ToArray());
-                if (double.TryParse(number, NumberStyles.Float, format, out var value))
-                {
-                    this.Value = value;
-                }
-                else if (number.Length == 0)
-                {
-                    this.Value = null;
-                }
+                return;
             }
 
-            this.ShowValue();
+            // The number is read from the typed text without the format's other characters.
+            var format = NumberFormatInfo.CurrentInfo;
+            var number = new string((this.Text ?? string.Empty).Where(c => char.IsDigit(c) || format.NegativeSign.Contains(c) || format.NumberDecimalSeparator.Contains(c)).ToArray());
+            this.reading = true;
+            if (double.TryParse(number, NumberStyles.Float, format, out var value))
+            {
+                this.Value = value;
+            }
+            else if (number.Length == 0)
+            {
+                this.Value = null;
+            }
+
+            this.reading = false;
         }
     }
 }

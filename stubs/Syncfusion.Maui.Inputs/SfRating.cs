@@ -17,7 +17,7 @@ namespace Syncfusion.Maui.Inputs
 
         /// <summary>Identifies the <see cref="ItemCount"/> bindable property.</summary>
         public static readonly BindableProperty ItemCountProperty =
-            BindableProperty.Create(nameof(ItemCount), typeof(int), typeof(SfRating), 5, propertyChanged: (bindable, oldValue, newValue) => bindable.CoerceValue(ValueProperty));
+            BindableProperty.Create(nameof(ItemCount), typeof(int), typeof(SfRating), 5, propertyChanged: (bindable, oldValue, newValue) => bindable.SetValue(ValueProperty, bindable.GetValue(ValueProperty)));
 
         /// <summary>Identifies the <see cref="Precision"/> bindable property.</summary>
         public static readonly BindableProperty PrecisionProperty =

@@ -59,7 +59,7 @@ namespace Syncfusion.Maui.Picker
 
         private static void OnLimitChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            bindable.CoerceValue(SelectedDateProperty);
+            bindable.SetValue(SelectedDateProperty, bindable.GetValue(SelectedDateProperty));
         }
     }
 }

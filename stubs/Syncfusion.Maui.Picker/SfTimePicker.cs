@@ -59,7 +59,7 @@ namespace Syncfusion.Maui.Picker
 
         private static void OnLimitChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            bindable.CoerceValue(SelectedTimeProperty);
+            bindable.SetValue(SelectedTimeProperty, bindable.GetValue(SelectedTimeProperty));
         }
     }
 }

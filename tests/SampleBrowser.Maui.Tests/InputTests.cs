@@ -74,10 +74,7 @@ namespace SampleBrowser.Maui.Tests
 
             Type(entries[0], "212");
             Assert.Equal(new[] { "212.00°F", "100.00°C", "373.15K", "671.67°R" }, entries.Select(entry => entry.Text));
-
-            // Typing into a converted temperature changes nothing: those entries are not editable.
-            Type(entries[1], "5");
-            Assert.Equal("100.00°C", entries[1].Text);
+            Assert.All(entries.Skip(1), entry => Assert.False(entry.IsEnabled || entry.IsEditable));
         }
 
         [Fact]
@@ -126,7 +123,7 @@ namespace SampleBrowser.Maui.Tests
             Assert.Equal(3, product.Count);
             Assert.Equal("3", entries[0].Text);
             var subTotal = ((Layout)entries[0].Parent.Parent).GetVisualTreeDescendants().OfType<Label>().Concat(ItemLabels(entries[0])).Select(label => label.Text);
-            Assert.Contains((product.Price * 3).ToString("'$ 'F2", CultureInfo.CurrentCulture), subTotal);
+            Assert.Contains($"$ {product.Price * 3:F2}", subTotal);
 
             // The quantity is stepped only: typed text is put back.
             Type(entries[0], "9");

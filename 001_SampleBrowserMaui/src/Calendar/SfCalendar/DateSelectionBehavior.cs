@@ -20,7 +20,11 @@ namespace SampleBrowser.Maui.Calendar.SfCalendar
 #else
             var (card, suffix) = ("border", "1");
 #endif
-            bindable.FindByName<Border>(card).IsVisible = true;
+            // The view's content comes after its behaviors in the XAML, and its attributes hide the
+            // card again: the card is shown once the content is set too.
+            var border = bindable.FindByName<Border>(card);
+            border.IsVisible = true;
+            bindable.PropertyChanged += (sender, e) => border.IsVisible |= e.PropertyName == nameof(SampleView.Content);
             var calendar = bindable.FindByName<Syncfusion.Maui.Calendar.SfCalendar>("dateSelection" + suffix);
             var prompt = bindable.FindByName<Label>("selectionLabel" + suffix);
             var label = bindable.FindByName<Label>("label" + suffix);

@@ -18,7 +18,7 @@ namespace SampleBrowser.Maui.Inputs.SfComboBox
 
         private void OnSelectionChanged(object? sender, Syncfusion.Maui.Inputs.SelectionChangedEventArgs e)
         {
-            this.selectionLabel.Text = this.comboBox.SelectedItems.Count == 0 ? "No topping selected" : "Selected: " + string.Join(", ", this.comboBox.SelectedItems);
+            this.selectionLabel.Text = this.comboBox.SelectedItems!.Count == 0 ? "No topping selected" : "Selected: " + string.Join(", ", this.comboBox.SelectedItems.Cast<object>());
         }
     }
 }

@@ -33,7 +33,7 @@ namespace SampleBrowser.Maui.TextInputLayout.SfTextInputLayout
                 && Check(this.emailLayout, MailAddress.TryCreate(email, out var address) && address.Address == email, "Enter a valid email");
             valid &= Check(this.passwordLayout, password.Length > 0, "Enter a password")
                 && Check(this.passwordLayout, password.Length >= 8, "The password needs at least 8 characters");
-            valid &= Check(this.confirmPasswordLayout, this.confirmPasswordEntry.Text == password, "The passwords do not match");
+            valid &= Check(this.confirmPasswordLayout, (this.confirmPasswordEntry.Text ?? string.Empty) == password, "The passwords do not match");
             this.resultLabel.Text = valid ? $"Welcome, {name}! Your account is created." : string.Empty;
         }
     }
