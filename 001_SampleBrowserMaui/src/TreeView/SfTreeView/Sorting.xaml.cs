@@ -1,7 +1,6 @@
 using SampleBrowser.Maui.Base;
 using SampleBrowser.Maui.Base.Converters;
 using Syncfusion.Maui.Core;
-using Syncfusion.Maui.ListView;
 using Syncfusion.Maui.TreeView;
 namespace SampleBrowser.Maui.TreeView.SfTreeView
 {
