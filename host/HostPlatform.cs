@@ -32,6 +32,13 @@ namespace SampleBrowser.Maui.Host
         /// <returns>The app's window, showing the home page.</returns>
         public static Window Start()
         {
+            // The app's libraries are at hand, as on a device: XAML loaded at run time finds a
+            // library that it names by an XML namespace (XmlnsDefinition) only among loaded ones.
+            foreach (var library in typeof(MauiProgram).Assembly.GetReferencedAssemblies())
+            {
+                System.Reflection.Assembly.Load(library);
+            }
+
             DispatcherProvider.SetCurrent(new HostDispatcherProvider());
             DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new HostFontNamedSizeService());
             var mauiApp = MauiProgram.CreateMauiApp();
