@@ -8,7 +8,6 @@ using Colors = Microsoft.Maui.Graphics.Colors;
 
 namespace SampleBrowser.Maui.Sliders.VerticalSlider;
 
-[XamlFilePath("Samples/VerticalSlider/Step/Step.xaml")]
 public partial class VerticalSliderStepSample : SampleView
 {
 	/// <summary>
