@@ -54,6 +54,9 @@ namespace Syncfusion.Maui.Charts
 
         /// <summary>Years.</summary>
         Years,
+
+        /// <summary>Days.</summary>
+        Days,
     }
 
 
@@ -97,6 +100,12 @@ namespace Syncfusion.Maui.Charts
         /// </summary>
         public static readonly BindableProperty ShowMajorGridLinesProperty =
             BindableProperty.Create(nameof(ShowMajorGridLines), typeof(bool), typeof(ChartAxis), true);
+
+        /// <summary>
+        /// Identifies the <see cref="EnableAutoIntervalOnZooming"/> bindable property.
+        /// </summary>
+        public static readonly BindableProperty EnableAutoIntervalOnZoomingProperty =
+            BindableProperty.Create(nameof(EnableAutoIntervalOnZooming), typeof(bool), typeof(ChartAxis), true);
 
         /// <summary>
         /// Identifies the <see cref="Interval"/> bindable property.
@@ -192,6 +201,15 @@ namespace Syncfusion.Maui.Charts
         {
             get => (bool)this.GetValue(ShowMajorGridLinesProperty);
             set => this.SetValue(ShowMajorGridLinesProperty, value);
+        }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the interval is worked out again when the range is zoomed.
+        /// </summary>
+        public bool EnableAutoIntervalOnZooming
+        {
+            get => (bool)this.GetValue(EnableAutoIntervalOnZoomingProperty);
+            set => this.SetValue(EnableAutoIntervalOnZoomingProperty, value);
         }
 
         /// <summary>
@@ -356,6 +374,12 @@ namespace Syncfusion.Maui.Charts
             BindableProperty.Create(nameof(Maximum), typeof(double?), typeof(NumericalAxis), null);
 
         /// <summary>
+        /// Identifies the <see cref="RangePadding"/> bindable property.
+        /// </summary>
+        public static readonly BindableProperty RangePaddingProperty =
+            BindableProperty.Create(nameof(RangePadding), typeof(NumericalPadding), typeof(NumericalAxis), NumericalPadding.Auto);
+
+        /// <summary>
         /// Identifies the <see cref="PlotBands"/> bindable property.
         /// </summary>
         public static readonly BindableProperty PlotBandsProperty =
@@ -377,6 +401,15 @@ namespace Syncfusion.Maui.Charts
         {
             get => (double?)this.GetValue(MaximumProperty);
             set => this.SetValue(MaximumProperty, value);
+        }
+
+        /// <summary>
+        /// Gets or sets how the range is padded beyond the data.
+        /// </summary>
+        public NumericalPadding RangePadding
+        {
+            get => (NumericalPadding)this.GetValue(RangePaddingProperty);
+            set => this.SetValue(RangePaddingProperty, value);
         }
 
         /// <summary>

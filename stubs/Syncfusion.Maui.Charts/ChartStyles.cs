@@ -77,12 +77,27 @@ namespace Syncfusion.Maui.Charts
             BindableProperty.Create(nameof(LabelFormat), typeof(string), typeof(ChartAxisLabelStyle), null);
 
         /// <summary>
+        /// Identifies the <see cref="LabelAlignment"/> bindable property.
+        /// </summary>
+        public static readonly BindableProperty LabelAlignmentProperty =
+            BindableProperty.Create(nameof(LabelAlignment), typeof(ChartAxisLabelAlignment), typeof(ChartAxisLabelStyle), ChartAxisLabelAlignment.Center);
+
+        /// <summary>
         /// Gets or sets the format of a label's value, such as "0'M".
         /// </summary>
         public string? LabelFormat
         {
             get => (string?)this.GetValue(LabelFormatProperty);
             set => this.SetValue(LabelFormatProperty, value);
+        }
+
+        /// <summary>
+        /// Gets or sets where a label stands against its tick.
+        /// </summary>
+        public ChartAxisLabelAlignment LabelAlignment
+        {
+            get => (ChartAxisLabelAlignment)this.GetValue(LabelAlignmentProperty);
+            set => this.SetValue(LabelAlignmentProperty, value);
         }
     }
 

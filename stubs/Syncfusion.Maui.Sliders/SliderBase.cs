@@ -2,9 +2,8 @@
 // within the range and on the step (a value asked for out of range is kept, and shows as soon as
 // the range allows it); a drag that the host or a test delivers moves a thumb, or both thumbs of
 // a range, as the drag behaviour says (a deferred drag changes the values when it pauses or ends);
-// a tap selects an interval where interval selection is on;
-// labels are created, with LabelCreated for each, when the slider is placed and whenever its
-// scale changes. Nothing is drawn.
+// a tap selects an interval where interval selection is on; labels are created, with LabelCreated
+// for each, when the slider is placed and whenever its scale changes. Nothing is drawn.
 using System.Runtime.CompilerServices;
 using Syncfusion.Maui.Core.Internals;
 using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
