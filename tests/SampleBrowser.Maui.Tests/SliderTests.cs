@@ -1,5 +1,7 @@
 using SampleBrowser.Maui.Host;
+using SampleBrowser.Maui.Sliders.SfRangeSelector;
 using SampleBrowser.Maui.Sliders.VerticalSlider;
+using Syncfusion.Maui.Charts;
 using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.Sliders;
 using Xunit;
@@ -7,9 +9,9 @@ using Xunit;
 namespace SampleBrowser.Maui.Tests
 {
     /// <summary>
-    /// The slider samples (slider, range slider, vertical sliders): they open at their values, and
-    /// drags and taps delivered to their sliders move the thumbs within the range, on the step and
-    /// as the drag behaviour says, and reach the samples' bindings and handlers.
+    /// The slider samples (slider, range slider, vertical sliders, range selector): they open at
+    /// their values, and drags and taps delivered to their sliders move the thumbs within the range,
+    /// on the step and as the drag behaviour says, and reach the samples' bindings and handlers.
     /// </summary>
     public class SliderTests
     {
@@ -173,6 +175,64 @@ namespace SampleBrowser.Maui.Tests
             Assert.Equal(50, disabled.Value);
         }
 
+        [Fact]
+        public void TheSelectedYearsGiveTheAverageInflationRateShown()
+        {
+            var page = Open("RangeSelectorDefaultSample");
+            var selector = Sliders<SfDateTimeRangeSelector>(page).Single();
+            Assert.Contains("Average rate  :  3.18%", Texts(page));
+
+            // The start thumb (2004, two ninths of 2002 to 2011) is dragged to the track's start.
+            Drag(selector, Horizontal(66), Horizontal(-20));
+
+            Assert.Equal(new DateTime(2002, 1, 1), selector.RangeStart);
+            Assert.Equal(new DateTime(2002, 1, 1), ((RangeSelectorDefaultSampleViewModel)page.Sample.BindingContext).RangeStart);
+            Assert.Contains("Average rate  :  2.83%", Texts(page));
+        }
+
+        [Fact]
+        public void TheSelectedDaysAreWholeDaysWhoseColumnsAreMarkedAndWhoseDataIsTotalled()
+        {
+            var page = Open("RangeSelectorSelectionSample");
+            var selector = Sliders<SfDateTimeRangeSelector>(page).Single();
+            var columns = page.GetVisualTreeDescendants().OfType<ColumnSeries>().Single();
+            Assert.Contains("Total data usage : 29.3GB", Texts(page));
+
+            // The end thumb (April 22, seven tenths of April) goes to 16 days from April 1.
+            Drag(selector, Horizontal(210), Horizontal(300), Horizontal(160));
+
+            Assert.Equal(new DateTime(2019, 4, 17), selector.RangeEnd);
+            Assert.Contains("Total data usage : 16.3GB", Texts(page));
+            var marked = columns.PaletteBrushes!.Select(brush => ((SolidColorBrush)brush).Color.Equals(Color.FromArgb("#614570"))).ToList();
+            Assert.Equal(Enumerable.Range(1, 30).Select(day => day >= 8 && day < 17), marked);
+        }
+
+        [Fact]
+        public void TheZoomingSelectorMovesItsRangeWhenTheDragEndsAndTheTopChartShowsItWithTooltips()
+        {
+            var page = Open("RangeSelectorZoomingSample");
+            var selector = Sliders<SfDateTimeRangeSelector>(page).Single();
+            var chart = (SfCartesianChart)page.Sample.FindByName("tooltipChart");
+            var axis = (DateTimeAxis)chart.XAxes[0];
+            ((IView)chart).Arrange(new Rect(0, 0, Length, Length));
+
+            // Within the chart's margins July 1 lies 61 of the 123 days from May 1 across its 284
+            // wide plot, and its rate 0.876 lies near the top of the rates' 0 to 0.958.
+            chart.SendTap(new Point(141, 26));
+            Assert.Contains("Jul 01 :", Texts(chart));
+            Assert.Contains(" 0.876", Texts(chart));
+
+            // A drag between the thumbs moves the range by a tenth of the year, once it ends.
+            selector.SendTouch(PointerActions.Pressed, Horizontal(150));
+            selector.SendTouch(PointerActions.Moved, Horizontal(180));
+            Assert.Equal(new DateTime(2017, 5, 1), selector.RangeStart);
+            selector.SendTouch(PointerActions.Released, Horizontal(180));
+
+            Assert.Equal(new DateTime(2017, 6, 6, 12, 0, 0), selector.RangeStart, TimeSpan.FromSeconds(1));
+            Assert.Equal(new DateTime(2017, 10, 7, 12, 0, 0), selector.RangeEnd, TimeSpan.FromSeconds(1));
+            Assert.Equal((selector.RangeStart, selector.RangeEnd), (axis.Minimum, axis.Maximum));
+        }
+
         private static SamplePage Open(string sample)
         {
             return Assert.IsType<SamplePage>(HostPlatform.Open(HostPlatform.Start(), "Sliders", sample));
@@ -189,6 +249,8 @@ namespace SampleBrowser.Maui.Tests
 
             return sliders;
         }
+
+        private static List<string> Texts(Element element) => element.GetVisualTreeDescendants().OfType<Label>().Select(label => label.Text).ToList();
 
         // The texts of the labels the slider creates from now on, after its handlers ran.
         private static List<string> Labels(SliderBase slider)
