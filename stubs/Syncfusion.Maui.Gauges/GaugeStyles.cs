@@ -15,6 +15,10 @@ namespace Syncfusion.Maui.Gauges
         public static readonly BindableProperty ThicknessUnitProperty =
             BindableProperty.Create(nameof(ThicknessUnit), typeof(SizeUnit), typeof(RadialLineStyle), SizeUnit.Pixel);
 
+        /// <summary>Identifies the <see cref="Fill"/> bindable property.</summary>
+        public static readonly BindableProperty FillProperty =
+            BindableProperty.Create(nameof(Fill), typeof(Brush), typeof(RadialLineStyle), null);
+
         /// <summary>Gets or sets the line's thickness, in <see cref="ThicknessUnit"/>.</summary>
         public double Thickness
         {
@@ -27,6 +31,13 @@ namespace Syncfusion.Maui.Gauges
         {
             get => (SizeUnit)this.GetValue(ThicknessUnitProperty);
             set => this.SetValue(ThicknessUnitProperty, value);
+        }
+
+        /// <summary>Gets or sets the line's fill.</summary>
+        public Brush Fill
+        {
+            get => (Brush)this.GetValue(FillProperty);
+            set => this.SetValue(FillProperty, value);
         }
     }
 

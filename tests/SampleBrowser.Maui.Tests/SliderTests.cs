@@ -4,6 +4,7 @@ using SampleBrowser.Maui.Sliders.VerticalSlider;
 using Syncfusion.Maui.Charts;
 using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.Sliders;
+using Syncfusion.Maui.Gauges;
 using Xunit;
 
 namespace SampleBrowser.Maui.Tests
@@ -277,6 +278,55 @@ namespace SampleBrowser.Maui.Tests
             }
 
             slider.SendTouch(PointerActions.Released, points[^1]);
+        }
+    }
+
+    /// <summary>
+    /// The radial slider sample: gauges whose interactive pointers a drag round the gauge moves,
+    /// with the labels and range pointers following, and a step of more than 20 refused.
+    /// </summary>
+    public class RadialSliderTests
+    {
+        [Fact]
+        public void DraggingAMarkerRoundItsGaugeMovesItsLabelAndBandAndAJumpAcrossTheTopIsRefused()
+        {
+            var sample = Assert.IsType<SamplePage>(HostPlatform.Open(HostPlatform.Start(), "RadialSliders", "StylesRadialSlider")).Sample;
+            var marker = sample.FindByName<ShapePointer>("styleMarker1");
+            var gauge = (SfRadialGauge)marker.Parent.Parent;
+            var band = ((RadialAxis)marker.Parent).Pointers.OfType<RangePointer>().Single();
+            Assert.Equal(30, band.Value);
+
+            // The axis runs clockwise from the top, all the way round: 30 lies at 18 degrees, 45 at 72.
+            Drag(gauge, At(18), At(72));
+            Assert.Equal(45, marker.Value, 6);
+            Assert.Equal(45, band.Value, 6);
+            Assert.Equal("45%", sample.FindByName<Label>("styleAnnotationLabel1").Text);
+
+            // From 45 to 90 at once, and from 90 on past the maximum to 5, are each more than 20.
+            Drag(gauge, At(72), At(234));
+            Assert.Equal(45, marker.Value, 6);
+
+            var needle = sample.FindByName<NeedlePointer>("styleMarker6");
+            Drag((SfRadialGauge)needle.Parent.Parent, At(18), At(36), At(54), At(72), At(90), At(108), At(126), At(144), At(162), At(180), At(198), At(216), At(234), At(252), At(261), At(280));
+            Assert.Equal(97.5, needle.Value, 6);
+            Assert.Equal("98", sample.FindByName<Label>("styleAnnotationLabel6").Text);
+            Assert.Equal(97.5, sample.FindByName<RangePointer>("styleRangePointer6").Value, 6);
+        }
+
+        // The point at an angle, clockwise from three o'clock, ten from the gauge's centre.
+        private static Point At(double degrees) => new Point(10 * Math.Cos(degrees * Math.PI / 180), 10 * Math.Sin(degrees * Math.PI / 180));
+
+        private static void Drag(SfRadialGauge gauge, params Point[] points)
+        {
+            ((IView)gauge).Arrange(new Rect(0, 0, 300, 300));
+            var centre = new Size(gauge.Width / 2, gauge.Height / 2);
+            gauge.SendTouch(PointerActions.Pressed, points[0] + centre);
+            foreach (var point in points.Skip(1))
+            {
+                gauge.SendTouch(PointerActions.Moved, point + centre);
+            }
+
+            gauge.SendTouch(PointerActions.Released, points[^1] + centre);
         }
     }
 }
