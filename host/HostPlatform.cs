@@ -1,4 +1,4 @@
-// Stand-in for the device platform: it starts the app as a platform would (dispatcher, app,
+// Stand-in for the device platform: it starts the app as a platform would (dispatcher, clipboard, app,
 // window) and delivers the user's taps to the browser's pages. Nothing is rendered.
 namespace SampleBrowser.Maui.Host
 {
@@ -24,8 +24,15 @@ namespace SampleBrowser.Maui.Host
     /// </summary>
     public static class HostPlatform
     {
+        private static IMauiContext? mauiContext;
+
         /// <summary>
-        /// Starts the app as the platform does: sets the dispatcher, builds the app through
+        /// Gets the size of the window that pages are laid out in.
+        /// </summary>
+        public static Size WindowSize { get; } = new Size(1280, 800);
+
+        /// <summary>
+        /// Starts the app as the platform does: sets the dispatcher and clipboard, builds the app through
         /// <see cref="MauiProgram"/>, and creates and activates its window, whose handler gives
         /// its elements the app's services (animations run).
         /// </summary>
@@ -40,12 +47,14 @@ namespace SampleBrowser.Maui.Host
             }
 
             DispatcherProvider.SetCurrent(new HostDispatcherProvider());
+            HostClipboard.Install();
             DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new HostFontNamedSizeService());
             var mauiApp = MauiProgram.CreateMauiApp();
             var application = mauiApp.Services.GetRequiredService<IApplication>();
-            var mauiContext = new MauiContext(mauiApp.Services);
+            ((Application)application).DescendantAdded += HostWebView.OnDescendantAdded;
+            mauiContext = new MauiContext(mauiApp.Services);
             var window = (Window)application.CreateWindow(new ActivationState(mauiContext));
-            window.Handler = new HostWindowHandler(mauiContext);
+            window.Handler = new HostWindowHandler(new MauiContext(new HostServices(mauiApp.Services)));
             ((IWindow)window).Created();
             ((IWindow)window).Activated();
             return window;
@@ -98,6 +107,16 @@ namespace SampleBrowser.Maui.Host
             {
                 sendTapped.Invoke(tap, sendTapped.GetParameters().Select((parameter, index) => index == 0 ? view : null).ToArray());
             }
+        }
+
+        /// <summary>
+        /// Lays out the page that the window shows, as the platform does when the page is shown
+        /// or its content changes.
+        /// </summary>
+        /// <param name="window">The app's window.</param>
+        public static void Layout(Window window)
+        {
+            HostViewHandler.Layout(CurrentPage(window), WindowSize, mauiContext!);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace SampleBrowser.Maui.Host
             "Scale", "TranslationX", "TranslationY", "StrokeThickness", "CharacterSpacing", "LineHeight",
             "TextDecorations", "FlowDirection", "Orientation", "Aspect", "Style", "StyleClass", "AutomationId",
             "class", "InputTransparent", "CascadeInputTransparent", "IsClippedToBounds", "Shadow", "Visual",
-            "RowDefinitions", "ColumnDefinitions",
+            "RowDefinitions", "ColumnDefinitions", "X", "Y", "Width", "Height",
         };
 
         /// <summary>
@@ -47,7 +47,14 @@ namespace SampleBrowser.Maui.Host
             }
 
             text.AppendLine();
-            foreach (var child in ((IVisualTreeElement)element).GetVisualChildren().OfType<Element>())
+            var children = ((IVisualTreeElement)element).GetVisualChildren().OfType<Element>().ToList();
+            if (element is IContentView { PresentedContent: Element content } && !children.Contains(content))
+            {
+                // A control that presents its own content (not a child of its visual tree) shows it too.
+                children.Add(content);
+            }
+
+            foreach (var child in children)
             {
                 Write(child, depth + 1, text);
             }
@@ -86,6 +93,7 @@ namespace SampleBrowser.Maui.Host
             return value switch
             {
                 string text => "\"" + text.Replace("\n", "\\n") + "\"",
+                FormattedString formatted => "\"" + formatted.ToString().Replace("\n", "\\n") + "\"",
                 bool or Enum or DateTime or TimeSpan => Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture),
                 double or float or decimal or int or long or short or byte => Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture),
                 IEnumerable items and not Element => "[" + items.Cast<object?>().Count() + " items]",
