@@ -9,6 +9,9 @@ namespace Syncfusion.Maui.Core
     {
         /// <summary>Spokes that fade in turn.</summary>
         Cupertino,
+
+        /// <summary>Boxes that pulse in a row.</summary>
+        HorizontalPulsingBox,
     }
 
     /// <summary>

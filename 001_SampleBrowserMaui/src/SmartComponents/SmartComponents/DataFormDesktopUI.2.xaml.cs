@@ -16,7 +16,7 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
     /// <summary>
     /// Represents a desktop-optimized user interface view for smart data form interactions, combining a data form and an AI assistant for guided data entry and response handling.
     /// </summary>
-    public partial class DataFormDesktopUI : ContentView
+    public partial class DataFormDesktopUI : SampleView
     {
         /// <summary>
         /// Loads the data template for displaying a card view containing an icon, a title and a description.

@@ -9,7 +9,7 @@ using Syncfusion.Maui.Core;
 using Syncfusion.Maui.DataForm;
 namespace SampleBrowser.Maui.SmartComponents.SmartComponents
 {
-    public partial class DataFormDesktopUI : ContentView
+    public partial class DataFormDesktopUI : SampleView
     {
         /// <summary>
         /// Builds the whole view in code; the model is created first so every SetBinding below

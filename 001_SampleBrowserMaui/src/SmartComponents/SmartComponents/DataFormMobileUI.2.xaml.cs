@@ -4,7 +4,7 @@ using System.ComponentModel;
 
 namespace SampleBrowser.Maui.SmartComponents.SmartComponents
 {
-    public partial class DataFormMobileUI : ContentView, INotifyPropertyChanged
+    public partial class DataFormMobileUI : SampleView, INotifyPropertyChanged
     {
         private DataTemplate CreateMenuItemTemplate()
         {

@@ -8,10 +8,9 @@ using System.ComponentModel;
 using Syncfusion.Maui.AIAssistView;
 using Syncfusion.Maui.Core;
 using SampleBrowser.Maui.Base;
-using SampleBrowser.Maui.SmartComponents.Resources.Strings;
 namespace SampleBrowser.Maui.SmartComponents.SmartComponents
 {
-    public partial class DataFormMobileUI : ContentView
+    public partial class DataFormMobileUI : SampleView
     {
         /// <summary>
         /// Builds the view in code; the constructor then rebinds ParentGrid to the model created
@@ -21,6 +20,7 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
         {
             InitializeComponent();
             ParentGrid.BindingContext = dataFormGeneratorModel;
+            BindableLayout.SetItemTemplate(listView, CreateMenuItemTemplate());
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using SampleBrowser.Maui.Base;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.DataForm;
 using Syncfusion.Maui.Popup;
-using Syncfusion.Maui.Toolkit.Buttons;
 
 namespace SampleBrowser.Maui.SmartComponents.SmartComponents
 {
