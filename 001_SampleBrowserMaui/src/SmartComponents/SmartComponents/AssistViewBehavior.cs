@@ -35,10 +35,15 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
             bindable.Request -= this.OnRequest;
         }
 
-        private async void OnRequest(object? sender, RequestEventArgs e)
+        private void OnRequest(object? sender, RequestEventArgs e)
+        {
+            // The response follows the request, which the assist view adds once this returns.
+            ((BindableObject)sender!).Dispatcher.DispatchDelayed(TimeSpan.Zero, () => this.Respond(e.RequestItem));
+        }
+
+        private async void Respond(IAssistItem request)
         {
             var model = this.SchedulerViewModel;
-            var request = e.RequestItem;
             model.ShowIndicator = true;
             string? name = null;
             if (this.service.IsCredentialValid)

@@ -17,8 +17,6 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
     {
         private readonly AzureAIService service = new AzureAIService();
 
-        private SfAIAssistView? assistView;
-
         /// <summary>Gets or sets the button that opens the AI assistant.</summary>
         public SfButton AIActionButton { get; set; } = null!;
 
@@ -81,7 +79,6 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
         protected override void OnAttachedTo(SfAIAssistView bindable)
         {
             base.OnAttachedTo(bindable);
-            this.assistView = bindable;
             this.Entry.TextChanged += this.OnEntryTextChanged;
             this.CreateButton.Clicked += this.OnCreateClicked;
             this.CloseButton.Clicked += this.OnCloseClicked;
@@ -100,7 +97,6 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
             this.RefreshButton.Clicked -= this.OnRefreshClicked;
             this.AIActionButton.Command = null;
             bindable.Request -= this.OnRequest;
-            this.assistView = null;
         }
 
         private static DataFormTemplate? ParseForm(string answer)
@@ -129,13 +125,18 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
             this.DataFormGeneratorModel.Messages.Clear();
         }
 
+        private void OnRequest(object? sender, RequestEventArgs e)
+        {
+            // The response follows the request, which the assist view adds once this returns.
+            ((BindableObject)sender!).Dispatcher.DispatchDelayed(TimeSpan.Zero, () => this.Respond(e.RequestItem));
+        }
+
         /// <summary>
         /// Makes the form that a request asks for, and answers with what was made; without the AI
         /// service, a request that the offline forms can't meet is answered with the forms they hold.
         /// </summary>
-        private async void OnRequest(object? sender, RequestEventArgs e)
+        private async void Respond(IAssistItem request)
         {
-            var request = e.RequestItem;
             var title = await this.CreateDataFormAsync(request.Text);
             var text = title != null
                 ? $"The {title} form has been created{(this.service.IsCredentialValid ? string.Empty : " from offline data")}."

@@ -1,4 +1,5 @@
 using System.Text.Json;
+using Microsoft.Maui.Controls.Internals;
 using SampleBrowser.Maui.SmartComponents.SmartComponents.Model;
 using Syncfusion.Maui.DataForm;
 using Syncfusion.Maui.Popup;
@@ -91,8 +92,11 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
         private T? Find<T>(string styleId)
             where T : Element
         {
-            // The XAML view names its elements; the view built in code gives them style ids.
-            return this.sample!.FindByName(styleId) as T ?? this.sample.GetVisualTreeDescendants().OfType<T>().FirstOrDefault(element => element.StyleId == styleId);
+            // The XAML view's elements are found by their names; the view built in code has no
+            // names, and gives its elements the same style ids.
+            return NameScope.GetNameScope(this.sample!) != null
+                ? this.sample!.FindByName(styleId) as T
+                : this.sample!.GetVisualTreeDescendants().OfType<T>().FirstOrDefault(element => element.StyleId == styleId);
         }
 
         private FeedbackFormModel Model => (FeedbackFormModel)this.Find<SfDataForm>("feedbackForm")!.BindingContext;
