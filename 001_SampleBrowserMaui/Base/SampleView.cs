@@ -19,6 +19,18 @@ namespace SampleBrowser.Maui.Base
             BindableProperty.Create(nameof(PropertyView), typeof(View), typeof(SampleView), null);
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="SampleView"/> class, which hears of the
+        /// app's theme changes through <see cref="OnSelectedThemeChanged"/>.
+        /// </summary>
+        public SampleView()
+        {
+            if (Application.Current != null)
+            {
+                Application.Current.RequestedThemeChanged += this.OnRequestedThemeChanged;
+            }
+        }
+
+        /// <summary>
         /// Gets or sets the sample's options panel, which the sample page shows beside the sample.
         /// </summary>
         public View OptionView
@@ -57,10 +69,21 @@ namespace SampleBrowser.Maui.Base
         }
 
         /// <summary>
+        /// Called when the app's theme changes.
+        /// </summary>
+        /// <param name="theme">The theme now: "Light" or "Dark".</param>
+        protected virtual void OnSelectedThemeChanged(string theme)
+        {
+        }
+
+        /// <summary>
         /// Releases what the sample holds when it is torn down for good.
         /// </summary>
         public virtual void Destroy()
         {
         }
+
+        // The app holds its theme handlers weakly, so a sample that is left is not kept by it.
+        private void OnRequestedThemeChanged(object? sender, AppThemeChangedEventArgs e) => this.OnSelectedThemeChanged(e.RequestedTheme.ToString());
     }
 }
