@@ -4,7 +4,6 @@ using SampleBrowser.Maui.Base;
 
 namespace SampleBrowser.Maui.Barcode.SfBarcodeGenerator
 {
-    [XamlFilePath("Samples/Barcode/OneDimensional/OneDimensional.xaml")]
     public partial class OneDimensional : SampleView
     {
         /// <summary>

@@ -11,6 +11,7 @@ namespace SampleBrowser.Maui.NavigationDrawer.NavigationDrawer
 		{
 			#if !NET8_0
 			InitializeComponent();
+			this.mailList.ItemTemplate = new DataTemplate(this.LoadDataTemplate);
 			#endif
 		}
 

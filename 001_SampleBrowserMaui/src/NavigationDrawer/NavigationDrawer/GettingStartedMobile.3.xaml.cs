@@ -10,6 +10,7 @@ namespace SampleBrowser.Maui.NavigationDrawer.NavigationDrawer
 		public GettingStartedMobile()
 		{
 			InitializeComponent();
+			this.mailList.ItemTemplate = this.CreateMailTemplate();
 		}
 
 		/// <summary>
