@@ -1,6 +1,7 @@
 // Stand-in for Syncfusion.Maui.Toolbar: a toolbar. It shows its items in a row (an item's own view,
 // or a label of its text) and keeps its look as set; a tap that the host or a test delivers to an
-// enabled item's view selects it as the selection mode says. Nothing is drawn.
+// enabled item's view raises Tapped with that item and selects it as the selection mode says.
+// Nothing is drawn.
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using Syncfusion.Maui.Core.Internals;
@@ -17,8 +18,8 @@ namespace Syncfusion.Maui.Toolbar
             BindableProperty.Create(nameof(SelectionMode), typeof(ToolbarSelectionMode), typeof(SfToolbar), ToolbarSelectionMode.Single);
 
         private readonly StackLayout row = new StackLayout { Orientation = StackOrientation.Horizontal };
-        private readonly ObservableCollection<BaseToolbarItem> items = new ObservableCollection<BaseToolbarItem>();
         private readonly List<SfToolbarItem> selectedItems = new List<SfToolbarItem>();
+        private ObservableCollection<BaseToolbarItem> items = new ObservableCollection<BaseToolbarItem>();
 
         /// <summary>
         /// Initializes a new instance of the <see cref="SfToolbar"/> class.
@@ -29,8 +30,21 @@ namespace Syncfusion.Maui.Toolbar
             this.items.CollectionChanged += this.OnItemsChanged;
         }
 
-        /// <summary>Gets the items, in order.</summary>
-        public ObservableCollection<BaseToolbarItem> Items => this.items;
+        /// <summary>Occurs when an item is tapped.</summary>
+        public event EventHandler<ToolbarTappedEventArgs>? Tapped;
+
+        /// <summary>Gets or sets the items, in order.</summary>
+        public ObservableCollection<BaseToolbarItem> Items
+        {
+            get => this.items;
+            set
+            {
+                this.items.CollectionChanged -= this.OnItemsChanged;
+                this.items = value ?? new ObservableCollection<BaseToolbarItem>();
+                this.items.CollectionChanged += this.OnItemsChanged;
+                this.OnItemsChanged(this.items, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+            }
+        }
 
         /// <summary>Gets the selected items, in the order they were selected.</summary>
         public IReadOnlyList<SfToolbarItem> SelectedItems => this.selectedItems;
@@ -55,6 +69,21 @@ namespace Syncfusion.Maui.Toolbar
             get => (ToolbarSelectionMode)this.GetValue(SelectionModeProperty);
             set => this.SetValue(SelectionModeProperty, value);
         }
+
+        /// <summary>Gets or sets how items that do not fit are shown.</summary>
+        public ToolbarItemOverflowMode OverflowMode { get; set; }
+
+        /// <summary>Gets or sets the background of the forward button.</summary>
+        public Brush? ForwardButtonBackground { get; set; }
+
+        /// <summary>Gets or sets the icon colour of the forward button.</summary>
+        public Color? ForwardButtonIconColor { get; set; }
+
+        /// <summary>Gets or sets the background of the backward button.</summary>
+        public Brush? BackwardButtonBackground { get; set; }
+
+        /// <summary>Gets or sets the icon colour of the backward button.</summary>
+        public Color? BackwardButtonIconColor { get; set; }
 
         private void OnItemsChanged(object? sender, NotifyCollectionChangedEventArgs e)
         {
@@ -98,6 +127,7 @@ namespace Syncfusion.Maui.Toolbar
                 if (this.Toolbar.IsEnabled && this.Item.IsEnabled && this.Toolbar.items.Contains(this.Item))
                 {
                     this.Toolbar.Select(this.Item);
+                    this.Toolbar.Tapped?.Invoke(this.Toolbar, new ToolbarTappedEventArgs(this.Item));
                 }
             }
         }

@@ -1,9 +1,10 @@
 // Stand-in for Syncfusion.Maui.Toolbar: a toolbar item. It keeps the view it hosts, or its text and
-// icon, its name, size, tooltip and enabled state; the toolbar selects it when its view is tapped.
+// icon, its name, size, tooltip, placement and enabled state; the toolbar raises Tapped and selects
+// it when its view is tapped.
 namespace Syncfusion.Maui.Toolbar
 {
     /// <summary>
-    /// An item of a toolbar.
+    /// A toolbar item shown by its view.
     /// </summary>
     public class SfToolbarItem : BaseToolbarItem
     {
@@ -98,5 +99,11 @@ namespace Syncfusion.Maui.Toolbar
             get => (bool)this.GetValue(IsEnabledProperty);
             set => this.SetValue(IsEnabledProperty, value);
         }
+
+        /// <summary>Gets or sets which end of the toolbar the item keeps to.</summary>
+        public ToolbarItemAlignment Alignment { get; set; }
+
+        /// <summary>Gets or sets the toolbar that the item opens over the toolbar.</summary>
+        public SfOverlayToolbar? OverlayToolbar { get; set; }
     }
 }

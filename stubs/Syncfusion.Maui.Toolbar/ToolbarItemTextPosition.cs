@@ -8,5 +8,8 @@ namespace Syncfusion.Maui.Toolbar
     {
         /// <summary>Right of the icon.</summary>
         Right,
+
+        /// <summary>Below the icon.</summary>
+        Bottom,
     }
 }
