@@ -1,7 +1,8 @@
 // Stand-in for Syncfusion.Maui.Popup: a popup. It keeps its header, footer and style settings;
 // showing it builds its content from its content template and marks it open, among the popups
-// open over the page; a tap on the footer's accept or decline button that a test delivers runs
-// that button's command and closes it. Nothing is drawn.
+// open over the page; while it is open, its footer, built from its footer template, is shown below
+// its content; a tap on the footer's accept or decline button that a test delivers runs that
+// button's command and closes it. Nothing is drawn.
 using System.Windows.Input;
 namespace Syncfusion.Maui.Popup
 {
@@ -30,20 +31,43 @@ namespace Syncfusion.Maui.Popup
         public static readonly BindableProperty FooterHeightProperty =
             BindableProperty.Create(nameof(FooterHeight), typeof(double), typeof(SfPopup), 88d);
 
+        /// <summary>Identifies the <see cref="FooterTemplate"/> bindable property.</summary>
+        public static readonly BindableProperty FooterTemplateProperty =
+            BindableProperty.Create(nameof(FooterTemplate), typeof(DataTemplate), typeof(SfPopup), null);
+
+        /// <summary>Identifies the <see cref="HeaderTitle"/> bindable property.</summary>
+        public static readonly BindableProperty HeaderTitleProperty =
+            BindableProperty.Create(nameof(HeaderTitle), typeof(string), typeof(SfPopup), string.Empty);
+
+        /// <summary>Identifies the <see cref="IsFullScreen"/> bindable property.</summary>
+        public static readonly BindableProperty IsFullScreenProperty =
+            BindableProperty.Create(nameof(IsFullScreen), typeof(bool), typeof(SfPopup), false);
+
+        /// <summary>Identifies the <see cref="OverlayMode"/> bindable property.</summary>
+        public static readonly BindableProperty OverlayModeProperty =
+            BindableProperty.Create(nameof(OverlayMode), typeof(PopupOverlayMode), typeof(SfPopup), PopupOverlayMode.Transparent);
+
         /// <summary>Identifies the <see cref="PopupStyle"/> bindable property.</summary>
         public static readonly BindableProperty PopupStyleProperty =
             BindableProperty.Create(nameof(PopupStyle), typeof(PopupStyle), typeof(SfPopup), null, defaultValueCreator: bindable => new PopupStyle());
 
         private static readonly List<SfPopup> Open = new List<SfPopup>();
 
+        private readonly ContentView footer = new ContentView();
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SfPopup"/> class.
+        /// </summary>
+        public SfPopup()
+        {
+            this.ControlTemplate = new ControlTemplate(() => new VerticalStackLayout { new ContentPresenter(), this.footer });
+        }
+
         /// <summary>Occurs when the popup is opened.</summary>
         public event EventHandler? Opened;
 
         /// <summary>Gets the popups open over the page now, the last opened last.</summary>
         public static IReadOnlyList<SfPopup> OpenPopups => Open.ToList();
-
-        /// <summary>Gets or sets the header's title.</summary>
-        public string HeaderTitle { get; set; } = string.Empty;
 
         /// <summary>Gets or sets the header's height.</summary>
         public double HeaderHeight { get; set; } = 72;
@@ -113,6 +137,34 @@ namespace Syncfusion.Maui.Popup
             set => this.SetValue(FooterHeightProperty, value);
         }
 
+        /// <summary>Gets or sets the template of the popup's footer.</summary>
+        public DataTemplate? FooterTemplate
+        {
+            get => (DataTemplate?)this.GetValue(FooterTemplateProperty);
+            set => this.SetValue(FooterTemplateProperty, value);
+        }
+
+        /// <summary>Gets or sets the header's title.</summary>
+        public string HeaderTitle
+        {
+            get => (string)this.GetValue(HeaderTitleProperty);
+            set => this.SetValue(HeaderTitleProperty, value);
+        }
+
+        /// <summary>Gets or sets a value indicating whether the popup fills the page.</summary>
+        public bool IsFullScreen
+        {
+            get => (bool)this.GetValue(IsFullScreenProperty);
+            set => this.SetValue(IsFullScreenProperty, value);
+        }
+
+        /// <summary>Gets or sets how the page behind the open popup is shown.</summary>
+        public PopupOverlayMode OverlayMode
+        {
+            get => (PopupOverlayMode)this.GetValue(OverlayModeProperty);
+            set => this.SetValue(OverlayModeProperty, value);
+        }
+
         /// <summary>Gets or sets the popup's look.</summary>
         public PopupStyle PopupStyle
         {
@@ -169,9 +221,11 @@ namespace Syncfusion.Maui.Popup
         {
             var popup = (SfPopup)bindable;
             Open.Remove(popup);
+            popup.footer.Content = null;
             if ((bool)newValue)
             {
                 popup.Content ??= popup.ContentTemplate?.CreateContent() as View;
+                popup.footer.Content = popup.ShowFooter ? popup.FooterTemplate?.CreateContent() as View : null;
                 Open.Add(popup);
                 popup.Opened?.Invoke(popup, EventArgs.Empty);
             }

@@ -34,6 +34,10 @@ namespace Syncfusion.Maui.Sliders
         public static readonly BindableProperty ThumbIconProperty =
             BindableProperty.Create(nameof(ThumbIcon), typeof(View), typeof(SfSlider), null, propertyChanged: OnChildViewChanged);
 
+        /// <summary>Identifies the <see cref="TrackExtent"/> bindable property.</summary>
+        public static readonly BindableProperty TrackExtentProperty =
+            BindableProperty.Create(nameof(TrackExtent), typeof(double), typeof(SfSlider), 0d);
+
         private static readonly BindableProperty[] Thumbs = { ValueProperty };
 
         /// <summary>Gets or sets the first number of the range.</summary>
@@ -76,6 +80,13 @@ namespace Syncfusion.Maui.Sliders
         {
             get => (View)this.GetValue(ThumbIconProperty);
             set => this.SetValue(ThumbIconProperty, value);
+        }
+
+        /// <summary>Gets or sets how far the track reaches past its ends.</summary>
+        public double TrackExtent
+        {
+            get => (double)this.GetValue(TrackExtentProperty);
+            set => this.SetValue(TrackExtentProperty, value);
         }
 
         /// <inheritdoc/>

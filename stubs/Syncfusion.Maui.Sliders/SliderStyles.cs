@@ -231,6 +231,7 @@ namespace Syncfusion.Maui.Sliders
         }
 
         /// <summary>Gets or sets the font size of the labels in the selected range.</summary>
+        [System.ComponentModel.TypeConverter(typeof(FontSizeConverter))]
         public double ActiveFontSize
         {
             get => (double)this.GetValue(ActiveFontSizeProperty);
@@ -238,6 +239,7 @@ namespace Syncfusion.Maui.Sliders
         }
 
         /// <summary>Gets or sets the font size of the other labels.</summary>
+        [System.ComponentModel.TypeConverter(typeof(FontSizeConverter))]
         public double InactiveFontSize
         {
             get => (double)this.GetValue(InactiveFontSizeProperty);
