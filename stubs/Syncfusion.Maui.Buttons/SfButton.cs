@@ -1,0 +1,117 @@
+// Stand-in for Syncfusion.Maui.Buttons: a button. It keeps its text and look, hosts the view made
+// from its content template, and goes to its Pressed visual state while a touch that the host or a
+// test delivers holds it down, and back to Normal when the touch ends. Nothing is drawn.
+using Syncfusion.Maui.Core;
+using Syncfusion.Maui.Core.Internals;
+using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
+
+namespace Syncfusion.Maui.Buttons
+{
+    /// <summary>
+    /// A button that shows text, or the view its content template makes.
+    /// </summary>
+    public class SfButton : SfView, ITouchListener
+    {
+        /// <summary>Identifies the <see cref="Text"/> bindable property.</summary>
+        public static readonly BindableProperty TextProperty =
+            BindableProperty.Create(nameof(Text), typeof(string), typeof(SfButton), string.Empty);
+
+        /// <summary>Identifies the <see cref="TextColor"/> bindable property.</summary>
+        public static readonly BindableProperty TextColorProperty =
+            BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(SfButton), null);
+
+        /// <summary>Identifies the <see cref="CornerRadius"/> bindable property.</summary>
+        public static readonly BindableProperty CornerRadiusProperty =
+            BindableProperty.Create(nameof(CornerRadius), typeof(CornerRadius), typeof(SfButton), default(CornerRadius));
+
+        /// <summary>Identifies the <see cref="Stroke"/> bindable property.</summary>
+        public static readonly BindableProperty StrokeProperty =
+            BindableProperty.Create(nameof(Stroke), typeof(Brush), typeof(SfButton), null);
+
+        /// <summary>Identifies the <see cref="StrokeThickness"/> bindable property.</summary>
+        public static readonly BindableProperty StrokeThicknessProperty =
+            BindableProperty.Create(nameof(StrokeThickness), typeof(double), typeof(SfButton), 0d);
+
+        /// <summary>Identifies the <see cref="Content"/> bindable property.</summary>
+        public static readonly BindableProperty ContentProperty =
+            BindableProperty.Create(nameof(Content), typeof(DataTemplate), typeof(SfButton), null, propertyChanged: OnContentChanged);
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SfButton"/> class.
+        /// </summary>
+        public SfButton()
+        {
+            this.AddTouchListener(this);
+        }
+
+        /// <summary>Gets or sets the button's text, shown when it has no content template.</summary>
+        public string Text
+        {
+            get => (string)this.GetValue(TextProperty);
+            set => this.SetValue(TextProperty, value);
+        }
+
+        /// <summary>Gets or sets the text's colour.</summary>
+        public Color TextColor
+        {
+            get => (Color)this.GetValue(TextColorProperty);
+            set => this.SetValue(TextColorProperty, value);
+        }
+
+        /// <summary>Gets or sets the radius of the button's corners.</summary>
+        public CornerRadius CornerRadius
+        {
+            get => (CornerRadius)this.GetValue(CornerRadiusProperty);
+            set => this.SetValue(CornerRadiusProperty, value);
+        }
+
+        /// <summary>Gets or sets the border's brush.</summary>
+        public Brush Stroke
+        {
+            get => (Brush)this.GetValue(StrokeProperty);
+            set => this.SetValue(StrokeProperty, value);
+        }
+
+        /// <summary>Gets or sets the border's thickness.</summary>
+        public double StrokeThickness
+        {
+            get => (double)this.GetValue(StrokeThicknessProperty);
+            set => this.SetValue(StrokeThicknessProperty, value);
+        }
+
+        /// <summary>Gets or sets the template of the view the button shows in place of its text.</summary>
+        public DataTemplate Content
+        {
+            get => (DataTemplate)this.GetValue(ContentProperty);
+            set => this.SetValue(ContentProperty, value);
+        }
+
+        /// <inheritdoc/>
+        void ITouchListener.OnTouch(PointerEventArgs e)
+        {
+            if (!this.IsEnabled)
+            {
+                return;
+            }
+
+            if (e.Action == PointerActions.Pressed)
+            {
+                VisualStateManager.GoToState(this, "Pressed");
+            }
+            else if (e.Action is PointerActions.Released or PointerActions.Cancelled)
+            {
+                VisualStateManager.GoToState(this, "Normal");
+            }
+        }
+
+        private static void OnContentChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var button = (SfButton)bindable;
+            button.Clear();
+            if (newValue is DataTemplate template && template.CreateContent() is View view)
+            {
+                button.Add(view);
+            }
+        }
+    }
+}
