@@ -7,10 +7,6 @@ namespace SampleBrowser.Maui.BusyIndicator.SfBusyIndicator
     using Microsoft.Maui.Controls.Xaml;
     using SampleBrowser.Maui.Base;
     using SampleBrowser.Maui.Base.Resources;
-    using Syncfusion.Maui.Toolkit.Carousels;
-    using Syncfusion.Maui.Toolkit.Chips;
-    using Syncfusion.Maui.Toolkit.EffectsView;
-    using Syncfusion.Maui.Toolkit.Popup;
     using System.ComponentModel.DataAnnotations;
     
     [XamlCompilation(XamlCompilationOptions.Compile)]

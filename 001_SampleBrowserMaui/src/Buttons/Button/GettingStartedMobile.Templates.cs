@@ -1,0 +1,43 @@
+using SampleBrowser.Maui.Base;
+
+namespace SampleBrowser.Maui.Buttons.Button
+{
+    /// <content>
+    /// The loaders of the templated buttons' contents that the code-built view makes, each with
+    /// the page and the elements around its template.
+    /// </content>
+    public partial class GettingStartedMobile : SampleView
+    {
+        private sealed class pg
+        {
+            internal GettingStartedMobile root;
+            internal object[] parentValues;
+
+            internal object LoadDataTemplate() => ButtonContents.IconAndCaption("Icon Text", true);
+        }
+
+        private sealed class ph
+        {
+            internal GettingStartedMobile root;
+            internal object[] parentValues;
+
+            internal object LoadDataTemplate() => ButtonContents.Icon(Colors.White);
+        }
+
+        private sealed class pi
+        {
+            internal GettingStartedMobile root;
+            internal object[] parentValues;
+
+            internal object LoadDataTemplate() => ButtonContents.IconAndCaption("Text Icon", false);
+        }
+
+        private sealed class pj
+        {
+            internal GettingStartedMobile root;
+            internal object[] parentValues;
+
+            internal object LoadDataTemplate() => ButtonContents.Icon(Colors.Blue);
+        }
+    }
+}
