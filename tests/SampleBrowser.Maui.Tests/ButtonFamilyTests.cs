@@ -27,7 +27,9 @@ namespace SampleBrowser.Maui.Tests
         [InlineData("BusyIndicator", "AnimationTypeDesktop", "AnimationType=HorizontalPulsingBox")]
         [InlineData("BusyIndicator", "AnimationTypeMobile", "Text=\"Horizontal Pulsing Box\"")]
         [InlineData("BusyIndicator", "ColorOptions", "Title=\"Loading...\"")]
-        public void TheDisplaySamplesOpenWithTheirControls(string control, string sample, string shown)
+        [InlineData("Cards", "CardManagerMobile", "Text=\"Trip to paris\"")]
+        [InlineData("Chips", "ChipTypesDesktop", "SfChip Text=\"Smart Watch\"")]
+        public void TheSamplesOpenWithTheirControls(string control, string sample, string shown)
         {
             var view = Open(control, sample);
             Assert.Contains(shown, PageText.Render(view));
