@@ -28,11 +28,22 @@ namespace Syncfusion.Maui.Buttons
         public static readonly BindableProperty SelectionIndicatorPlacementProperty =
             BindableProperty.Create(nameof(SelectionIndicatorPlacement), typeof(SelectionIndicatorPlacement), typeof(SelectionIndicatorSettings), SelectionIndicatorPlacement.Fill);
 
+        /// <summary>Identifies the <see cref="Background"/> bindable property.</summary>
+        public static readonly BindableProperty BackgroundProperty =
+            BindableProperty.Create(nameof(Background), typeof(Brush), typeof(SelectionIndicatorSettings), null);
+
         /// <summary>Gets or sets where the mark goes.</summary>
         public SelectionIndicatorPlacement SelectionIndicatorPlacement
         {
             get => (SelectionIndicatorPlacement)this.GetValue(SelectionIndicatorPlacementProperty);
             set => this.SetValue(SelectionIndicatorPlacementProperty, value);
+        }
+
+        /// <summary>Gets or sets the mark's brush.</summary>
+        public Brush? Background
+        {
+            get => (Brush?)this.GetValue(BackgroundProperty);
+            set => this.SetValue(BackgroundProperty, value);
         }
     }
 }

@@ -1,6 +1,8 @@
 // Stand-in for Syncfusion.Maui.Buttons: a button. It keeps its text and look, hosts the view made
 // from its content template, and goes to its Pressed visual state while a touch that the host or a
-// test delivers holds it down, and back to Normal when the touch ends. Nothing is drawn.
+// test delivers holds it down, and back to Normal when the touch ends; a delivered tap on an enabled
+// button runs its command. Nothing is drawn.
+using System.Windows.Input;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
 using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
@@ -10,7 +12,7 @@ namespace Syncfusion.Maui.Buttons
     /// <summary>
     /// A button that shows text, or the view its content template makes.
     /// </summary>
-    public class SfButton : SfView, ITouchListener
+    public class SfButton : SfView, ITouchListener, ITapGestureListener
     {
         /// <summary>Identifies the <see cref="Text"/> bindable property.</summary>
         public static readonly BindableProperty TextProperty =
@@ -36,12 +38,21 @@ namespace Syncfusion.Maui.Buttons
         public static readonly BindableProperty ContentProperty =
             BindableProperty.Create(nameof(Content), typeof(DataTemplate), typeof(SfButton), null, propertyChanged: OnContentChanged);
 
+        /// <summary>Identifies the <see cref="Command"/> bindable property.</summary>
+        public static readonly BindableProperty CommandProperty =
+            BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(SfButton), null);
+
+        /// <summary>Identifies the <see cref="CommandParameter"/> bindable property.</summary>
+        public static readonly BindableProperty CommandParameterProperty =
+            BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(SfButton), null);
+
         /// <summary>
         /// Initializes a new instance of the <see cref="SfButton"/> class.
         /// </summary>
         public SfButton()
         {
             this.AddTouchListener(this);
+            this.AddGestureListener(this);
         }
 
         /// <summary>Gets or sets the button's text, shown when it has no content template.</summary>
@@ -84,6 +95,41 @@ namespace Syncfusion.Maui.Buttons
         {
             get => (DataTemplate)this.GetValue(ContentProperty);
             set => this.SetValue(ContentProperty, value);
+        }
+
+        /// <summary>Gets or sets the command run when the button is tapped.</summary>
+        public ICommand? Command
+        {
+            get => (ICommand?)this.GetValue(CommandProperty);
+            set => this.SetValue(CommandProperty, value);
+        }
+
+        /// <summary>Gets or sets the parameter handed to the command.</summary>
+        public object? CommandParameter
+        {
+            get => this.GetValue(CommandParameterProperty);
+            set => this.SetValue(CommandParameterProperty, value);
+        }
+
+        /// <summary>Gets or sets the text's font family.</summary>
+        public string? FontFamily { get; set; }
+
+        /// <summary>Gets or sets the text's size.</summary>
+        public double FontSize { get; set; } = 14;
+
+        /// <summary>Gets or sets the text's attributes.</summary>
+        public FontAttributes FontAttributes { get; set; }
+
+        /// <summary>Gets or sets a value indicating whether a tap shows a ripple.</summary>
+        public bool EnableRippleEffect { get; set; } = true;
+
+        /// <inheritdoc/>
+        void ITapGestureListener.OnTap(TapEventArgs e)
+        {
+            if (this.IsEnabled && this.Command?.CanExecute(this.CommandParameter) == true)
+            {
+                this.Command.Execute(this.CommandParameter);
+            }
         }
 
         /// <inheritdoc/>

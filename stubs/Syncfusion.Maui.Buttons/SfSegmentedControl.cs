@@ -53,7 +53,7 @@ namespace Syncfusion.Maui.Buttons
 
         /// <summary>Identifies the <see cref="SelectionIndicatorSettings"/> bindable property.</summary>
         public static readonly BindableProperty SelectionIndicatorSettingsProperty =
-            BindableProperty.Create(nameof(SelectionIndicatorSettings), typeof(SelectionIndicatorSettings), typeof(SfSegmentedControl), null);
+            BindableProperty.Create(nameof(SelectionIndicatorSettings), typeof(SelectionIndicatorSettings), typeof(SfSegmentedControl), null, defaultValueCreator: bindable => new SelectionIndicatorSettings());
 
         /// <summary>Identifies the <see cref="TextStyle"/> bindable property.</summary>
         public static readonly BindableProperty TextStyleProperty =
