@@ -1,4 +1,4 @@
-// Stand-in for the device platform: it starts the app as a platform would (dispatcher, app,
+// Stand-in for the device platform: it starts the app as a platform would (dispatcher, clipboard, app,
 // window) and delivers the user's taps to the browser's pages. Nothing is rendered.
 namespace SampleBrowser.Maui.Host
 {
@@ -32,7 +32,7 @@ namespace SampleBrowser.Maui.Host
         public static Size WindowSize { get; } = new Size(1280, 800);
 
         /// <summary>
-        /// Starts the app as the platform does: sets the dispatcher, builds the app through
+        /// Starts the app as the platform does: sets the dispatcher and clipboard, builds the app through
         /// <see cref="MauiProgram"/>, and creates and activates its window, whose handler gives
         /// its elements the app's services (animations run).
         /// </summary>
@@ -40,13 +40,14 @@ namespace SampleBrowser.Maui.Host
         public static Window Start()
         {
             DispatcherProvider.SetCurrent(new HostDispatcherProvider());
+            HostClipboard.Install();
             DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new HostFontNamedSizeService());
             var mauiApp = MauiProgram.CreateMauiApp();
             var application = mauiApp.Services.GetRequiredService<IApplication>();
             ((Application)application).DescendantAdded += HostWebView.OnDescendantAdded;
             mauiContext = new MauiContext(mauiApp.Services);
             var window = (Window)application.CreateWindow(new ActivationState(mauiContext));
-            window.Handler = new HostWindowHandler(mauiContext);
+            window.Handler = new HostWindowHandler(new MauiContext(new HostServices(mauiApp.Services)));
             ((IWindow)window).Created();
             ((IWindow)window).Activated();
             return window;

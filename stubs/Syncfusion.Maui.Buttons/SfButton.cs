@@ -1,7 +1,7 @@
 // Stand-in for Syncfusion.Maui.Buttons: a button. It keeps its text and look, hosts the view made
-// from its content template, and goes to its Pressed visual state while a touch that the host or a
-// test delivers holds it down, and back to Normal when the touch ends; a delivered tap on an enabled
-// button runs its command. Nothing is drawn.
+// from its content template (or a view placed in it), and goes to its Pressed visual state while a
+// touch that the host or a test delivers holds it down, and back to Normal when the touch ends; a
+// delivered tap on an enabled button runs its command. Nothing is drawn.
 using System.Windows.Input;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
@@ -10,7 +10,8 @@ using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
 namespace Syncfusion.Maui.Buttons
 {
     /// <summary>
-    /// A button that shows text, or the view its content template makes.
+    /// A button that shows text, or the view its content template makes; a view placed in it in XAML
+    /// is held as its child.
     /// </summary>
     public class SfButton : SfView, ITouchListener, ITapGestureListener
     {
@@ -119,6 +120,12 @@ namespace Syncfusion.Maui.Buttons
 
         /// <summary>Gets or sets the text's attributes.</summary>
         public FontAttributes FontAttributes { get; set; }
+
+        /// <summary>Gets or sets the text's horizontal alignment.</summary>
+        public TextAlignment HorizontalTextAlignment { get; set; } = TextAlignment.Center;
+
+        /// <summary>Gets or sets the text's vertical alignment.</summary>
+        public TextAlignment VerticalTextAlignment { get; set; } = TextAlignment.Center;
 
         /// <summary>Gets or sets a value indicating whether a tap shows a ripple.</summary>
         public bool EnableRippleEffect { get; set; } = true;

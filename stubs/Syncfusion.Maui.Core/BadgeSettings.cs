@@ -1,4 +1,5 @@
-// Stand-in for Syncfusion.Maui.Core: a badge's settings (kind, place, icon, look) and their values.
+// Stand-in for Syncfusion.Maui.Core: a badge's settings (kind, place, icon, look, animation) and
+// their values.
 namespace Syncfusion.Maui.Core
 {
     /// <summary>
@@ -113,9 +114,18 @@ namespace Syncfusion.Maui.Core
     }
 
     /// <summary>
-    /// A badge's kind, place, icon and look.
+    /// How the badge appears.
     /// </summary>
-    public class BadgeSettings : BindableObject
+    public enum BadgeAnimation
+    {
+        /// <summary>It grows into place.</summary>
+        Scale,
+    }
+
+    /// <summary>
+    /// A badge's kind, place, icon, look and animation.
+    /// </summary>
+    public class BadgeSettings : Element
     {
         /// <summary>Identifies the <see cref="Type"/> bindable property.</summary>
         public static readonly BindableProperty TypeProperty =
@@ -128,6 +138,10 @@ namespace Syncfusion.Maui.Core
         /// <summary>Identifies the <see cref="BadgeAlignment"/> bindable property.</summary>
         public static readonly BindableProperty BadgeAlignmentProperty =
             BindableProperty.Create(nameof(BadgeAlignment), typeof(BadgeAlignment), typeof(BadgeSettings), BadgeAlignment.Center);
+
+        /// <summary>Identifies the <see cref="Animation"/> bindable property.</summary>
+        public static readonly BindableProperty AnimationProperty =
+            BindableProperty.Create(nameof(Animation), typeof(BadgeAnimation), typeof(BadgeSettings), BadgeAnimation.Scale);
 
         /// <summary>Identifies the <see cref="Icon"/> bindable property.</summary>
         public static readonly BindableProperty IconProperty =
@@ -188,6 +202,13 @@ namespace Syncfusion.Maui.Core
         {
             get => (BadgeAlignment)this.GetValue(BadgeAlignmentProperty);
             set => this.SetValue(BadgeAlignmentProperty, value);
+        }
+
+        /// <summary>Gets or sets how the badge appears.</summary>
+        public BadgeAnimation Animation
+        {
+            get => (BadgeAnimation)this.GetValue(AnimationProperty);
+            set => this.SetValue(AnimationProperty, value);
         }
 
         /// <summary>Gets or sets the icon the badge shows in place of text.</summary>

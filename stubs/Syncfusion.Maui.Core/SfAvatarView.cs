@@ -1,5 +1,5 @@
 // Stand-in for Syncfusion.Maui.Core: the avatar view. It keeps the name it shows the initials of,
-// its shape, size and border. Nothing is drawn.
+// or the picture it is given, its shape, size and border. Nothing is drawn.
 namespace Syncfusion.Maui.Core
 {
     /// <summary>
@@ -39,6 +39,27 @@ namespace Syncfusion.Maui.Core
     }
 
     /// <summary>
+    /// What an avatar shows.
+    /// </summary>
+    public enum ContentType
+    {
+        /// <summary>A picture from the built-in set.</summary>
+        Image,
+
+        /// <summary>A picture of the caller's own.</summary>
+        CustomImage,
+    }
+
+    /// <summary>
+    /// How an avatar next to a message or typing indicator is shown.
+    /// </summary>
+    public enum AvatarViewType
+    {
+        /// <summary>As a picture.</summary>
+        Image,
+    }
+
+    /// <summary>
     /// A picture or the initials of a person.
     /// </summary>
     public class SfAvatarView : SfContentView
@@ -46,6 +67,14 @@ namespace Syncfusion.Maui.Core
         /// <summary>Identifies the <see cref="AvatarName"/> bindable property.</summary>
         public static readonly BindableProperty AvatarNameProperty =
             BindableProperty.Create(nameof(AvatarName), typeof(string), typeof(SfAvatarView), string.Empty);
+
+        /// <summary>Identifies the <see cref="ContentType"/> bindable property.</summary>
+        public static readonly BindableProperty ContentTypeProperty =
+            BindableProperty.Create(nameof(ContentType), typeof(ContentType), typeof(SfAvatarView), ContentType.Image);
+
+        /// <summary>Identifies the <see cref="ImageSource"/> bindable property.</summary>
+        public static readonly BindableProperty ImageSourceProperty =
+            BindableProperty.Create(nameof(ImageSource), typeof(ImageSource), typeof(SfAvatarView), null);
 
         /// <summary>Identifies the <see cref="AvatarShape"/> bindable property.</summary>
         public static readonly BindableProperty AvatarShapeProperty =
@@ -72,6 +101,20 @@ namespace Syncfusion.Maui.Core
         {
             get => (string)this.GetValue(AvatarNameProperty);
             set => this.SetValue(AvatarNameProperty, value);
+        }
+
+        /// <summary>Gets or sets what the avatar shows.</summary>
+        public ContentType ContentType
+        {
+            get => (ContentType)this.GetValue(ContentTypeProperty);
+            set => this.SetValue(ContentTypeProperty, value);
+        }
+
+        /// <summary>Gets or sets the picture.</summary>
+        public ImageSource? ImageSource
+        {
+            get => (ImageSource?)this.GetValue(ImageSourceProperty);
+            set => this.SetValue(ImageSourceProperty, value);
         }
 
         /// <summary>Gets or sets the avatar's shape.</summary>

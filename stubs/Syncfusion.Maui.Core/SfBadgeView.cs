@@ -14,7 +14,7 @@ namespace Syncfusion.Maui.Core
 
         /// <summary>Identifies the <see cref="BadgeSettings"/> bindable property.</summary>
         public static readonly BindableProperty BadgeSettingsProperty =
-            BindableProperty.Create(nameof(BadgeSettings), typeof(BadgeSettings), typeof(SfBadgeView), null);
+            BindableProperty.Create(nameof(BadgeSettings), typeof(BadgeSettings), typeof(SfBadgeView), null, defaultValueCreator: bindable => new BadgeSettings());
 
         /// <summary>Gets or sets the badge's text.</summary>
         public string BadgeText

@@ -1,6 +1,7 @@
 // Stand-in for Syncfusion.Maui.Core: a chip and the kinds of chip a group holds. A chip keeps its
-// text and whether it is selected; a tap that the host or a test delivers goes to its group.
-// Nothing is drawn.
+// text or templated content and whether it is selected; a tap that the host or a test delivers to
+// an enabled chip runs the chip's command and goes to its group. Nothing is drawn.
+using System.Windows.Input;
 using Syncfusion.Maui.Core.Internals;
 
 namespace Syncfusion.Maui.Core
@@ -24,9 +25,9 @@ namespace Syncfusion.Maui.Core
     }
 
     /// <summary>
-    /// A chip: a small item with text.
+    /// A chip: a small tappable view with a text or a templated content.
     /// </summary>
-    public class SfChip : SfView, ITapGestureListener
+    public class SfChip : SfContentView, ITapGestureListener
     {
         /// <summary>Identifies the <see cref="Text"/> bindable property.</summary>
         public static readonly BindableProperty TextProperty =
@@ -35,6 +36,14 @@ namespace Syncfusion.Maui.Core
         /// <summary>Identifies the <see cref="IsSelected"/> bindable property.</summary>
         public static readonly BindableProperty IsSelectedProperty =
             BindableProperty.Create(nameof(IsSelected), typeof(bool), typeof(SfChip), false);
+
+        /// <summary>Identifies the <see cref="Command"/> bindable property.</summary>
+        public static readonly BindableProperty CommandProperty =
+            BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(SfChip), null);
+
+        /// <summary>Identifies the <see cref="CommandParameter"/> bindable property.</summary>
+        public static readonly BindableProperty CommandParameterProperty =
+            BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(SfChip), null);
 
         /// <summary>
         /// Initializes a new instance of the <see cref="SfChip"/> class.
@@ -58,6 +67,20 @@ namespace Syncfusion.Maui.Core
             set => this.SetValue(IsSelectedProperty, value);
         }
 
+        /// <summary>Gets or sets the command run when the chip is tapped.</summary>
+        public ICommand? Command
+        {
+            get => (ICommand?)this.GetValue(CommandProperty);
+            set => this.SetValue(CommandProperty, value);
+        }
+
+        /// <summary>Gets or sets the command's parameter.</summary>
+        public object? CommandParameter
+        {
+            get => this.GetValue(CommandParameterProperty);
+            set => this.SetValue(CommandParameterProperty, value);
+        }
+
         /// <summary>Gets or sets the group that made the chip.</summary>
         internal SfChipGroup? Group { get; set; }
 
@@ -65,12 +88,19 @@ namespace Syncfusion.Maui.Core
         internal object? Item { get; set; }
 
         /// <inheritdoc/>
-        void ITapGestureListener.OnTap(TapEventArgs e)
+        public void OnTap(TapEventArgs e)
         {
-            if (this.IsEnabled)
+            if (!this.IsEnabled)
             {
-                this.Group?.OnChipTapped(this);
+                return;
             }
+
+            if (this.Command != null && this.Command.CanExecute(this.CommandParameter))
+            {
+                this.Command.Execute(this.CommandParameter);
+            }
+
+            this.Group?.OnChipTapped(this);
         }
     }
 }
