@@ -1,16 +1,19 @@
-// Stand-in for Syncfusion.Maui.Buttons: a button. It keeps its text, content (a template, or a view
-// placed in it) and look as set; a tap that the host or a test delivers to an enabled button runs its command. Nothing is
-// drawn.
+// Stand-in for Syncfusion.Maui.Buttons: a button. It keeps its text and look, hosts the view made
+// from its content template (or a view placed in it), and goes to its Pressed visual state while a
+// touch that the host or a test delivers holds it down, and back to Normal when the touch ends; a
+// delivered tap on an enabled button runs its command. Nothing is drawn.
 using System.Windows.Input;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
+using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
 
 namespace Syncfusion.Maui.Buttons
 {
     /// <summary>
-    /// A button that runs a command when tapped. A view placed in it in XAML is held as its child.
+    /// A button that shows text, or the view its content template makes; a view placed in it in XAML
+    /// is held as its child.
     /// </summary>
-    public class SfButton : SfView, ITapGestureListener
+    public class SfButton : SfView, ITouchListener, ITapGestureListener
     {
         /// <summary>Identifies the <see cref="Text"/> bindable property.</summary>
         public static readonly BindableProperty TextProperty =
@@ -19,6 +22,22 @@ namespace Syncfusion.Maui.Buttons
         /// <summary>Identifies the <see cref="TextColor"/> bindable property.</summary>
         public static readonly BindableProperty TextColorProperty =
             BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(SfButton), null);
+
+        /// <summary>Identifies the <see cref="CornerRadius"/> bindable property.</summary>
+        public static readonly BindableProperty CornerRadiusProperty =
+            BindableProperty.Create(nameof(CornerRadius), typeof(CornerRadius), typeof(SfButton), default(CornerRadius));
+
+        /// <summary>Identifies the <see cref="Stroke"/> bindable property.</summary>
+        public static readonly BindableProperty StrokeProperty =
+            BindableProperty.Create(nameof(Stroke), typeof(Brush), typeof(SfButton), null);
+
+        /// <summary>Identifies the <see cref="StrokeThickness"/> bindable property.</summary>
+        public static readonly BindableProperty StrokeThicknessProperty =
+            BindableProperty.Create(nameof(StrokeThickness), typeof(double), typeof(SfButton), 0d);
+
+        /// <summary>Identifies the <see cref="Content"/> bindable property.</summary>
+        public static readonly BindableProperty ContentProperty =
+            BindableProperty.Create(nameof(Content), typeof(DataTemplate), typeof(SfButton), null, propertyChanged: OnContentChanged);
 
         /// <summary>Identifies the <see cref="Command"/> bindable property.</summary>
         public static readonly BindableProperty CommandProperty =
@@ -33,10 +52,11 @@ namespace Syncfusion.Maui.Buttons
         /// </summary>
         public SfButton()
         {
+            this.AddTouchListener(this);
             this.AddGestureListener(this);
         }
 
-        /// <summary>Gets or sets the button's text.</summary>
+        /// <summary>Gets or sets the button's text, shown when it has no content template.</summary>
         public string Text
         {
             get => (string)this.GetValue(TextProperty);
@@ -48,6 +68,34 @@ namespace Syncfusion.Maui.Buttons
         {
             get => (Color)this.GetValue(TextColorProperty);
             set => this.SetValue(TextColorProperty, value);
+        }
+
+        /// <summary>Gets or sets the radius of the button's corners.</summary>
+        public CornerRadius CornerRadius
+        {
+            get => (CornerRadius)this.GetValue(CornerRadiusProperty);
+            set => this.SetValue(CornerRadiusProperty, value);
+        }
+
+        /// <summary>Gets or sets the border's brush.</summary>
+        public Brush Stroke
+        {
+            get => (Brush)this.GetValue(StrokeProperty);
+            set => this.SetValue(StrokeProperty, value);
+        }
+
+        /// <summary>Gets or sets the border's thickness.</summary>
+        public double StrokeThickness
+        {
+            get => (double)this.GetValue(StrokeThicknessProperty);
+            set => this.SetValue(StrokeThicknessProperty, value);
+        }
+
+        /// <summary>Gets or sets the template of the view the button shows in place of its text.</summary>
+        public DataTemplate Content
+        {
+            get => (DataTemplate)this.GetValue(ContentProperty);
+            set => this.SetValue(ContentProperty, value);
         }
 
         /// <summary>Gets or sets the command run when the button is tapped.</summary>
@@ -64,9 +112,6 @@ namespace Syncfusion.Maui.Buttons
             set => this.SetValue(CommandParameterProperty, value);
         }
 
-        /// <summary>Gets or sets the template of the view shown in place of the text.</summary>
-        public DataTemplate? Content { get; set; }
-
         /// <summary>Gets or sets the text's font family.</summary>
         public string? FontFamily { get; set; }
 
@@ -75,9 +120,6 @@ namespace Syncfusion.Maui.Buttons
 
         /// <summary>Gets or sets the text's attributes.</summary>
         public FontAttributes FontAttributes { get; set; }
-
-        /// <summary>Gets or sets the radius of the button's corners.</summary>
-        public CornerRadius CornerRadius { get; set; }
 
         /// <summary>Gets or sets the text's horizontal alignment.</summary>
         public TextAlignment HorizontalTextAlignment { get; set; } = TextAlignment.Center;
@@ -94,6 +136,34 @@ namespace Syncfusion.Maui.Buttons
             if (this.IsEnabled && this.Command?.CanExecute(this.CommandParameter) == true)
             {
                 this.Command.Execute(this.CommandParameter);
+            }
+        }
+
+        /// <inheritdoc/>
+        void ITouchListener.OnTouch(PointerEventArgs e)
+        {
+            if (!this.IsEnabled)
+            {
+                return;
+            }
+
+            if (e.Action == PointerActions.Pressed)
+            {
+                VisualStateManager.GoToState(this, "Pressed");
+            }
+            else if (e.Action is PointerActions.Released or PointerActions.Cancelled)
+            {
+                VisualStateManager.GoToState(this, "Normal");
+            }
+        }
+
+        private static void OnContentChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var button = (SfButton)bindable;
+            button.Clear();
+            if (newValue is DataTemplate template && template.CreateContent() is View view)
+            {
+                button.Add(view);
             }
         }
     }
