@@ -179,6 +179,10 @@ namespace Syncfusion.Maui.Core
         public static readonly BindableProperty FontAttributesProperty =
             BindableProperty.Create(nameof(FontAttributes), typeof(FontAttributes), typeof(BadgeSettings), FontAttributes.None);
 
+        /// <summary>Identifies the <see cref="FontFamily"/> bindable property.</summary>
+        public static readonly BindableProperty FontFamilyProperty =
+            BindableProperty.Create(nameof(FontFamily), typeof(string), typeof(BadgeSettings), null);
+
         /// <summary>Identifies the <see cref="TextPadding"/> bindable property.</summary>
         public static readonly BindableProperty TextPaddingProperty =
             BindableProperty.Create(nameof(TextPadding), typeof(Thickness), typeof(BadgeSettings), Thickness.Zero);
@@ -272,6 +276,13 @@ namespace Syncfusion.Maui.Core
         {
             get => (FontAttributes)this.GetValue(FontAttributesProperty);
             set => this.SetValue(FontAttributesProperty, value);
+        }
+
+        /// <summary>Gets or sets the badge text's font family.</summary>
+        public string FontFamily
+        {
+            get => (string)this.GetValue(FontFamilyProperty);
+            set => this.SetValue(FontFamilyProperty, value);
         }
 
         /// <summary>Gets or sets the space around the text.</summary>

@@ -1,8 +1,11 @@
 // Stand-in for Syncfusion.Maui.Inputs: the list part of the drop-down controls. It keeps its items
 // and its selected item and index, one following the other; selecting an item (a value set by
 // code, or by a test as a user would pick it) shows the item's text in the entry and raises
-// SelectionChanged. Nothing is drawn.
+// SelectionChanged. In multiple selection, items added to or removed from the selected items
+// raise it too. Nothing is drawn.
 using System.Collections;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 
 namespace Syncfusion.Maui.Inputs.DropDownControls
 {
@@ -13,7 +16,7 @@ namespace Syncfusion.Maui.Inputs.DropDownControls
     {
         /// <summary>Identifies the <see cref="ItemsSource"/> bindable property.</summary>
         public static readonly BindableProperty ItemsSourceProperty =
-            BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(DropDownListBase), null);
+            BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(DropDownListBase), null, propertyChanged: OnItemsSourceChanged);
 
         /// <summary>Identifies the <see cref="SelectedItem"/> bindable property.</summary>
         public static readonly BindableProperty SelectedItemProperty =
@@ -29,7 +32,7 @@ namespace Syncfusion.Maui.Inputs.DropDownControls
 
         /// <summary>Identifies the <see cref="SelectedItems"/> bindable property.</summary>
         public static readonly BindableProperty SelectedItemsProperty =
-            BindableProperty.Create(nameof(SelectedItems), typeof(IList), typeof(DropDownListBase), null, BindingMode.TwoWay);
+            BindableProperty.Create(nameof(SelectedItems), typeof(IList), typeof(DropDownListBase), null, BindingMode.TwoWay, propertyChanged: OnSelectedItemsChanged, defaultValueCreator: bindable => CreateSelectedItems((DropDownListBase)bindable));
 
         /// <summary>Identifies the <see cref="SelectionMode"/> bindable property.</summary>
         public static readonly BindableProperty SelectionModeProperty =
@@ -145,6 +148,45 @@ namespace Syncfusion.Maui.Inputs.DropDownControls
         private bool syncing;
 
         private List<object> Items => this.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
+
+        private static ObservableCollection<object> CreateSelectedItems(DropDownListBase list)
+        {
+            var items = new ObservableCollection<object>();
+            items.CollectionChanged += list.OnSelectedItemsCollectionChanged;
+            return items;
+        }
+
+        private static void OnItemsSourceChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            // An index set before the items came selects its item now.
+            var list = (DropDownListBase)bindable;
+            var items = list.Items;
+            if (list.SelectedIndex >= 0 && list.SelectedIndex < items.Count)
+            {
+                list.syncing = true;
+                list.SelectedItem = items[list.SelectedIndex];
+                list.syncing = false;
+            }
+        }
+
+        private static void OnSelectedItemsChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var list = (DropDownListBase)bindable;
+            if (oldValue is INotifyCollectionChanged oldItems)
+            {
+                oldItems.CollectionChanged -= list.OnSelectedItemsCollectionChanged;
+            }
+
+            if (newValue is INotifyCollectionChanged newItems)
+            {
+                newItems.CollectionChanged += list.OnSelectedItemsCollectionChanged;
+            }
+        }
+
+        private void OnSelectedItemsCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
+        {
+            this.SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(e.OldItems?.Cast<object>().FirstOrDefault(), e.NewItems?.Cast<object>().FirstOrDefault()));
+        }
 
         private static void OnSelectedItemChanged(BindableObject bindable, object oldValue, object newValue)
         {
