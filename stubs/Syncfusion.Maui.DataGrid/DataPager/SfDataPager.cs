@@ -74,6 +74,15 @@ namespace Syncfusion.Maui.DataGrid.DataPager
             set => this.SetValue(ButtonShapeProperty, value);
         }
 
+        /// <summary>Gets or sets the size of a button.</summary>
+        public double ButtonSize { get; set; }
+
+        /// <summary>Gets or sets the space between buttons.</summary>
+        public double ButtonSpacing { get; set; }
+
+        /// <summary>Gets or sets the font size of a button's text.</summary>
+        public double ButtonFontSize { get; set; }
+
         /// <summary>Gets the view that shows the current page, for a grid to bind to.</summary>
         public PagedCollectionView PagedSource => (PagedCollectionView)this.GetValue(PagedSourceProperty);
 
