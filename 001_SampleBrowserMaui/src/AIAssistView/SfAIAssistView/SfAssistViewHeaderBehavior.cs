@@ -9,9 +9,9 @@ namespace SampleBrowser.Maui.AIAssistView.SfAIAssistView
     public class SfAssistViewHeaderBehavior : Behavior<SampleView>
     {
         /// <summary>
-        /// The height of the header: its icon, title and a row of topics.
+        /// Gets the height of the header: its icon, title and a row of topics.
         /// </summary>
-        private const double HeaderHeight = 320;
+        protected virtual double HeaderHeight => 320;
 
         private SampleView? sampleView;
 
@@ -51,7 +51,7 @@ namespace SampleBrowser.Maui.AIAssistView.SfAIAssistView
         {
             if (this.sampleView?.BindingContext is GettingStartedViewModel viewModel)
             {
-                var top = viewModel.Messages.Count == 0 ? Math.Max(0, (this.sampleView.Height - HeaderHeight) / 2) : 0;
+                var top = viewModel.Messages.Count == 0 ? Math.Max(0, (this.sampleView.Height - this.HeaderHeight) / 2) : 0;
                 viewModel.HeaderPadding = new Thickness(0, top, 0, 0);
             }
         }
