@@ -1,8 +1,5 @@
 using SampleBrowser.Maui.Host;
 using Syncfusion.Maui.AIAssistView;
-using Syncfusion.Maui.Chat;
-using Syncfusion.Maui.Chat.Internals;
-using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.MarkdownViewer;
 using Xunit;
 using AssistView = Syncfusion.Maui.AIAssistView.SfAIAssistView;
@@ -28,13 +25,14 @@ namespace SampleBrowser.Maui.Tests
             | Grid | 12 |
             """;
 
-        // Opens the Markdown sample, asks a question and waits for its response, as a user would.
+        // Opens the Markdown sample, taps an offered topic and waits for its response, as a user would.
         private static (SamplePage Page, IAssistItem Response, SfMarkdownViewer Viewer) Answered()
         {
             var page = (SamplePage)HostPlatform.Open(HostPlatform.Start(), "AIAssistView", "Markdown");
             var view = page.GetVisualTreeDescendants().OfType<AssistView>().First();
-            view.GetVisualTreeDescendants().OfType<ChatEditorView>().First().Text = "List the steps to bake bread";
-            view.GetVisualTreeDescendants().OfType<SendMessageView>().First().SendTap(new Point(5, 5));
+            var topic = page.GetVisualTreeDescendants().OfType<Label>().First(label => label.Text == "List the steps to bake bread");
+            HostPlatform.Tap((View)topic.Parent.Parent);
+            Assert.Equal("List the steps to bake bread", view.AssistItems[0].Text);
             WaitFor(() => view.AssistItems.Count == 2);
             var viewer = page.GetVisualTreeDescendants().OfType<SfMarkdownViewer>().Single();
             return (page, view.AssistItems[1], viewer);
