@@ -241,6 +241,21 @@ namespace SampleBrowser.Maui.Tests
         }
 
         [Fact]
+        public void PullToRefreshViewShowsAWeekOfWeatherAndAPullAddsTheNextDay()
+        {
+            var (page, list) = Open("PullToRefreshView", "PullToRefresh");
+            var pull = Find<SfPullToRefresh>(page.Sample);
+            Assert.Equal(7, Shown<SampleBrowser.Maui.PullToRefresh.WeatherData>(list).Count);
+            Assert.Contains("Label #listDay Text=\"Today\"", PageText.Render(page));
+
+            Drag(pull, 0, pull.PullingThreshold);
+            Assert.False(pull.IsRefreshing);
+            var days = Shown<SampleBrowser.Maui.PullToRefresh.WeatherData>(list);
+            Assert.Equal(8, days.Count);
+            Assert.Equal(DateTime.Today.AddDays(7), days[^1].Date);
+        }
+
+        [Fact]
         public void ExpandableViewExpandsOneCategoryAtATimeAndChoosesTappedDishes()
         {
             var (page, list) = Open("ExpandableView");
