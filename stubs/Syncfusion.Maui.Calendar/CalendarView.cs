@@ -8,5 +8,14 @@ namespace Syncfusion.Maui.Calendar
     {
         /// <summary>One month.</summary>
         Month,
+
+        /// <summary>The months of a year.</summary>
+        Year,
+
+        /// <summary>The years of a decade.</summary>
+        Decade,
+
+        /// <summary>The decades of a century.</summary>
+        Century,
     }
 }

@@ -1,27 +1,18 @@
-// Stand-in for Syncfusion.Maui.Core's chips: a chip group makes one chip for each item of its
-// source (from its item template, or showing the item's text) and lays them out in its chip
-// layout, and keeps its look as set (for example as the token style of an autocomplete entry). A
-// tap that the host or a test delivers to a chip runs the chip's command, raises the group's
-// ChipClicked and, in a choice group, selects the chip's item. Nothing is drawn.
+// Stand-in for Syncfusion.Maui.Core: the chip group. It makes a chip for each item of its items
+// source (from its item template, or showing the item's text), again whenever the source changes,
+// in its chip layout, with its input view after them for input chips, and keeps its look as set
+// (for example as the token style of an autocomplete entry). A tap that the host or a test delivers
+// to a chip selects it (choice), adds it to or takes it from the selected items (filter), or runs
+// the group's command with its item (action), and raises ChipClicked; a change of selection raises
+// SelectionChanged. Nothing is drawn.
 using System.Collections;
+using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Windows.Input;
-using Syncfusion.Maui.Core.Internals;
+using SelectionChangedEventArgs = Syncfusion.Maui.Core.Chips.SelectionChangedEventArgs;
 
 namespace Syncfusion.Maui.Core
 {
-    /// <summary>
-    /// What the chips of a group do when tapped.
-    /// </summary>
-    public enum SfChipsType
-    {
-        /// <summary>A chip starts an action.</summary>
-        Action,
-
-        /// <summary>A chip is chosen.</summary>
-        Choice,
-    }
-
     /// <summary>
     /// How many chips of a choice group can be chosen.
     /// </summary>
@@ -29,72 +20,6 @@ namespace Syncfusion.Maui.Core
     {
         /// <summary>One chip.</summary>
         Single,
-    }
-
-    /// <summary>
-    /// A chip: a small tappable view with a text or a templated content.
-    /// </summary>
-    public class SfChip : SfContentView, ITapGestureListener
-    {
-        /// <summary>Identifies the <see cref="Text"/> bindable property.</summary>
-        public static readonly BindableProperty TextProperty =
-            BindableProperty.Create(nameof(Text), typeof(string), typeof(SfChip), string.Empty);
-
-        /// <summary>Identifies the <see cref="Command"/> bindable property.</summary>
-        public static readonly BindableProperty CommandProperty =
-            BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(SfChip), null);
-
-        /// <summary>Identifies the <see cref="CommandParameter"/> bindable property.</summary>
-        public static readonly BindableProperty CommandParameterProperty =
-            BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(SfChip), null);
-
-        /// <summary>
-        /// Initializes a new instance of the <see cref="SfChip"/> class.
-        /// </summary>
-        public SfChip()
-        {
-            this.AddGestureListener(this);
-        }
-
-        /// <summary>Gets or sets the chip's text.</summary>
-        public string Text
-        {
-            get => (string)this.GetValue(TextProperty);
-            set => this.SetValue(TextProperty, value);
-        }
-
-        /// <summary>Gets or sets the command run when the chip is tapped.</summary>
-        public ICommand? Command
-        {
-            get => (ICommand?)this.GetValue(CommandProperty);
-            set => this.SetValue(CommandProperty, value);
-        }
-
-        /// <summary>Gets or sets the command's parameter.</summary>
-        public object? CommandParameter
-        {
-            get => this.GetValue(CommandParameterProperty);
-            set => this.SetValue(CommandParameterProperty, value);
-        }
-
-        /// <summary>Gets or sets the group that made the chip.</summary>
-        internal SfChipGroup? Group { get; set; }
-
-        /// <inheritdoc/>
-        public void OnTap(TapEventArgs e)
-        {
-            if (!this.IsEnabled)
-            {
-                return;
-            }
-
-            if (this.Command != null && this.Command.CanExecute(this.CommandParameter))
-            {
-                this.Command.Execute(this.CommandParameter);
-            }
-
-            this.Group?.OnChipTapped(this);
-        }
     }
 
     /// <summary>
@@ -132,11 +57,19 @@ namespace Syncfusion.Maui.Core
 
         /// <summary>Identifies the <see cref="SelectedItem"/> bindable property.</summary>
         public static readonly BindableProperty SelectedItemProperty =
-            BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(SfChipGroup), null, BindingMode.TwoWay);
+            BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(SfChipGroup), null, BindingMode.TwoWay, propertyChanged: (bindable, oldValue, newValue) => ((SfChipGroup)bindable).UpdateSelection());
 
         /// <summary>Identifies the <see cref="ChipType"/> bindable property.</summary>
         public static readonly BindableProperty ChipTypeProperty =
-            BindableProperty.Create(nameof(ChipType), typeof(SfChipsType), typeof(SfChipGroup), SfChipsType.Action);
+            BindableProperty.Create(nameof(ChipType), typeof(SfChipsType), typeof(SfChipGroup), SfChipsType.Input, propertyChanged: OnChipsChanged);
+
+        /// <summary>Identifies the <see cref="Command"/> bindable property.</summary>
+        public static readonly BindableProperty CommandProperty =
+            BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(SfChipGroup), null);
+
+        /// <summary>Identifies the <see cref="InputView"/> bindable property.</summary>
+        public static readonly BindableProperty InputViewProperty =
+            BindableProperty.Create(nameof(InputView), typeof(View), typeof(SfChipGroup), null, propertyChanged: OnChipsChanged);
 
         /// <summary>Identifies the <see cref="ChoiceMode"/> bindable property.</summary>
         public static readonly BindableProperty ChoiceModeProperty =
@@ -182,6 +115,11 @@ namespace Syncfusion.Maui.Core
         /// Occurs when a chip of the group is tapped.
         /// </summary>
         public event EventHandler<EventArgs>? ChipClicked;
+
+        /// <summary>
+        /// Occurs when a tap selects or deselects a chip.
+        /// </summary>
+        public event EventHandler<SelectionChangedEventArgs>? SelectionChanged;
 
         /// <summary>Gets or sets the items the chips are made from.</summary>
         public IEnumerable? ItemsSource
@@ -232,7 +170,9 @@ namespace Syncfusion.Maui.Core
             set => this.SetValue(ChipTextSizeProperty, value);
         }
 
-        /// <summary>Gets or sets the chosen item of a choice group.</summary>
+        /// <summary>
+        /// Gets or sets the selected item (choice chips), or the list of selected items (filter chips).
+        /// </summary>
         public object? SelectedItem
         {
             get => this.GetValue(SelectedItemProperty);
@@ -244,6 +184,20 @@ namespace Syncfusion.Maui.Core
         {
             get => (SfChipsType)this.GetValue(ChipTypeProperty);
             set => this.SetValue(ChipTypeProperty, value);
+        }
+
+        /// <summary>Gets or sets the command that action chips run with their item.</summary>
+        public ICommand? Command
+        {
+            get => (ICommand?)this.GetValue(CommandProperty);
+            set => this.SetValue(CommandProperty, value);
+        }
+
+        /// <summary>Gets or sets the view, after the input chips, through which new ones are entered.</summary>
+        public View? InputView
+        {
+            get => (View?)this.GetValue(InputViewProperty);
+            set => this.SetValue(InputViewProperty, value);
         }
 
         /// <summary>Gets or sets how many chips can be chosen.</summary>
@@ -317,14 +271,43 @@ namespace Syncfusion.Maui.Core
         }
 
         /// <summary>
-        /// Handles a tap on one of the group's chips.
+        /// Does what a tap on one of the group's chips does, by the group's chip type, and says the
+        /// chip was tapped.
         /// </summary>
-        /// <param name="chip">The chip.</param>
+        /// <param name="chip">The chip tapped.</param>
         internal void OnChipTapped(SfChip chip)
         {
-            if (this.ChipType == SfChipsType.Choice)
+            var item = chip.Item;
+            if (this.ChipType == SfChipsType.Choice && !Equals(this.SelectedItem, item))
             {
-                this.SelectedItem = chip.BindingContext;
+                var removed = this.SelectedItem;
+                this.SelectedItem = item;
+                this.SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(item, removed));
+            }
+            else if (this.ChipType == SfChipsType.Filter)
+            {
+                if (this.SelectedItem is not IList selected)
+                {
+                    selected = new ObservableCollection<object>();
+                    this.SelectedItem = selected;
+                }
+
+                var wasSelected = selected.Contains(item);
+                if (wasSelected)
+                {
+                    selected.Remove(item);
+                }
+                else
+                {
+                    selected.Add(item);
+                }
+
+                this.UpdateSelection();
+                this.SelectionChanged?.Invoke(this, wasSelected ? new SelectionChangedEventArgs(null, item) : new SelectionChangedEventArgs(item, null));
+            }
+            else if (this.ChipType == SfChipsType.Action && this.Command?.CanExecute(item) == true)
+            {
+                this.Command.Execute(item);
             }
 
             this.ChipClicked?.Invoke(chip, EventArgs.Empty);
@@ -368,7 +351,7 @@ namespace Syncfusion.Maui.Core
             this.ChipLayout.Children.Clear();
             foreach (var item in this.ItemsSource ?? Array.Empty<object>())
             {
-                var chip = new SfChip { Group = this, BindingContext = item };
+                var chip = new SfChip { Group = this, Item = item, BindingContext = item };
                 if (this.ItemTemplate?.CreateContent() is View view)
                 {
                     chip.Content = view;
@@ -381,6 +364,26 @@ namespace Syncfusion.Maui.Core
                 }
 
                 this.ChipLayout.Children.Add(chip);
+            }
+
+            if (this.ChipType == SfChipsType.Input && this.InputView != null)
+            {
+                this.ChipLayout.Children.Add(this.InputView);
+            }
+
+            this.UpdateSelection();
+        }
+
+        private void UpdateSelection()
+        {
+            foreach (var chip in this.ChipLayout?.Children.OfType<SfChip>() ?? Enumerable.Empty<SfChip>())
+            {
+                chip.IsSelected = this.ChipType switch
+                {
+                    SfChipsType.Choice => Equals(this.SelectedItem, chip.Item),
+                    SfChipsType.Filter => this.SelectedItem is IList selected && selected.Contains(chip.Item),
+                    _ => false,
+                };
             }
         }
     }

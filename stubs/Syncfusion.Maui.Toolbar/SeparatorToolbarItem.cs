@@ -1,4 +1,4 @@
-// Stand-in for Syncfusion.Maui.Toolbar: a line between toolbar items, with its stroke kept as set.
+// Stand-in for Syncfusion.Maui.Toolbar: a line between toolbar items, with its stroke kept as set; it can't be tapped.
 namespace Syncfusion.Maui.Toolbar
 {
     /// <summary>

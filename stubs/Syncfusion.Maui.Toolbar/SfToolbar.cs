@@ -1,6 +1,7 @@
-// Stand-in for Syncfusion.Maui.Toolbar: a toolbar. It shows its items' views in a row and keeps its
-// look as set; a tap that the host or a test delivers to an enabled item's view raises Tapped with
-// that item. Nothing is drawn.
+// Stand-in for Syncfusion.Maui.Toolbar: a toolbar. It shows its items in a row (an item's own view,
+// or a label of its text) and keeps its look as set; a tap that the host or a test delivers to an
+// enabled item's view raises Tapped with that item and selects it as the selection mode says.
+// Nothing is drawn.
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using Syncfusion.Maui.Core.Internals;
@@ -8,11 +9,16 @@ using Syncfusion.Maui.Core.Internals;
 namespace Syncfusion.Maui.Toolbar
 {
     /// <summary>
-    /// A row of items that are tapped.
+    /// A row of items that are tapped and selected.
     /// </summary>
     public class SfToolbar : ContentView
     {
-        private readonly HorizontalStackLayout row = new HorizontalStackLayout();
+        /// <summary>Identifies the <see cref="SelectionMode"/> bindable property.</summary>
+        public static readonly BindableProperty SelectionModeProperty =
+            BindableProperty.Create(nameof(SelectionMode), typeof(ToolbarSelectionMode), typeof(SfToolbar), ToolbarSelectionMode.Single);
+
+        private readonly StackLayout row = new StackLayout { Orientation = StackOrientation.Horizontal };
+        private readonly List<SfToolbarItem> selectedItems = new List<SfToolbarItem>();
         private ObservableCollection<BaseToolbarItem> items = new ObservableCollection<BaseToolbarItem>();
 
         /// <summary>
@@ -40,11 +46,28 @@ namespace Syncfusion.Maui.Toolbar
             }
         }
 
+        /// <summary>Gets the selected items, in the order they were selected.</summary>
+        public IReadOnlyList<SfToolbarItem> SelectedItems => this.selectedItems;
+
+        /// <summary>Gets or sets the direction the items run in.</summary>
+        public StackOrientation Orientation
+        {
+            get => this.row.Orientation;
+            set => this.row.Orientation = value;
+        }
+
         /// <summary>Gets or sets the space between items.</summary>
         public double ItemSpacing
         {
             get => this.row.Spacing;
             set => this.row.Spacing = value;
+        }
+
+        /// <summary>Gets or sets how taps select items.</summary>
+        public ToolbarSelectionMode SelectionMode
+        {
+            get => (ToolbarSelectionMode)this.GetValue(SelectionModeProperty);
+            set => this.SetValue(SelectionModeProperty, value);
         }
 
         /// <summary>Gets or sets how items that do not fit are shown.</summary>
@@ -65,15 +88,34 @@ namespace Syncfusion.Maui.Toolbar
         private void OnItemsChanged(object? sender, NotifyCollectionChangedEventArgs e)
         {
             this.row.Clear();
-            foreach (var item in this.items.OfType<SfToolbarItem>().Where(item => item.View != null))
+            this.selectedItems.RemoveAll(item => !this.items.Contains(item));
+            foreach (var item in this.items.OfType<SfToolbarItem>())
             {
-                if (item.View!.Parent is Layout layout)
+                var view = item.View ?? new Label { Text = item.Text };
+                if (view.Parent is Layout layout)
                 {
-                    layout.Remove(item.View);
+                    layout.Remove(view);
                 }
 
-                item.View.AddGestureListener(new ItemTapListener(this, item));
-                this.row.Add(item.View);
+                view.AddGestureListener(new ItemTapListener(this, item));
+                this.row.Add(view);
+            }
+        }
+
+        private void Select(SfToolbarItem item)
+        {
+            var selected = this.selectedItems.Contains(item);
+            if (this.SelectionMode == ToolbarSelectionMode.Multiple || (selected && this.SelectionMode == ToolbarSelectionMode.SingleDeselect))
+            {
+                if (!this.selectedItems.Remove(item))
+                {
+                    this.selectedItems.Add(item);
+                }
+            }
+            else if (!selected)
+            {
+                this.selectedItems.Clear();
+                this.selectedItems.Add(item);
             }
         }
 
@@ -84,6 +126,7 @@ namespace Syncfusion.Maui.Toolbar
             {
                 if (this.Toolbar.IsEnabled && this.Item.IsEnabled && this.Toolbar.items.Contains(this.Item))
                 {
+                    this.Toolbar.Select(this.Item);
                     this.Toolbar.Tapped?.Invoke(this.Toolbar, new ToolbarTappedEventArgs(this.Item));
                 }
             }
