@@ -1,3 +1,5 @@
+using Syncfusion.Maui.Core.Internals;
+
 namespace Syncfusion.Maui.Scheduler
 {
     /// <summary>
@@ -6,6 +8,30 @@ namespace Syncfusion.Maui.Scheduler
     internal static class AppointmentsViewHelper
     {
         internal static bool IsAppointmentDragging(DragAndDropController? controller) => controller?.IsDragging == true;
+
+        /// <summary>
+        /// Drags a picked-up appointment to the pointer's point while it moves, and drops it there
+        /// when the pointer is released or cancelled.
+        /// </summary>
+        /// <param name="controller">The scheduler's drag and drop controller.</param>
+        /// <param name="e">The pointer's action.</param>
+        /// <param name="point">The pointer's point in the time slots.</param>
+        internal static void DeliverDragTouch(DragAndDropController? controller, PointerEventArgs e, Point point)
+        {
+            if (!IsAppointmentDragging(controller))
+            {
+                return;
+            }
+
+            if (e.Action == PointerActions.Moved)
+            {
+                controller!.Drag(point);
+            }
+            else if (e.Action == PointerActions.Released || e.Action == PointerActions.Cancelled)
+            {
+                controller!.Drop(point);
+            }
+        }
 
         /// <summary>
         /// Gives each appointment the first row (or column) not taken by an earlier one it

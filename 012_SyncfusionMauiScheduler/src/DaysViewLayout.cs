@@ -146,24 +146,8 @@ namespace Syncfusion.Maui.Scheduler
         /// <summary>
         /// Drags a picked-up appointment with the pointer and drops it on release.
         /// </summary>
-        void ITouchListener.OnTouch(PointerEventArgs e)
-        {
-            var controller = this.schedulerViewInfo.DragAndDropController;
-            if (!AppointmentsViewHelper.IsAppointmentDragging(controller))
-            {
-                return;
-            }
-
-            var point = new Point(e.TouchPoint.X, e.TouchPoint.Y - this.SlotsTop);
-            if (e.Action == PointerActions.Moved)
-            {
-                controller!.Drag(point);
-            }
-            else if (e.Action == PointerActions.Released || e.Action == PointerActions.Cancelled)
-            {
-                controller!.Drop(point);
-            }
-        }
+        void ITouchListener.OnTouch(PointerEventArgs e) =>
+            AppointmentsViewHelper.DeliverDragTouch(this.schedulerViewInfo.DragAndDropController, e, new Point(e.TouchPoint.X, e.TouchPoint.Y - this.SlotsTop));
 
         internal override Size LayoutMeasure(double widthConstraint, double heightConstraint)
         {

@@ -119,24 +119,8 @@ namespace Syncfusion.Maui.Scheduler
         /// <summary>
         /// Drags a picked-up appointment with the pointer and drops it on release.
         /// </summary>
-        void ITouchListener.OnTouch(PointerEventArgs e)
-        {
-            var controller = this.schedulerViewInfo.DragAndDropController;
-            var point = new Point(e.TouchPoint.X - this.ResourceWidth, e.TouchPoint.Y - this.HeaderHeight);
-            if (!AppointmentsViewHelper.IsAppointmentDragging(controller))
-            {
-                return;
-            }
-
-            if (e.Action == PointerActions.Moved)
-            {
-                controller!.Drag(point);
-            }
-            else if (e.Action == PointerActions.Released || e.Action == PointerActions.Cancelled)
-            {
-                controller!.Drop(point);
-            }
-        }
+        void ITouchListener.OnTouch(PointerEventArgs e) =>
+            AppointmentsViewHelper.DeliverDragTouch(this.schedulerViewInfo.DragAndDropController, e, new Point(e.TouchPoint.X - this.ResourceWidth, e.TouchPoint.Y - this.HeaderHeight));
 
         internal override Size LayoutMeasure(double widthConstraint, double heightConstraint)
         {
