@@ -7,6 +7,7 @@ using Syncfusion.Maui.Chat.Internals;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
 using Xunit;
+using static SampleBrowser.Maui.Tests.AppThread;
 using AssistView = Syncfusion.Maui.AIAssistView.SfAIAssistView;
 
 namespace SampleBrowser.Maui.Tests
@@ -17,36 +18,6 @@ namespace SampleBrowser.Maui.Tests
         {
             var page = (SamplePage)HostPlatform.Open(HostPlatform.Start(), "AIAssistView", sample);
             return (page, page.GetVisualTreeDescendants().OfType<AssistView>().First());
-        }
-
-        private static T Find<T>(Element root, Func<T, bool>? match = null) => root.GetVisualTreeDescendants().OfType<T>().First(view => match == null || match(view));
-
-        // A test acts as the user on the app's thread: it holds the host dispatcher's lock, which
-        // dispatched work (replies and timers) waits for, and lets go of it only while it waits.
-        private static void OnUiThread(Action test)
-        {
-            lock (HostDispatcherProvider.Dispatcher.Gate)
-            {
-                test();
-            }
-        }
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            var until = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < until)
-            {
-                Pause(50);
-            }
-
-            Assert.True(condition());
-        }
-
-        private static void Pause(int milliseconds)
-        {
-            Monitor.Exit(HostDispatcherProvider.Dispatcher.Gate);
-            Thread.Sleep(milliseconds);
-            Monitor.Enter(HostDispatcherProvider.Dispatcher.Gate);
         }
 
         private static void Send(AssistView view, string text)

@@ -6,6 +6,7 @@ using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.Inputs;
 using Xunit;
+using static SampleBrowser.Maui.Tests.AppThread;
 using SfChatView = Syncfusion.Maui.Chat.SfChat;
 
 namespace SampleBrowser.Maui.Tests
@@ -18,39 +19,9 @@ namespace SampleBrowser.Maui.Tests
             return (page, page.Sample.FindByName<SfChatView>("sfChat"));
         }
 
-        private static T Find<T>(Element root, Func<T, bool>? match = null) => root.GetVisualTreeDescendants().OfType<T>().First(view => match == null || match(view));
-
         private static void Type(SfChatView chat, string text) => Find<ChatEditorView>(chat).Text = text;
 
         private static void TapSend(SfChatView chat) => Find<SendMessageView>(chat).SendTap(new Point(10, 10));
-
-        // A test acts as the user on the app's thread: it holds the host dispatcher's lock, which
-        // dispatched work (replies and timers) waits for, and lets go of it only while it waits.
-        private static void OnUiThread(Action test)
-        {
-            lock (HostDispatcherProvider.Dispatcher.Gate)
-            {
-                test();
-            }
-        }
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            var until = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < until)
-            {
-                Pause(50);
-            }
-
-            Assert.True(condition());
-        }
-
-        private static void Pause(int milliseconds)
-        {
-            Monitor.Exit(HostDispatcherProvider.Dispatcher.Gate);
-            Thread.Sleep(milliseconds);
-            Monitor.Enter(HostDispatcherProvider.Dispatcher.Gate);
-        }
 
         private static List<string> Texts(SfChatView chat) => chat.Messages.OfType<TextMessage>().Select(message => message.Text).ToList();
 

@@ -8,6 +8,7 @@ using Syncfusion.Maui.Inputs;
 using Syncfusion.Maui.ListView;
 using Syncfusion.Maui.PullToRefresh;
 using Xunit;
+using static SampleBrowser.Maui.Tests.AppThread;
 using ListViewControl = Syncfusion.Maui.ListView.SfListView;
 
 namespace SampleBrowser.Maui.Tests
@@ -19,8 +20,6 @@ namespace SampleBrowser.Maui.Tests
             var page = (SamplePage)HostPlatform.Open(HostPlatform.Start(), control, sample);
             return (page, page.Sample.FindByName<ListViewControl>(name));
         }
-
-        private static T Find<T>(Element root, Func<T, bool>? match = null) => root.GetVisualTreeDescendants().OfType<T>().First(view => match == null || match(view));
 
         private static List<T> Shown<T>(ListViewControl list) => list.GetVisualTreeDescendants().OfType<ListViewItem>().Select(item => item[0]).OfType<View>().Select(view => view.BindingContext).OfType<T>().ToList();
 

@@ -2,6 +2,7 @@ using SampleBrowser.Maui.Host;
 using Syncfusion.Maui.AIAssistView;
 using Syncfusion.Maui.MarkdownViewer;
 using Xunit;
+using static SampleBrowser.Maui.Tests.AppThread;
 using AssistView = Syncfusion.Maui.AIAssistView.SfAIAssistView;
 
 namespace SampleBrowser.Maui.Tests
@@ -41,27 +42,6 @@ namespace SampleBrowser.Maui.Tests
         private static WebView WebViewOf(SfMarkdownViewer viewer) => viewer.Children.OfType<WebView>().Single();
 
         private static string Page(SfMarkdownViewer viewer) => ((HtmlWebViewSource)WebViewOf(viewer).Source).Html;
-
-        private static void OnUiThread(Action test)
-        {
-            lock (HostDispatcherProvider.Dispatcher.Gate)
-            {
-                test();
-            }
-        }
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            var until = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < until)
-            {
-                Monitor.Exit(HostDispatcherProvider.Dispatcher.Gate);
-                Thread.Sleep(50);
-                Monitor.Enter(HostDispatcherProvider.Dispatcher.Gate);
-            }
-
-            Assert.True(condition());
-        }
 
         [Fact]
         public void TheSampleShowsItsOfflineResponseThroughTheViewer()

@@ -9,6 +9,7 @@ using Syncfusion.Maui.DataForm;
 using Syncfusion.Maui.Popup;
 using Syncfusion.Maui.Scheduler;
 using Xunit;
+using static SampleBrowser.Maui.Tests.AppThread;
 
 namespace SampleBrowser.Maui.Tests
 {
@@ -18,20 +19,9 @@ namespace SampleBrowser.Maui.Tests
 
         private static SamplePage Open(string sample) => (SamplePage)HostPlatform.Open(HostPlatform.Start(), "SmartComponents", sample);
 
-        private static T Find<T>(Element root, Func<T, bool>? match = null) => root.GetVisualTreeDescendants().OfType<T>().First(view => match == null || match(view));
-
         private static T Named<T>(Element root, string styleId) where T : Element => Find<T>(root, view => view.StyleId == styleId);
 
         private static void Click(Button button) => ((IButtonController)button).SendClicked();
-
-        // The assist view's replies and timers wait for the host dispatcher's lock, which the test holds as the user.
-        private static void OnUiThread(Action test)
-        {
-            lock (HostDispatcherProvider.Dispatcher.Gate)
-            {
-                test();
-            }
-        }
 
         // Sends a request as the user and waits for its response, which the sample dispatches.
         private static string Send(SfAIAssistView view, string text)
@@ -39,13 +29,7 @@ namespace SampleBrowser.Maui.Tests
             var count = view.AssistItems.Count;
             Find<ChatEditorView>(view).Text = text;
             Find<SendMessageView>(view).SendTap(new Point(5, 5));
-            var until = DateTime.Now.AddSeconds(10);
-            while (view.AssistItems.Count < count + 2 && DateTime.Now < until)
-            {
-                Monitor.Exit(HostDispatcherProvider.Dispatcher.Gate);
-                Thread.Sleep(20);
-                Monitor.Enter(HostDispatcherProvider.Dispatcher.Gate);
-            }
+            WaitFor(() => view.AssistItems.Count >= count + 2);
 
             Assert.Equal(text, view.AssistItems[count].Text);
             Assert.Same(view.AssistItems[count], view.AssistItems[count + 1].RequestItem);
