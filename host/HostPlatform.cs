@@ -1,5 +1,5 @@
 // Stand-in for the device platform: it starts the app as a platform would (dispatcher, clipboard, app,
-// window) and delivers the user's taps to the browser's pages. Nothing is rendered.
+// window) and delivers the user's taps and drags to the browser's pages. Nothing is rendered.
 namespace SampleBrowser.Maui.Host
 {
     /// <summary>
@@ -32,7 +32,7 @@ namespace SampleBrowser.Maui.Host
         public static Size WindowSize { get; } = new Size(1280, 800);
 
         /// <summary>
-        /// Starts the app as the platform does: sets the dispatcher and clipboard, builds the app through
+        /// Starts the app as the platform does: sets the dispatcher, clipboard and device, builds the app through
         /// <see cref="MauiProgram"/>, and creates and activates its window, whose handler gives
         /// its elements the app's services (animations run).
         /// </summary>
@@ -48,6 +48,7 @@ namespace SampleBrowser.Maui.Host
 
             DispatcherProvider.SetCurrent(new HostDispatcherProvider());
             HostClipboard.Install();
+            HostDeviceInfo.Install();
             DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new HostFontNamedSizeService());
             var mauiApp = MauiProgram.CreateMauiApp();
             var application = mauiApp.Services.GetRequiredService<IApplication>();
@@ -110,6 +111,64 @@ namespace SampleBrowser.Maui.Host
         }
 
         /// <summary>
+        /// Drags a view and drops it at a point of another, as the platform does: the source's drag
+        /// gesture recognizer starts the drag at the source's centre; the pointer then moves to the
+        /// point and rests there, and at each place and rest the innermost view under it that takes
+        /// drops hears drag over (the one it leaves, drag leave). Where the last drag over accepted
+        /// the data, that view gets the drop. The source's recognizer hears that the drop completed.
+        /// </summary>
+        /// <param name="source">The view dragged.</param>
+        /// <param name="target">The view that the point is in.</param>
+        /// <param name="point">Where the drop is made, in the target's coordinates.</param>
+        /// <returns>Whether a drop was made: false where the drag did not start or was not accepted.</returns>
+        public static bool DragAndDrop(View source, View target, Point point)
+        {
+            const System.Reflection.BindingFlags Internal = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var drag = source.GestureRecognizers.OfType<DragGestureRecognizer>().FirstOrDefault(recognizer => recognizer.CanDrag);
+            if (drag == null)
+            {
+                return false;
+            }
+
+            var window = source.Window;
+            var start = Origin(source).Offset(source.Width / 2, source.Height / 2);
+            var starting = (DragStartingEventArgs)typeof(DragGestureRecognizer).GetMethod("SendDragStarting", Internal)!.Invoke(drag, new object?[] { source, PositionAt(start), null })!;
+            if (starting.Cancel)
+            {
+                return false;
+            }
+
+            View? under = null;
+            var accepted = false;
+            var end = Origin(target).Offset(point.X, point.Y);
+            foreach (var at in new[] { start, end, end })
+            {
+                Layout(window);
+                var next = HitTest(CurrentPage(window), at);
+                if (under != null && under != next)
+                {
+                    SendDrag(under, "SendDragLeave", starting.Data, at);
+                }
+
+                under = next;
+                accepted = under != null && SendDrag(under, nameof(DropGestureRecognizer.SendDragOver), starting.Data, at).AcceptedOperation != DataPackageOperation.None;
+            }
+
+            if (accepted)
+            {
+                var constructor = typeof(DropEventArgs).GetConstructors(Internal).Single(candidate => candidate.GetParameters().Length == 3);
+                var drop = (DropEventArgs)constructor.Invoke(new object?[] { starting.Data.View, PositionAt(end), null });
+                foreach (var recognizer in under!.GestureRecognizers.OfType<DropGestureRecognizer>().Where(recognizer => recognizer.AllowDrop))
+                {
+                    ((Task)typeof(DropGestureRecognizer).GetMethod("SendDrop", Internal)!.Invoke(recognizer, new object[] { drop })!).Wait();
+                }
+            }
+
+            typeof(DragGestureRecognizer).GetMethod("SendDropCompleted", Internal)!.Invoke(drag, new object[] { new DropCompletedEventArgs() });
+            return accepted;
+        }
+
+        /// <summary>
         /// Lays out the page that the window shows, as the platform does when the page is shown
         /// or its content changes.
         /// </summary>
@@ -117,6 +176,50 @@ namespace SampleBrowser.Maui.Host
         public static void Layout(Window window)
         {
             HostViewHandler.Layout(CurrentPage(window), WindowSize, mauiContext!);
+        }
+
+        // Where an element is in the window: its frame's place in each parent, less what each
+        // scroll view has scrolled.
+        private static Point Origin(Element? element)
+        {
+            double x = 0, y = 0;
+            for (; element is VisualElement visual; element = element.Parent)
+            {
+                x += Math.Max(0, visual.Frame.X) - (visual is ScrollView scroll ? scroll.ScrollX : 0);
+                y += Math.Max(0, visual.Frame.Y) - (visual is ScrollView scrolled ? scrolled.ScrollY : 0);
+            }
+
+            return new Point(x, y);
+        }
+
+        private static Func<IElement?, Point?> PositionAt(Point at) =>
+            element => element == null ? at : new Point(at.X - Origin(element as Element).X, at.Y - Origin(element as Element).Y);
+
+        // The innermost visible view under the point that takes input and drops. A view's frame is
+        // tested even where it spills out of its parent's.
+        private static View? HitTest(VisualElement element, Point at)
+        {
+            if (element.InputTransparent || !element.IsVisible)
+            {
+                return null;
+            }
+
+            var inner = ((IVisualTreeElement)element).GetVisualChildren().OfType<VisualElement>().Reverse().Select(child => HitTest(child, at)).FirstOrDefault(hit => hit != null);
+            var origin = Origin(element);
+            var inside = at.X >= origin.X && at.Y >= origin.Y && at.X < origin.X + element.Width && at.Y < origin.Y + element.Height;
+            return inner ?? (inside && element is View view && view.GestureRecognizers.OfType<DropGestureRecognizer>().Any(recognizer => recognizer.AllowDrop) ? view : null);
+        }
+
+        private static DragEventArgs SendDrag(View view, string method, DataPackage data, Point at)
+        {
+            var flags = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var args = (DragEventArgs)typeof(DragEventArgs).GetConstructors(flags).Single(constructor => constructor.GetParameters().Length == 3).Invoke(new object?[] { data, PositionAt(at), null });
+            foreach (var recognizer in view.GestureRecognizers.OfType<DropGestureRecognizer>().Where(recognizer => recognizer.AllowDrop))
+            {
+                typeof(DropGestureRecognizer).GetMethod(method, flags)!.Invoke(recognizer, new object[] { args });
+            }
+
+            return args;
         }
     }
 }

@@ -13,8 +13,8 @@ namespace SampleBrowser.Maui.Host
     /// </summary>
     public sealed class HostWebView
     {
-        private const string EvalPrefix = "try{JSON.stringify(eval('";
-        private const string EvalSuffix = "'))}catch(e){'null'};";
+        private const string EvalPrefix = "try{eval('";
+        private const string EvalSuffix = "')}catch(e){'null'};";
 
         private static readonly ConditionalWeakTable<WebView, HostWebView> Views = new();
 
@@ -103,8 +103,8 @@ namespace SampleBrowser.Maui.Host
             }
         }
 
-        // The web view hands scripts over as JSON.stringify(eval('...')), escaped as a single-quoted
-        // string.
+        // On a Windows device the web view hands scripts over as eval('...'), escaped as a
+        // single-quoted string.
         private static string Unwrap(string script)
         {
             if (!script.StartsWith(EvalPrefix, StringComparison.Ordinal) || !script.EndsWith(EvalSuffix, StringComparison.Ordinal))
