@@ -1,5 +1,6 @@
-// Stand-in for the device platform: it starts the app as a platform would (dispatcher, clipboard, app,
-// window) and delivers the user's taps and drags to the browser's pages. Nothing is rendered.
+// Stand-in for the device platform: it starts the app as a platform would (dispatcher, clipboard,
+// device, file picker, app, window) and delivers the user's taps and drags to the browser's pages.
+// Nothing is rendered.
 namespace SampleBrowser.Maui.Host
 {
     /// <summary>
@@ -32,7 +33,7 @@ namespace SampleBrowser.Maui.Host
         public static Size WindowSize { get; } = new Size(1280, 800);
 
         /// <summary>
-        /// Starts the app as the platform does: sets the dispatcher, clipboard and device, builds the app through
+        /// Starts the app as the platform does: sets the dispatcher, clipboard, device and file picker, builds the app through
         /// <see cref="MauiProgram"/>, and creates and activates its window, whose handler gives
         /// its elements the app's services (animations run).
         /// </summary>
@@ -49,6 +50,7 @@ namespace SampleBrowser.Maui.Host
             DispatcherProvider.SetCurrent(new HostDispatcherProvider());
             HostClipboard.Install();
             HostDeviceInfo.Install();
+            HostFilePicker.Install();
             DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new HostFontNamedSizeService());
             var mauiApp = MauiProgram.CreateMauiApp();
             var application = mauiApp.Services.GetRequiredService<IApplication>();

@@ -129,6 +129,30 @@ namespace SampleBrowser.Maui.Tests
         }
 
         [Fact]
+        public void TheImageItemInsertsThePickedPictureAndACancelledPickInsertsNothing()
+        {
+            var (_, editor, page) = Open("GettingStartedMobile");
+            var png = Path.Combine(Path.GetTempPath(), "picked.png");
+            var bytes = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A };
+            File.WriteAllBytes(png, bytes);
+            try
+            {
+                HostFilePicker.Chosen = null;
+                Tap(editor, "Image");
+                HostFilePicker.Chosen = png;
+                Tap(editor, "Image");
+            }
+            finally
+            {
+                HostFilePicker.Chosen = null;
+            }
+
+            var inserted = $"insertImageAtCursor('data:image/png;base64,{Convert.ToBase64String(bytes)}','false')";
+            WaitUntil(() => page.Scripts.Contains(inserted));
+            Assert.Single(page.Scripts, script => script.StartsWith("insertImage", StringComparison.Ordinal));
+        }
+
+        [Fact]
         public void ATableOfTheSizeTypedInTheTableDialogIsInserted()
         {
             var (_, editor, page) = Open("NotesSample");
