@@ -55,6 +55,7 @@ namespace SampleBrowser.Maui.Host
             var mauiApp = MauiProgram.CreateMauiApp();
             var application = mauiApp.Services.GetRequiredService<IApplication>();
             ((Application)application).DescendantAdded += HostWebView.OnDescendantAdded;
+            ((Application)application).DescendantAdded += HostItemsView.OnDescendantAdded;
             mauiContext = new MauiContext(mauiApp.Services);
             var window = (Window)application.CreateWindow(new ActivationState(mauiContext));
             window.Handler = new HostWindowHandler(new MauiContext(new HostServices(mauiApp.Services)));

@@ -275,6 +275,17 @@ namespace SampleBrowser.Maui.Tests
             Assert.True(tracker.FindByName<SfStepProgressBar>("stepProgress").ShowToolTip);
         }
 
+        [Fact]
+        public void TheDesktopOrderTrackerOpensAtOutForDeliveryWithItsProgressOnTheHostsDesktop()
+        {
+            var (_, sample) = Open("ProgressBar", "OrderTrackingDestopUI");
+            var bar = sample.FindByName<SfStepProgressBar>("stepProgress");
+
+            Assert.Equal((2, 50d), (bar.ActiveStepIndex, bar.ActiveStepProgressValue));
+            var active = bar.ItemsSource!.Cast<StepProgressBarItem>().Single(item => item.Status == StepStatus.InProgress);
+            Assert.Equal("Out for Delivery", active.PrimaryText);
+        }
+
         private static (Window Window, SampleBrowser.Maui.Base.SampleView Sample) Open(string control, string sample)
         {
             var window = HostPlatform.Start();

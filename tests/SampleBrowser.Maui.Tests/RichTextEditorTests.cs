@@ -227,7 +227,7 @@ namespace SampleBrowser.Maui.Tests
         }
 
         [Fact]
-        public void TheNotesSampleSavesANewNoteAndListsItAndKeepsNoEmptyNote()
+        public void TheNotesSampleSavesANewNoteAndListsItAndKeepsNoEmptyNoteAndATappedCardOpensItsNote()
         {
             var (sample, editor, page) = Open("NotesSample");
             var model = (NotesViewModel)sample.BindingContext;
@@ -254,9 +254,17 @@ namespace SampleBrowser.Maui.Tests
             var trip = model.GroupedNotes.Single(group => group.Name == "Notes")[0];
             Assert.Equal(("Trip", "<p>Pack the <b>tent</b></p>"), (trip.Title, trip.HtmlContent));
 
-            model.OpenNoteCommand.Execute(trip);
-            model.StarCommand.Execute(null);
+            // The list shows a card per note under its group's heading; a tapped card opens its note.
+            var list = sample.GetVisualTreeDescendants().OfType<CollectionView>().Single();
+            var cards = () => list.GetVisualTreeDescendants().OfType<Border>().ToList();
+            Assert.Equal(new object[] { "Starred", "Groceries", "Notes", "Trip", "Meeting notes" }, ((IVisualTreeElement)list).GetVisualChildren().Select(view => view is Label heading ? heading.Text : ((Note)((Element)view).BindingContext).Title));
+            HostPlatform.Tap(cards().Single(card => card.BindingContext == trip));
+            Assert.False(model.IsHomePage);
+            Assert.Same(trip, model.SelectedNote);
+
+            sample.GetVisualTreeDescendants().OfType<SfButton>().Single(button => button.Command == model.StarCommand).SendTap(new Point(20, 20));
             Assert.Equal(new[] { "Trip", "Groceries" }, model.GroupedNotes[0].Select(note => note.Title));
+            Assert.Equal(new[] { "Trip", "Groceries", "Meeting notes" }, cards().Select(card => ((Note)card.BindingContext).Title));
         }
 
         private static (SampleView Sample, SfRichTextEditor Editor, HostWebView Page) Open(string sample)
