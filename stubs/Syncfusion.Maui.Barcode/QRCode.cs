@@ -1,5 +1,6 @@
-// Stand-in for Syncfusion.Maui.Barcode: the QR code symbology. Its input mode says which characters
-// the value may hold; a value within it is written by ZXing.Net at the error correction level set.
+// Stand-in for Syncfusion.Maui.Barcode: the QR code symbology. ZXing.Net writes the value at the
+// error correction level set, in the mode that holds its characters: a value that the input mode
+// can't hold is encoded in one that can.
 using ZXing;
 
 namespace Syncfusion.Maui.Barcode
@@ -77,17 +78,6 @@ namespace Syncfusion.Maui.Barcode
 
         /// <inheritdoc/>
         private protected override BarcodeFormat Format => BarcodeFormat.QR_CODE;
-
-        /// <inheritdoc/>
-        internal override string? Check(string value)
-        {
-            if (this.InputMode == QRInputMode.Numeric && !value.All(char.IsAsciiDigit))
-            {
-                return $"'{value}' can't be encoded in numeric mode: it holds characters other than digits.";
-            }
-
-            return base.Check(value);
-        }
 
         /// <inheritdoc/>
         private protected override IDictionary<EncodeHintType, object>? Hints() => new Dictionary<EncodeHintType, object>

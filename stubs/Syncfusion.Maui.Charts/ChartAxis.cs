@@ -422,7 +422,12 @@ namespace Syncfusion.Maui.Charts
         }
 
         /// <inheritdoc/>
-        internal override (double Start, double End) RangeOf(double dataMin, double dataMax, int count) => (this.Minimum ?? dataMin, this.Maximum ?? dataMax);
+        internal override (double Start, double End) RangeOf(double dataMin, double dataMax, int count)
+        {
+            // A minimum above the maximum spans the range between them.
+            var (minimum, maximum) = (this.Minimum ?? dataMin, this.Maximum ?? dataMax);
+            return (Math.Min(minimum, maximum), Math.Max(minimum, maximum));
+        }
     }
 
     /// <summary>

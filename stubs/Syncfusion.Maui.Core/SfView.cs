@@ -130,7 +130,8 @@ namespace Syncfusion.Maui.Core
         }
 
         /// <summary>
-        /// Arranges the children; each fills the given bounds.
+        /// Arranges the children; a child with absolute layout bounds set takes them, each other
+        /// fills the given bounds.
         /// </summary>
         /// <param name="bounds">The bounds to arrange in.</param>
         /// <returns>The size that was used.</returns>
@@ -138,7 +139,7 @@ namespace Syncfusion.Maui.Core
         {
             foreach (var child in this.Children)
             {
-                child.Arrange(new Rect(0, 0, bounds.Width, bounds.Height));
+                child.Arrange(child is BindableObject placed && placed.IsSet(AbsoluteLayout.LayoutBoundsProperty) ? AbsoluteLayout.GetLayoutBounds(placed) : new Rect(0, 0, bounds.Width, bounds.Height));
             }
 
             return bounds.Size;

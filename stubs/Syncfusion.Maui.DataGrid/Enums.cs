@@ -81,7 +81,7 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>The row.</summary>
         Row,
 
-        /// <summary>The cell; no row is selected.</summary>
+        /// <summary>The cell, shown by its row's selection.</summary>
         Cell,
     }
 

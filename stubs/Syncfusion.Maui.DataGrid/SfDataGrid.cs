@@ -558,7 +558,7 @@ namespace Syncfusion.Maui.DataGrid
 
         private void Select(RecordEntry record)
         {
-            if (this.SelectionMode == DataGridSelectionMode.None || this.SelectionUnit == DataGridSelectionUnit.Cell)
+            if (this.SelectionMode == DataGridSelectionMode.None)
             {
                 return;
             }

@@ -143,6 +143,19 @@ namespace SampleBrowser.Maui.Tests
         }
 
         [Fact]
+        public void TheLegendSamplesReversedRangeStillPlacesItsPointsWhereATapFindsThem()
+        {
+            var (_, chart) = Open<SfCartesianChart>("CartesianChart", "CartesianLegend");
+            chart.Arrange(new Rect(0, 0, 600, 400));
+
+            // Six years 100 apart on an axis of 0 to 120: cars made 73 in the second year, at
+            // 400 * (1 - (73 / 120)) = 156.7.
+            var tooltip = TapView(chart, new Point(150, 400 * (1 - (73d / 120))));
+
+            Assert.Contains(" :  73", Texts(tooltip!));
+        }
+
+        [Fact]
         public void StackedTooltipsShowTheTappedSeriesValueWhereItIsStacked()
         {
             var (_, chart) = Open<SfCartesianChart>("CartesianChart", "StackedAreaChart");

@@ -247,7 +247,8 @@ namespace SampleBrowser.Maui.Tests
 
             (_, sample) = Open("Barcode", "Wifi");
             var qr = sample.GetVisualTreeDescendants().OfType<SfBarcodeGenerator>().Single();
-            Assert.Contains("numeric", qr.ErrorMessage);
+            Assert.Equal(QRInputMode.Numeric, ((QRCode)qr.Symbology).InputMode);
+            Assert.Null(qr.ErrorMessage);
         }
 
         [Fact]

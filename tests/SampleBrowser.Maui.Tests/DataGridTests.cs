@@ -139,15 +139,26 @@ namespace SampleBrowser.Maui.Tests
             Tap(Cell(rows[4], 0));
             Assert.Empty(selected);
 
-            page.Sample.FindByName<SfComboBox>("selectionUnitComboBox").SelectedItem = "Cell";
-            Tap(Cell(rows[2], 0));
-            Assert.Empty(selected);
-            page.Sample.FindByName<SfComboBox>("selectionUnitComboBox").SelectedItem = "Row";
             Tap(Cell(rows[2], 0));
             page.Sample.FindByName<SfComboBox>("comboBox").SelectedItem = "None";
             Assert.Empty(selected);
             Tap(Cell(rows[2], 0));
             Assert.Empty(selected);
+        }
+
+        [Fact]
+        public void SelectionSampleSelectsATappedCellByCell()
+        {
+            var (page, grid) = Open("Selection");
+            var selected = ((OrderInfoViewModel)page.Sample.BindingContext).DataGridSelectedItems;
+            var rows = RecordRows(grid);
+
+            page.Sample.FindByName<SfComboBox>("selectionUnitComboBox").SelectedItem = "Cell";
+            Tap(Cell(rows[2], 1));
+
+            Assert.Equal(DataGridSelectionUnit.Cell, grid.SelectionUnit);
+            Assert.Equal(new[] { rows[2].RowData }, selected);
+            Assert.Equal(2, grid.SelectedIndex);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using SampleBrowser.Maui.Gauges.SfDigitalGauge;
 using SampleBrowser.Maui.Gauges.SfLinearGauge;
 using SampleBrowser.Maui.Host;
 using Syncfusion.Maui.Buttons;
+using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.Gauges;
 using Syncfusion.Maui.Sliders;
 using Xunit;
@@ -58,6 +59,20 @@ namespace SampleBrowser.Maui.Tests
 
             segments.SelectedIndex = 0;
             Assert.IsType(horizontal, content.Content);
+        }
+
+        [Fact]
+        public void TappingVerticalOnTheLaidOutPageShowsTheVerticalGauge()
+        {
+            var window = HostPlatform.Start();
+            var sample = Assert.IsType<SamplePage>(HostPlatform.Open(window, "Gauges", "LinearGaugeRange")).Sample;
+            HostPlatform.Layout(window);
+            var segments = sample.FindByName<SfSegmentedControl>("segmentedControl");
+
+            // The two segments share the control's width: "Vertical" is its right half.
+            segments.SendTap(new Point(segments.Width * 3 / 4, segments.Height / 2));
+
+            Assert.IsType<LinearGaugeRangeVertical>(sample.FindByName<ContentView>("contentView").Content);
         }
 
         [Fact]

@@ -134,6 +134,21 @@ namespace SampleBrowser.Maui.Tests
         }
 
         [Fact]
+        public void TheCenterButtonStandsAtItsPointAndMovesWithTheRimWhereItIsDragged()
+        {
+            var menu = Show("A");
+            menu.Point = new Point(40, 60);
+            LayOut(menu);
+            Assert.Equal(new Point(40, 60), CenterButton(menu).Frame.Location);
+
+            Drag(CenterButton(menu), 30, 20);
+            LayOut(menu);
+
+            Assert.Equal(new Point(70, 80), CenterButton(menu).Frame.Location);
+            Assert.Equal(CenterButton(menu).Frame.Center, Rim(menu).Frame.Center);
+        }
+
+        [Fact]
         public async Task DraggingAlongTheOpenRimTurnsItWhereRotationIsEnabledAndTheItemsStayUpright()
         {
             var menu = Show("A", "B");
