@@ -206,14 +206,21 @@ namespace Syncfusion.Maui.Charts
         /// Initializes a new instance of the <see cref="TooltipInfo"/> class.
         /// </summary>
         /// <param name="item">The point's item.</param>
-        internal TooltipInfo(object item)
+        /// <param name="y">The point's y value as text.</param>
+        internal TooltipInfo(object item, string y)
         {
             this.Item = item;
+            this.Y = y;
         }
 
         /// <summary>
         /// Gets the point's item in the series' data source.
         /// </summary>
         public object Item { get; }
+
+        /// <summary>
+        /// Gets the point's y value as text.
+        /// </summary>
+        public string Y { get; }
     }
 }

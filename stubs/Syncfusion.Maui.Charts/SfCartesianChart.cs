@@ -130,7 +130,7 @@ namespace Syncfusion.Maui.Charts
             if (hit != null)
             {
                 this.tooltipView = hit.Series.TooltipTemplate?.CreateContent() as View ?? new Label { Text = hit.Label };
-                this.tooltipView.BindingContext = new TooltipInfo(hit.Item);
+                this.tooltipView.BindingContext = new TooltipInfo(hit.Item, hit.Label);
                 this.Add(this.tooltipView);
             }
         }

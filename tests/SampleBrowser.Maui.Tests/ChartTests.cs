@@ -148,10 +148,10 @@ namespace SampleBrowser.Maui.Tests
             var (_, chart) = Open<SfCartesianChart>("CartesianChart", "StackedAreaChart");
             chart.Arrange(new Rect(0, 0, 500, 700));
 
-            // 2020 stacks 2.9, 1.6, 1.6 and 2.3 to 2.9, 4.5, 6.1 and 8.4 on an axis of 0 to 7.
-            Assert.Equal(new[] { "Organic", "2020", " :  2.9" }, Texts(TapView(chart, new Point(50, 700 * (1 - (2.9 / 7))))!));
-            Assert.Equal(new[] { "Veg Alternatives", "2020", " :  1.6" }, Texts(TapView(chart, new Point(52, 700 * (1 - (6.1 / 7))))!));
-            Assert.Null(TapView(chart, new Point(50, 700 * (1 - (3.7 / 7)))));
+            // 2020 stacks 2.0, 1.1, 0.9 and 0.8 to 2.0, 3.1, 4.0 and 4.8 on an axis of 0 to 7.
+            Assert.Equal(new[] { "Organic", "2020", " :  2" }, Texts(TapView(chart, new Point(50, 700 * (1 - (2.0 / 7))))!));
+            Assert.Equal(new[] { "Veg Alternatives", "2020", " :  0.9" }, Texts(TapView(chart, new Point(52, 700 * (1 - (4.0 / 7))))!));
+            Assert.Null(TapView(chart, new Point(50, 700 * (1 - (3.55 / 7)))));
 
             var (_, percentChart) = Open<SfCartesianChart>("CartesianChart", "StackedArea100Chart");
             percentChart.Arrange(new Rect(0, 0, 1100, 500));
@@ -159,6 +159,50 @@ namespace SampleBrowser.Maui.Tests
             // In 2000 Peru's 54.34 of 1138.8 is 4.8%, on which Canada's 34.23 stacks to 7.8%.
             var canada = TapView(percentChart, new Point(50, 500 * (1 - ((54.34 + 34.23) / 1138.8))))!;
             Assert.Equal(new[] { "Canada", "2000", " :  34.23" }, Texts(canada));
+        }
+
+        [Theory]
+        [InlineData("CartesianTooltip", 650, 400, 23.2, 184, "Germany|2006| :  41.6M")]
+        [InlineData("CartesianLegend", 600, 480, 50, 84, "Truck|2016| :  21")]
+        [InlineData("CartesianLegend", 600, 480, 50, 220, "Motorcycle|2016| :  55")]
+        [InlineData("StackedArea100Chart", 1100, 500, 50, 476.141552511, "Peru|2000| :  54.34")]
+        [InlineData("StackedLineChart", 600, 420, 50, 310, "US|2014| :  2.3%")]
+        [InlineData("StackedLineChart", 600, 420, 50, 46, "China|2014| :  7.4%")]
+        public void TheTooltipsThatPickTheirValuesByTheConverterShowThePointsValues(string sample, double width, double height, double x, double y, string texts)
+        {
+            // The first point of each: the legend's axis runs from 120 down to 0, so 21 sits at
+            // 480 * 21 / 120 and 55 at 480 * 55 / 120; Peru's 54.34 of 1138.8 at 500 * (1 - 0.0477);
+            // US 2.3 on the UK's 3.2 at 420 * (1 - 5.5 / 21), China's 7.4 tops 18.7 at 420 * (1 - 18.7 / 21).
+            var (_, chart) = Open<SfCartesianChart>("CartesianChart", sample);
+            chart.Arrange(new Rect(0, 0, width, height));
+
+            Assert.Equal(texts.Split('|'), Texts(TapView(chart, new Point(x, y))!));
+        }
+
+        [Fact]
+        public void TappingAHundredPercentStackedLinePointShowsItsValue()
+        {
+            var (_, chart) = Open<SfCartesianChart>("CartesianChart", "StackedLine100Chart");
+            chart.Arrange(new Rect(0, 0, 600, 400));
+
+            // Brazil's O+ 36% and A+ 34% on it sit at 400 * (1 - (36 - 20) / 80) and 400 * (1 - (70 - 20) / 80).
+            Assert.Equal("36", Tap(chart, new Point(50, 320)));
+            Assert.Equal("34", Tap(chart, new Point(50, 150)));
+        }
+
+        [Fact]
+        public void ThePlotBandTooltipNamesTheMonthAndEveryStackedAreaLiesWithinItsAxis()
+        {
+            var (_, plotBand) = Open<SfCartesianChart>("CartesianChart", "HorizontalPlotBand");
+            plotBand.Arrange(new Rect(0, 0, 728, 480));
+
+            // The axis spans 364 days from 1 January; 15 March's 27.6 sits at 73 days and 7.6 of 12 degrees.
+            Assert.Equal(new[] { "Mar", ":  27.6ºC" }, Texts(TapView(plotBand, new Point(146, 480 * (1 - (7.6 / 12))))!));
+
+            var (_, stacked) = Open<SfCartesianChart>("CartesianChart", "StackedAreaChart");
+            var axis = (NumericalAxis)stacked.YAxes[0];
+            var data = ((StackedAreaViewModel)stacked.BindingContext).StackedAreaData;
+            Assert.All(data, item => Assert.InRange(item.Organic + item.FairTrade + item.VegAlternatives + item.Others, axis.Minimum!.Value, axis.Maximum!.Value));
         }
 
         [Fact]

@@ -87,6 +87,21 @@ namespace SampleBrowser.Maui.Tests
         }
 
         [Fact]
+        public void TheGaugesListTheLabelsAndTrackSamplesAndEachOpensWithItsGauges()
+        {
+            var entries = HostPlatform.Open(HostPlatform.Start(), "Gauges").GetVisualTreeDescendants().OfType<Button>().Select(button => button.Text);
+            Assert.Contains("LinearGaugeLabels", entries);
+            Assert.Contains("LinearGaugeTrack", entries);
+
+            Assert.Equal(4, Gauges(LabelsView()).Count());
+
+            var track = Gauges(Assert.IsType<LinearGaugeTrackHorizontal>(Open("LinearGaugeTrack").Content)).ToList();
+            Assert.Equal(4, track.Count);
+            Assert.True(track[2].IsInversed);
+            Assert.Equal(70, track[2].BarPointers.Single().Value);
+        }
+
+        [Fact]
         public void AStageGaugeGivenAnotherRangeNamesOnlyTheStagesItStillShows()
         {
             var stages = Gauges(LabelsView()).ElementAt(2);
@@ -173,12 +188,7 @@ namespace SampleBrowser.Maui.Tests
             return Assert.IsType<SamplePage>(HostPlatform.Open(window, "Gauges", sample)).Sample;
         }
 
-        // No sample hosts the labels view: it is built as its hosts build their views, once the app runs.
-        private static LinearGaugeLabelsHorizontal LabelsView()
-        {
-            HostPlatform.Start();
-            return new LinearGaugeLabelsHorizontal();
-        }
+        private static LinearGaugeLabelsHorizontal LabelsView() => Assert.IsType<LinearGaugeLabelsHorizontal>(Open("LinearGaugeLabels").Content);
 
         private static IEnumerable<LinearGauge> Gauges(View view) => view.GetVisualTreeDescendants().OfType<LinearGauge>();
 

@@ -15,7 +15,7 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
 
         private object LoadLegendTemplate()
         {
-            var converter = (IValueConverter)this.tooltipChart.Resources["ValueConverter"];
+            var converter = (IValueConverter)this.Resources["ValueConverter"];
             var icon = new Path { Scale = 0.5, HorizontalOptions = LayoutOptions.Start, VerticalOptions = LayoutOptions.Center };
             icon.SetBinding(Path.DataProperty, new Binding("Item", converter: new StringToPathConverter(), converterParameter: "PathData"));
             icon.SetBinding(Shape.FillProperty, new Binding("IconBrush", converter: (IValueConverter)this.tooltipChart.Resources["brushToColor"]));

@@ -21,7 +21,7 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
 
 			var resources = new ResourceDictionary();
 			tooltipChart.Resources = resources;
-			resources.Add("ValueConverter", new TooltipValuesConverter());
+			Resources.Add("ValueConverter", new TooltipValuesConverter());
 			resources.Add("brushToColor", new Syncfusion.Maui.Core.Converters.BrushToColorConverter());
 			resources.Add("LegendTemplate", new DataTemplate(LoadLegendTemplate));
 			resources.Add("template1", new DataTemplate(LoadTemplate1));

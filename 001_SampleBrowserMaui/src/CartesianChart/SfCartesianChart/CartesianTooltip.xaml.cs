@@ -57,7 +57,7 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
 
             tooltipChart.Legend = new ChartLegend { ToggleSeriesVisibility = true };
 
-            tooltipChart.Resources.Add("ValueConverter", new TooltipValuesConverter());
+            pageResources.Add("ValueConverter", new TooltipValuesConverter());
             tooltipChart.Resources.Add(templates);
 
             var xAxis = new CategoryAxis

@@ -10,11 +10,11 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
     public class PlotBandViewModel
     {
         /// <summary>
-        /// Gets the temperatures in °C, a point a month of 2023.
+        /// Gets the temperatures in °C, a point a month of 2023, named by the month as the tooltip shows it.
         /// </summary>
         public ObservableCollection<ChartDataModel> ClimateData { get; } = new ObservableCollection<ChartDataModel>(
             new[] { 24.5, 25.8, 27.6, 29.4, 30.9, 30.2, 29.3, 28.9, 28.6, 27.3, 25.8, 24.9 }
-                .Select((value, month) => new ChartDataModel { Date = new DateTime(2023, month + 1, 15), Value = value }));
+                .Select((value, month) => new ChartDataModel { Name = new DateTime(2023, month + 1, 15).ToString("MMM"), Date = new DateTime(2023, month + 1, 15), Value = value }));
 
         /// <summary>
         /// Gets the kinds of bands, in the order of the collections below, as the combo box offers them.

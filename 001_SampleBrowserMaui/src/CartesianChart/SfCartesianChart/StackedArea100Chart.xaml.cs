@@ -49,7 +49,7 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
             Grid.SetRow(Chart, 0);
             Chart.SetAppTheme<object>(Syncfusion.Maui.Charts.SfCartesianChart.PaletteBrushesProperty,
                 resources["PaletteBrushesLight"], resources["PaletteBrushesDark"]);
-            Chart.Resources.Add("ValueConverter", new TooltipValuesConverter());
+            resources.Add("ValueConverter", new TooltipValuesConverter());
             Chart.Resources.Add(templates);
 
             Chart.Title = new Label

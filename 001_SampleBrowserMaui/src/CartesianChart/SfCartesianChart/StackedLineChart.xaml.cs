@@ -45,7 +45,7 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
             chart.SetAppTheme(Syncfusion.Maui.Charts.SfCartesianChart.PaletteBrushesProperty, palette, palette);
             chart.HorizontalOptions = LayoutOptions.Fill;
             chart.VerticalOptions = LayoutOptions.Fill;
-            chart.Resources.Add("ValueConverter", new TooltipValuesConverter());
+            pageResources.Add("ValueConverter", new TooltipValuesConverter());
             chart.Resources.Add(templates);
 
             chart.Title = new Label
