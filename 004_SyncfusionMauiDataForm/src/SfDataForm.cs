@@ -10,7 +10,9 @@ namespace Syncfusion.Maui.DataForm
     /// A form that edits the properties of a data object: one item a property, generated from the
     /// properties and their attributes or declared in <see cref="Items"/>. A value entered in an
     /// item's editor is committed to the object's property, and validated by the property's
-    /// validation attributes, the error being shown on the item.
+    /// validation attributes, the error being shown on the item. A data object that is a dictionary
+    /// keeps each declared item's value under its field name, and validates it itself where it is
+    /// an <see cref="IValidatableObject"/>.
     /// </summary>
     public class SfDataForm : SfView, IDataFormInfo, IDataFormItemInfo
     {
@@ -333,7 +335,7 @@ namespace Syncfusion.Maui.DataForm
 
             var item = (DataFormItem)viewItem;
             item.DataFormInfo = this;
-            item.PropertyInfo = DataFormItemViewHelper.GetPropertyInfo(this.DataObject!.GetType(), item.FieldName);
+            item.PropertyInfo = this.DataObject is IDictionary<string, object?> ? null : DataFormItemViewHelper.GetPropertyInfo(this.DataObject!.GetType(), item.FieldName);
             DisplayAttribute? display = item.PropertyInfo?.GetCustomAttribute<DisplayAttribute>();
             item.LabelText ??= display?.GetName() ?? item.FieldName;
             item.PlaceholderText ??= display?.GetPrompt();
@@ -359,9 +361,10 @@ namespace Syncfusion.Maui.DataForm
         /// </summary>
         private void BindEditor(DataFormItem item, View editor)
         {
-            if (item.EditorValueProperty is BindableProperty valueProperty && item.PropertyInfo != null)
+            var values = this.DataObject as IDictionary<string, object?>;
+            if (item.EditorValueProperty is BindableProperty valueProperty && (item.PropertyInfo != null || values != null))
             {
-                object? value = item.PropertyInfo.GetValue(this.DataObject);
+                object? value = item.PropertyInfo != null ? item.PropertyInfo.GetValue(this.DataObject) : values!.TryGetValue(item.FieldName, out object? kept) ? kept : null;
                 editor.SetValue(valueProperty, valueProperty.ReturnType == typeof(string) ? value?.ToString() : value);
                 editor.PropertyChanged += (sender, e) =>
                 {
@@ -382,7 +385,15 @@ namespace Syncfusion.Maui.DataForm
 
         private void CommitValue(DataFormItem item, object? value)
         {
-            item.PropertyInfo!.SetValue(this.DataObject, value);
+            if (item.PropertyInfo != null)
+            {
+                item.PropertyInfo.SetValue(this.DataObject, value);
+            }
+            else
+            {
+                ((IDictionary<string, object?>)this.DataObject!)[item.FieldName] = value;
+            }
+
             if (this.ValidationMode == DataFormValidationMode.PropertyChanged)
             {
                 this.ValidateItem(item);
@@ -390,19 +401,29 @@ namespace Syncfusion.Maui.DataForm
         }
 
         /// <summary>
-        /// Validates the field's value by its validation attributes and shows the first error on
-        /// the item, or clears it.
+        /// Validates the field's value by its validation attributes, or a field that is no property
+        /// by the data object's own errors that name it, and shows the first error on the item, or
+        /// clears it.
         /// </summary>
         private bool ValidateItem(DataFormItem item)
         {
-            if (this.DataObject == null || item.PropertyInfo == null)
+            if (this.DataObject == null || (item.PropertyInfo == null && this.DataObject is not IValidatableObject))
             {
                 return true;
             }
 
             var results = new List<ValidationResult>();
-            var context = new ValidationContext(this.DataObject) { MemberName = item.PropertyInfo.Name };
-            item.IsValid = Validator.TryValidateProperty(item.PropertyInfo.GetValue(this.DataObject), context, results);
+            if (item.PropertyInfo != null)
+            {
+                var context = new ValidationContext(this.DataObject) { MemberName = item.PropertyInfo.Name };
+                Validator.TryValidateProperty(item.PropertyInfo.GetValue(this.DataObject), context, results);
+            }
+            else
+            {
+                results.AddRange(((IValidatableObject)this.DataObject).Validate(new ValidationContext(this.DataObject)).Where(result => result.MemberNames.Contains(item.FieldName)));
+            }
+
+            item.IsValid = results.Count == 0;
             item.ErrorMessage = item.IsValid ? string.Empty : results[0].ErrorMessage ?? string.Empty;
             switch (item.ItemView)
             {

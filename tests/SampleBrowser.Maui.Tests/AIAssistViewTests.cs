@@ -242,5 +242,20 @@ namespace SampleBrowser.Maui.Tests
                 Assert.Single(view.AssistItems);
             });
         }
+
+        [Fact]
+        public void TheControlTemplateDemosHeaderRefreshStartsTheConversationAgain()
+        {
+            OnUiThread(() =>
+            {
+                var (_, view) = Open("ControlTemplateDemo");
+                var greeting = view.AssistItems.Single();
+                Send(view, "Draft a welcome note");
+                WaitForResponse(view, 3);
+
+                Find<Syncfusion.Maui.Buttons.SfButton>(view, button => button.StyleId == "refresh").SendTap(new Point(5, 5));
+                Assert.Same(greeting, view.AssistItems.Single());
+            });
+        }
     }
 }

@@ -101,6 +101,9 @@ namespace SampleBrowser.Maui.Tests
             var tooltip = Descendants(maps).OfType<SfTooltip>().Single();
             Assert.True(tooltip.IsVisible);
             Assert.Equal(350, Assert.IsType<Grid>(tooltip.Content).MaximumWidthRequest);
+
+            // At this zoom the hospitals' markers overlap, and a tap takes the last one under it.
+            Assert.Equal(new[] { "Lenox Hill Hospital", "100 East 77th Street, New York, NY 10075" }, tooltip.GetVisualTreeDescendants().OfType<Label>().Take(2).Select(label => label.Text));
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using Syncfusion.Maui.AIAssistView;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.Chat;
 using Syncfusion.Maui.Chat.Internals;
+using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.DataForm;
 using Syncfusion.Maui.Popup;
@@ -113,6 +114,48 @@ namespace SampleBrowser.Maui.Tests
             Assert.Equal(4, form.GetVisualTreeDescendants().OfType<Entry>().Count());
             Assert.Contains(page.GetVisualTreeDescendants().OfType<Label>(), label => label.Text == "Job Application");
             Assert.Equal((false, true, false, true), (model.ShowInputView, model.ShowDataForm, model.ShowOfflineLabel, model.ShowSubmitButton));
+        }
+
+        [Theory]
+        [InlineData("DataFormDesktopUI")]
+        [InlineData("DataFormMobileUI")]
+        public void SavingAGeneratedFormReportsItsEmptyFieldsAndOnceFilledItsSuccess(string sample)
+        {
+            var page = Open(sample);
+            Find<Editor>(page, e => e.GetType() == typeof(Editor)).Text = "A contact form";
+            Click(Find<Button>(page, button => button.Text == "\uE784"));
+            var form = Find<SfDataForm>(page);
+            var save = Find<Button>(page, button => button.Text == "Save");
+            var popup = Find<SfPopup>(page);
+            var layouts = form.GetVisualTreeDescendants().OfType<SfTextInputLayout>().ToList();
+
+            ((Entry)layouts[0].Content).Text = "Jane";
+            Click(save);
+            Assert.True(popup.IsOpen);
+            Assert.Equal("Please fill in every field!", ((Label)popup.Content).Text);
+            Assert.Equal(new[] { "Email", "Phone", "Message" }, layouts.Where(layout => layout.HasError).Select(layout => layout.Hint));
+            Assert.Equal("Please enter the email", layouts[1].ErrorText);
+
+            ((Entry)layouts[1].Content).Text = "jane@example.com";
+            ((Entry)layouts[2].Content).Text = "555 0100";
+            ((Entry)layouts[3].Content).Text = "Hello";
+            Click(save);
+            Assert.Equal("Your form has been saved!", ((Label)popup.Content).Text);
+            Assert.DoesNotContain(layouts, layout => layout.HasError);
+            Assert.Equal("jane@example.com", ((DataFormFieldValues)form.DataObject!)["Email"]);
+        }
+
+        [Fact]
+        public void TheMobileCreateWithNoPromptCreatesNothing()
+        {
+            var page = Open("DataFormMobileUI");
+            var create = Find<Button>(page, button => button.Text == "\uE784");
+
+            Assert.False(create.IsEnabled);
+            Click(create);
+            var model = Model(page);
+            Assert.Equal((true, false), (model.ShowInputView, model.ShowDataForm));
+            Assert.Empty(Find<SfDataForm>(page).Items);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using Syncfusion.Maui.AIAssistView;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.DataForm;
+using Syncfusion.Maui.Popup;
 
 namespace SampleBrowser.Maui.SmartComponents.SmartComponents
 {
@@ -11,11 +12,14 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
     /// Runs the smart data form samples: the prompt's create button makes a form of the prompt's
     /// fields, asked of the AI service, or without its credentials taken from the offline forms;
     /// the AI button opens the assistant, whose requests make forms the same way, and its close and
-    /// refresh buttons hide it and clear its conversation.
+    /// refresh buttons hide it and clear its conversation. The form's save button validates the
+    /// form's fields and says in a popup whether it was saved.
     /// </summary>
     public class DataFormAssistViewBehavior : Behavior<SfAIAssistView>
     {
         private readonly AzureAIService service = new AzureAIService();
+
+        private readonly SfPopup popup = new SfPopup();
 
         /// <summary>Gets or sets the button that opens the AI assistant.</summary>
         public SfButton AIActionButton { get; set; } = null!;
@@ -44,6 +48,9 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
         /// <summary>Gets or sets the button that makes the form of the prompt.</summary>
         public Button CreateButton { get; set; } = null!;
 
+        /// <summary>Gets or sets the button that saves the generated form.</summary>
+        public Button SubmitButton { get; set; } = null!;
+
         /// <summary>
         /// Makes the form that a prompt asks for and shows it in place of the prompt area. Without
         /// the AI service the form comes from the offline forms; where they hold none, the note
@@ -59,9 +66,10 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
                 ? ParseForm(await this.service.GetAnswerAsync($"Make a data form for \"{prompt}\". Answer with a JSON object with the fields Title and Fields (an array of field names), and nothing else."))
                 : model.FindOfflineTemplate(prompt);
 
-            this.DataForm.DataObject ??= new object();
+            var fields = form?.Fields ?? Array.Empty<string>();
+            this.DataForm.DataObject = new DataFormFieldValues(fields);
             this.DataForm.Items.Clear();
-            foreach (var field in form?.Fields ?? Array.Empty<string>())
+            foreach (var field in fields)
             {
                 this.DataForm.Items.Add(new DataFormTextItem { FieldName = field });
             }
@@ -83,6 +91,8 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
             this.CreateButton.Clicked += this.OnCreateClicked;
             this.CloseButton.Clicked += this.OnCloseClicked;
             this.RefreshButton.Clicked += this.OnRefreshClicked;
+            this.SubmitButton.Clicked += this.OnSubmitClicked;
+            ((Layout)this.DataForm.Parent).Add(this.popup);
             this.AIActionButton.Command = new Command(() => this.DataFormGeneratorModel.ShowAssistView = true);
             bindable.Request += this.OnRequest;
         }
@@ -95,6 +105,7 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
             this.CreateButton.Clicked -= this.OnCreateClicked;
             this.CloseButton.Clicked -= this.OnCloseClicked;
             this.RefreshButton.Clicked -= this.OnRefreshClicked;
+            this.SubmitButton.Clicked -= this.OnSubmitClicked;
             this.AIActionButton.Command = null;
             bindable.Request -= this.OnRequest;
         }
@@ -123,6 +134,18 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
         private void OnRefreshClicked(object? sender, EventArgs e)
         {
             this.DataFormGeneratorModel.Messages.Clear();
+        }
+
+        private void OnSubmitClicked(object? sender, EventArgs e)
+        {
+            string message = this.DataForm.Validate() ? "Your form has been saved!" : "Please fill in every field!";
+            this.popup.ContentTemplate = new DataTemplate(() => new Label
+            {
+                Margin = new Thickness(5, 15, 5, 5),
+                HorizontalTextAlignment = TextAlignment.Center,
+                Text = message,
+            });
+            this.popup.Show();
         }
 
         private void OnRequest(object? sender, RequestEventArgs e)

@@ -350,6 +350,7 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
                 DataForm = dataForm,
                 DataFormGeneratorModel = dataFormGeneratorModel,
                 Entry = entry,
+                SubmitButton = submitButton,
                 CreateButton = createButton
             };
             aiAssistView.Behaviors.Add(dataFormAssistViewModel);

@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
 using Syncfusion.Maui.AIAssistView;
 
 namespace SampleBrowser.Maui.SmartComponents.SmartComponents
@@ -21,6 +22,32 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
 
         /// <summary>Gets or sets the names of the form's fields in the offline data.</summary>
         public string[] Fields { get; set; } = Array.Empty<string>();
+    }
+
+    /// <summary>
+    /// The values of a generated form's fields by field name; every field is to be filled in.
+    /// </summary>
+    public class DataFormFieldValues : Dictionary<string, object?>, IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="DataFormFieldValues"/> class: no value yet
+        /// for each field.
+        /// </summary>
+        /// <param name="fields">The names of the form's fields.</param>
+        public DataFormFieldValues(IEnumerable<string> fields)
+        {
+            foreach (var field in fields)
+            {
+                this[field] = null;
+            }
+        }
+
+        /// <inheritdoc/>
+        public IEnumerable<ValidationResult> Validate(ValidationContext validationContext)
+        {
+            return this.Where(field => string.IsNullOrWhiteSpace(field.Value?.ToString()))
+                .Select(field => new ValidationResult($"Please enter the {field.Key.ToLowerInvariant()}", new[] { field.Key }));
+        }
     }
 
     /// <summary>

@@ -135,6 +135,7 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
 
             createButton = new Button
             {
+                IsEnabled = false,
                 CornerRadius = 10,
                 HeightRequest = 35,
                 Text = "\uE784",
@@ -352,6 +353,7 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
                 DataForm = dataForm,
                 DataFormGeneratorModel = dataFormGeneratorModel,
                 Entry = entry,
+                SubmitButton = submitButton,
                 CreateButton = createButton
             };
             aiAssistView.Behaviors.Add(dataFormAssistViewModel);
