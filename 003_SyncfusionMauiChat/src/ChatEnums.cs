@@ -7,6 +7,9 @@ public enum DeliveryStates
 {
     /// <summary>No state is shown.</summary>
     None,
+
+    /// <summary>The message has been sent.</summary>
+    Sent,
 }
 
 /// <summary>

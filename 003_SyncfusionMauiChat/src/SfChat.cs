@@ -2,6 +2,8 @@ using System.Collections.Specialized;
 using System.Windows.Input;
 using Syncfusion.Maui.Chat.Internals;
 using Syncfusion.Maui.Core;
+using Syncfusion.Maui.DataSource;
+using Syncfusion.Maui.DataSource.Extensions;
 using Syncfusion.Maui.ListView;
 
 namespace Syncfusion.Maui.Chat
@@ -42,7 +44,7 @@ namespace Syncfusion.Maui.Chat
         /// Identifies the <see cref="ShowTimeBreak"/> bindable property.
         /// </summary>
         public static readonly BindableProperty ShowTimeBreakProperty =
-            BindableProperty.Create(nameof(ShowTimeBreak), typeof(bool), typeof(SfChat), false);
+            BindableProperty.Create(nameof(ShowTimeBreak), typeof(bool), typeof(SfChat), false, propertyChanged: OnShowTimeBreakChanged);
 
         /// <summary>
         /// Identifies the <see cref="StickyTimeBreak"/> bindable property.
@@ -54,7 +56,7 @@ namespace Syncfusion.Maui.Chat
         /// Identifies the <see cref="ShowDeliveryState"/> bindable property.
         /// </summary>
         public static readonly BindableProperty ShowDeliveryStateProperty =
-            BindableProperty.Create(nameof(ShowDeliveryState), typeof(bool), typeof(SfChat), false);
+            BindableProperty.Create(nameof(ShowDeliveryState), typeof(bool), typeof(SfChat), false, propertyChanged: OnMessageViewsChanged);
 
         /// <summary>
         /// Identifies the <see cref="ShowScrollToBottomButton"/> bindable property.
@@ -160,6 +162,7 @@ namespace Syncfusion.Maui.Chat
             this.ChatStyle = new ChatStyle();
             this.ChatListView = new SfListView();
             this.ChatListView.ItemTemplate = new MessageTemplateSelector(this);
+            this.ChatListView.GroupHeaderTemplate = CreateTimeBreakTemplate();
             this.ChatListView.ItemTapped += (sender, e) => this.RaiseMessageTapped(e.DataItem!, e.Position);
             this.ChatListView.ItemLongPress += (sender, e) => this.RaiseMessageLongPressed(e.DataItem!, e.Position);
 
@@ -251,7 +254,8 @@ namespace Syncfusion.Maui.Chat
         }
 
         /// <summary>
-        /// Gets or sets a value indicating whether messages are grouped under their dates.
+        /// Gets or sets a value indicating whether messages are grouped under their dates: a
+        /// break with the day shows before the first message of each day.
         /// </summary>
         public bool ShowTimeBreak
         {
@@ -560,6 +564,29 @@ namespace Syncfusion.Maui.Chat
         {
             var chat = (SfChat)bindable;
             chat.ChatListView.RefreshItem(0, chat.ChatListView.DataSource.DisplayItems.Count - 1);
+        }
+
+        private static void OnShowTimeBreakChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var groups = ((SfChat)bindable).ChatListView.DataSource.GroupDescriptions;
+            groups.Clear();
+            if ((bool)newValue)
+            {
+                groups.Add(new GroupDescription { PropertyName = nameof(IMessage.DateTime), KeySelector = item => (item as IMessage)?.DateTime.Date });
+            }
+        }
+
+        /// <summary>
+        /// Creates the time break shown before the first message of a day: the day's date.
+        /// </summary>
+        private static DataTemplate CreateTimeBreakTemplate()
+        {
+            return new DataTemplate(() =>
+            {
+                var timeBreak = new Label { HorizontalOptions = LayoutOptions.Center, FontSize = 12, Padding = new Thickness(0, 8) };
+                timeBreak.SetBinding(Label.TextProperty, new Binding(nameof(GroupResult.Key), stringFormat: "{0:D}"));
+                return timeBreak;
+            });
         }
 
         private static void OnLoadMoreCommandChanged(BindableObject bindable, object oldValue, object newValue)

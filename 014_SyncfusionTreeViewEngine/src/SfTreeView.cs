@@ -54,8 +54,8 @@ namespace Syncfusion.Maui.TreeView
     /// <summary>
     /// A tree view: it shows a row for each node whose ancestors are all expanded, built from bound
     /// data items (through the child property or the hierarchy property descriptors) or from
-    /// nodes added to <see cref="Nodes"/>. Taps expand and collapse nodes, and a long press starts
-    /// dragging a node, which is dropped above, below or inside the node under the pointer.
+    /// nodes added to <see cref="Nodes"/>. Taps select, expand and collapse nodes, and a long press
+    /// starts dragging a node, which is dropped above, below or inside the node under the pointer.
     /// </summary>
     public class SfTreeView : SfView, ITreeCollectionView, ITouchListener
     {
@@ -117,6 +117,15 @@ namespace Syncfusion.Maui.TreeView
         /// <summary>Identifies the <see cref="SelectionMode"/> bindable property.</summary>
         public static readonly BindableProperty SelectionModeProperty =
             BindableProperty.Create(nameof(SelectionMode), typeof(TreeViewSelectionMode), typeof(SfTreeView), TreeViewSelectionMode.Single);
+
+        /// <summary>Identifies the <see cref="SelectedItem"/> bindable property.</summary>
+        public static readonly BindableProperty SelectedItemProperty =
+            BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(SfTreeView), null, BindingMode.TwoWay);
+
+        /// <summary>Identifies the <see cref="SelectedItems"/> bindable property.</summary>
+        public static readonly BindableProperty SelectedItemsProperty =
+            BindableProperty.Create(nameof(SelectedItems), typeof(ObservableCollection<object>), typeof(SfTreeView), null, BindingMode.TwoWay,
+                defaultValueCreator: bindable => new ObservableCollection<object>());
 
         /// <summary>Identifies the <see cref="FullRowSelect"/> bindable property.</summary>
         public static readonly BindableProperty FullRowSelectProperty =
@@ -313,6 +322,24 @@ namespace Syncfusion.Maui.TreeView
         }
 
         /// <summary>
+        /// Gets or sets the selected node's data item (in a bound tree) or node, or null when none is selected.
+        /// </summary>
+        public object SelectedItem
+        {
+            get { return this.GetValue(SelectedItemProperty); }
+            set { this.SetValue(SelectedItemProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the data items (in a bound tree) or nodes that are selected.
+        /// </summary>
+        public ObservableCollection<object> SelectedItems
+        {
+            get { return (ObservableCollection<object>)this.GetValue(SelectedItemsProperty); }
+            set { this.SetValue(SelectedItemsProperty, value); }
+        }
+
+        /// <summary>
         /// Gets or sets a value indicating whether a selected node's whole row, indent included, is
         /// shown selected.
         /// </summary>
@@ -353,6 +380,30 @@ namespace Syncfusion.Maui.TreeView
             {
                 this.collectionView?.ExpandNode(node);
             }
+        }
+
+        /// <summary>
+        /// Selects a tapped node in place of the selected ones; in
+        /// <see cref="TreeViewSelectionMode.SingleDeselect"/> a tap on the selected node deselects it.
+        /// </summary>
+        /// <param name="node">The node.</param>
+        internal void SelectNode(TreeViewNode node)
+        {
+            var item = this.collectionView is TreeUnboundCollectionView ? node : node.Content;
+            if (this.SelectedItems.Contains(item))
+            {
+                if (this.SelectionMode == TreeViewSelectionMode.SingleDeselect)
+                {
+                    this.SelectedItems.Remove(item);
+                    this.SelectedItem = null;
+                }
+
+                return;
+            }
+
+            this.SelectedItems.Clear();
+            this.SelectedItems.Add(item);
+            this.SelectedItem = item;
         }
 
         /// <summary>

@@ -5,9 +5,9 @@ using Syncfusion.TreeView.Engine;
 namespace Syncfusion.Maui.TreeView
 {
     /// <summary>
-    /// The row of a node: its indent, its expander and its content. A tap on the row expands or
-    /// collapses the node where the tree view's expand action target is the node, and a long press
-    /// starts dragging it.
+    /// The row of a node: its indent, its expander and its content. A tap on the row selects the
+    /// node and expands or collapses it where the tree view's expand action target is the node, and
+    /// a long press starts dragging it.
     /// </summary>
     internal class TreeViewItemView : Grid, ITapGestureListener, ILongPressGestureListener
     {
@@ -46,6 +46,7 @@ namespace Syncfusion.Maui.TreeView
         /// <inheritdoc/>
         void ITapGestureListener.OnTap(TapEventArgs e)
         {
+            this.treeView.SelectNode(this.node);
             if (this.treeView.ExpandActionTarget == TreeViewExpandActionTarget.Node)
             {
                 this.treeView.ToggleExpansion(this.node);

@@ -7,6 +7,7 @@ using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.Inputs;
 using Xunit;
 using static SampleBrowser.Maui.Tests.AppThread;
+using ListViewItem = Syncfusion.Maui.ListView.ListViewItem;
 using SfChatView = Syncfusion.Maui.Chat.SfChat;
 
 namespace SampleBrowser.Maui.Tests
@@ -43,6 +44,31 @@ namespace SampleBrowser.Maui.Tests
                 Assert.Contains("Label Text=\"Harrison\"", text);
                 Assert.Equal("Nancy", chat.CurrentUser.Name);
                 Assert.Single(chat.GetVisualTreeDescendants().OfType<OutgoingMessageTemplate>());
+            });
+        }
+
+        [Fact]
+        public void EachDayStartsWithATimeBreakAndTheCurrentUsersMessagesShowTheirDeliveryState()
+        {
+            OnUiThread(() =>
+            {
+                var (_, chat) = Open("GettingStarted");
+                Type(chat, "See you all on Friday.");
+                TapSend(chat);
+
+                var rows = chat.GetVisualTreeDescendants().OfType<ListViewItem>().Select(row => row[0] is Label timeBreak ? timeBreak.Text : ((TextMessage)((View)row[0]).BindingContext).Text);
+                var expected = chat.Messages.Cast<TextMessage>().SelectMany((message, index) =>
+                    index > 0 && ((TextMessage)chat.Messages[index - 1]).DateTime.Date == message.DateTime.Date
+                        ? new[] { message.Text }
+                        : new[] { message.DateTime.Date.ToString("D"), message.Text });
+                Assert.Equal(expected, rows);
+                Assert.Equal(DateTime.Today.AddDays(-1).ToString("D"), rows.First());
+                Assert.Contains(DateTime.Today.ToString("D"), rows);
+
+                var outgoing = chat.GetVisualTreeDescendants().OfType<OutgoingMessageTemplate>().ToList();
+                Assert.Equal(2, outgoing.Count);
+                Assert.All(outgoing, view => Assert.Contains(view.GetVisualTreeDescendants().OfType<Label>(), label => label.Text == "Sent" && label.IsVisible));
+                Assert.Equal(2, chat.GetVisualTreeDescendants().OfType<Label>().Count(label => label.Text == "Sent" && label.IsVisible));
             });
         }
 

@@ -146,6 +146,38 @@ namespace SampleBrowser.Maui.Tests
         }
 
         [Fact]
+        public void TappingTheSortIconSortsTheFilesByNameAscendingThenDescending()
+        {
+            var (tree, sample) = Open("Sorting");
+            var byName = Folders(sample).Single().FilesInfo!.OrderBy(file => file.FileName, StringComparer.CurrentCulture).ToList();
+            var icon = sample.FindByName<View>("iconEffects");
+
+            HostPlatform.Tap(icon);
+            Assert.Equal(byName, Shown(tree).Skip(1));
+            Assert.Equal("\u2191", sample.FindByName<Label>("sortImageParent").Text);
+
+            HostPlatform.Tap(icon);
+            Assert.Equal(Enumerable.Reverse(byName), Shown(tree).Skip(1));
+            Assert.Equal("\u2193", sample.FindByName<Label>("sortImageParent").Text);
+        }
+
+        [Fact]
+        public void ATappedNodeIsSelectedAndInSingleDeselectASecondTapDeselectsIt()
+        {
+            var (tree, sample) = Open("DragAndDrop");
+            var files = Folders(sample).Single().FilesInfo!;
+
+            Row(tree, files[0]).SendTap(new Point(10, 10));
+            Row(tree, files[3]).SendTap(new Point(10, 10));
+            Assert.Same(files[3], tree.SelectedItem);
+            Assert.Equal(new object[] { files[3] }, tree.SelectedItems);
+
+            Row(tree, files[3]).SendTap(new Point(10, 10));
+            Assert.Null(tree.SelectedItem);
+            Assert.Empty(tree.SelectedItems);
+        }
+
+        [Fact]
         public void DraggingAFileDropsItAboveBelowOrInsideTheNodeUnderThePointer()
         {
             var (tree, sample) = Open("DragAndDrop");

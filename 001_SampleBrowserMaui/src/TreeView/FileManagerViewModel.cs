@@ -11,6 +11,8 @@ namespace SampleBrowser.Maui.TreeView
     {
         private ObservableCollection<Folder>? folders;
 
+        private bool? sortingOptions;
+
         /// <summary>
         /// Initializes a new instance of FileManagerViewModel.
         /// </summary>
@@ -38,6 +40,24 @@ namespace SampleBrowser.Maui.TreeView
                 this.RaisePropertyChanged("Folders");
             }
         }
+        /// <summary>
+        /// Gets or sets whether the files are sorted by name ascending (true) or descending
+        /// (false); null while they are not sorted.
+        /// </summary>
+        public bool? SortingOptions
+        {
+            get
+            {
+                return this.sortingOptions;
+            }
+
+            set
+            {
+                this.sortingOptions = value;
+                this.RaisePropertyChanged("SortingOptions");
+            }
+        }
+
         /// <summary>
         /// Builds one root folder holding the files; it is the only top-level item.
         /// </summary>

@@ -47,4 +47,22 @@ namespace Syncfusion.Maui.Chat.Helpers
             return null;
         }
     }
+
+    /// <summary>
+    /// Shows a message's delivery state by its name, and nothing for <see cref="DeliveryStates.None"/>.
+    /// </summary>
+    internal sealed class DeliveryStateTextConverter : IValueConverter
+    {
+        /// <inheritdoc/>
+        public object? Convert(object? value, Type targetType, object? parameter, CultureInfo culture)
+        {
+            return value is DeliveryStates state && state != DeliveryStates.None ? state.ToString() : null;
+        }
+
+        /// <inheritdoc/>
+        public object? ConvertBack(object? value, Type targetType, object? parameter, CultureInfo culture)
+        {
+            return null;
+        }
+    }
 }

@@ -7,7 +7,8 @@ namespace Syncfusion.Maui.Chat.Internals
 {
     /// <summary>
     /// The template of a message from another author: the author's name, the bubble that holds the
-    /// message's view, the message's time and the message's suggestions.
+    /// message's view, the message's time (and, for the current user's message, its delivery
+    /// state) and the message's suggestions.
     /// </summary>
     public class BaseMessageTemplate : Grid
     {
@@ -25,6 +26,11 @@ namespace Syncfusion.Maui.Chat.Internals
         /// The message's time.
         /// </summary>
         private readonly Label timestampLabel;
+
+        /// <summary>
+        /// The delivery state of the current user's message.
+        /// </summary>
+        private readonly Label deliveryStateLabel;
 
         /// <summary>
         /// The message's suggestions.
@@ -54,12 +60,14 @@ namespace Syncfusion.Maui.Chat.Internals
             this.actualMessageBorder = new SfBorder { StrokeThickness = 0, Stroke = Colors.Transparent, Padding = new Thickness(12, 8) };
             this.timestampLabel = new Label { FontSize = 10 };
             this.timestampLabel.SetBinding(Label.TextProperty, new Binding(nameof(IMessage.DateTime), stringFormat: "{0:t}"));
+            this.deliveryStateLabel = new Label { FontSize = 10 };
+            this.deliveryStateLabel.SetBinding(Label.TextProperty, new Binding(nameof(MessageBase.DeliveryState), converter: new DeliveryStateTextConverter()));
             this.suggestionsView = new SfChipGroup { ChipType = SfChipsType.Action, DisplayMemberPath = nameof(ChatSuggestion.Text) };
             this.suggestionsView.SetBinding(SfChipGroup.ItemsSourceProperty, "Suggestions.Items");
             this.suggestionsView.ChipClicked += this.OnSuggestionClicked;
             this.Add(this.authorLabel, 0, 0);
             this.Add(this.actualMessageBorder, 0, 1);
-            this.Add(this.timestampLabel, 0, 2);
+            this.Add(new HorizontalStackLayout { Spacing = 4, Children = { this.timestampLabel, this.deliveryStateLabel } }, 0, 2);
             this.Add(this.suggestionsView, 0, 3);
             this.ActualMessageView = new ContentView { Content = new IncomingMessageTextView() };
         }
@@ -102,6 +110,7 @@ namespace Syncfusion.Maui.Chat.Internals
             this.HorizontalOptions = this.IsOutgoing ? LayoutOptions.End : LayoutOptions.Start;
             this.authorLabel.IsVisible = !this.IsOutgoing;
             this.timestampLabel.IsVisible = this.IsOutgoing ? this.Chat.ShowOutgoingMessageTimestamp : this.Chat.ShowIncomingMessageTimestamp;
+            this.deliveryStateLabel.IsVisible = this.IsOutgoing && this.Chat.ShowDeliveryState;
             this.actualMessageBorder.StrokeShape = new RoundRectangle { CornerRadius = SfChatHelpers.GetBorderShape(this.Chat, this.IsOutgoing ? "Outgoing" : "Incoming", 8) };
             this.actualMessageBorder.SetBinding(Border.BackgroundProperty, this.IsOutgoing
                 ? BindingHelper.CreateBinding<ChatStyle, Brush>(nameof(ChatStyle.OutgoingMessageBackground), style => style.OutgoingMessageBackground, source: this.Chat.ChatStyle)

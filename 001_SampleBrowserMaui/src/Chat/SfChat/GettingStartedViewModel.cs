@@ -7,8 +7,8 @@ namespace SampleBrowser.Maui.Chat.SfChat
 {
     /// <summary>
     /// The conversation of the getting started sample: a team planning a product demo. Each
-    /// message the current user sends is answered by the next of the team's replies, announced by
-    /// the typing indicator while it is being "typed".
+    /// message the current user sends is marked sent and answered by the next of the team's
+    /// replies, announced by the typing indicator while it is being "typed".
     /// </summary>
     public class GettingStartedViewModel : INotifyPropertyChanged
     {
@@ -42,7 +42,7 @@ namespace SampleBrowser.Maui.Chat.SfChat
             var yesterday = DateTime.Now.Date.AddDays(-1).AddHours(16);
             this.Messages = new ObservableCollection<object>
             {
-                new TextMessage { Author = this.CurrentUser, Text = "Hi team, the product demo moves to Friday. Can everyone make it?", DateTime = yesterday },
+                new TextMessage { Author = this.CurrentUser, Text = "Hi team, the product demo moves to Friday. Can everyone make it?", DateTime = yesterday, DeliveryState = DeliveryStates.Sent },
                 new TextMessage { Author = this.andrea, Text = "Friday works for me. Should I update the slides with the new pricing?", DateTime = yesterday.AddMinutes(3) },
                 new TextMessage { Author = this.harrison, Text = "Yes, please. I'll prepare the live walkthrough of the dashboard.", DateTime = yesterday.AddMinutes(5) },
                 new TextMessage
@@ -115,10 +115,12 @@ namespace SampleBrowser.Maui.Chat.SfChat
         }
 
         /// <summary>
-        /// Starts the next reply, if one is left: its author shows as typing until it arrives.
+        /// Marks the sent message sent and starts the next reply, if one is left: its author shows
+        /// as typing until it arrives.
         /// </summary>
         private void OnSendMessage(object parameter)
         {
+            ((SendMessageEventArgs)parameter).Message!.DeliveryState = DeliveryStates.Sent;
             if (this.ShowTypingIndicator || !this.replies.TryDequeue(out var reply))
             {
                 return;
