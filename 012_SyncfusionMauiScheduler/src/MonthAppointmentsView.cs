@@ -168,7 +168,7 @@ namespace Syncfusion.Maui.Scheduler
                 double cellHeight = dirtyRect.Height / Math.Max(1, this.visibleDates.Count / 7);
                 for (int index = 0; index < this.visibleDates.Count; index++)
                 {
-                    var dayAppointments = this.appointments.Where(appointment => appointment.IsOnDate(this.visibleDates[index])).Take(3).ToList();
+                    var dayAppointments = this.appointments.Where(appointment => appointment.IsOnDate(this.visibleDates[index]) && this.IsCellShown(this.visibleDates[index])).Take(3).ToList();
                     for (int dot = 0; dot < dayAppointments.Count; dot++)
                     {
                         canvas.FillColor = dayAppointments[dot].Background.BrushToColorConverter();
@@ -187,6 +187,8 @@ namespace Syncfusion.Maui.Scheduler
                 canvas.DrawString(info.Appointment.Subject, info.AppointmentViewRect, HorizontalAlignment.Left, VerticalAlignment.Center);
             }
         }
+
+        private bool IsCellShown(DateTime date) => SchedulerViewHelper.IsMonthCellShown(this.schedulerViewInfo.MonthView, this.visibleDates, date);
 
         private List<Rect> GetRects(SchedulerAppointment appointment)
         {
@@ -216,13 +218,13 @@ namespace Syncfusion.Maui.Scheduler
                 var taken = new List<bool[]>();
                 foreach (var appointment in this.appointments)
                 {
-                    int first = weekDates.FindIndex(appointment.IsOnDate);
+                    int first = weekDates.FindIndex(date => appointment.IsOnDate(date) && this.IsCellShown(date));
                     if (first < 0)
                     {
                         continue;
                     }
 
-                    int last = weekDates.FindLastIndex(appointment.IsOnDate);
+                    int last = weekDates.FindLastIndex(date => appointment.IsOnDate(date) && this.IsCellShown(date));
                     int row = taken.FindIndex(cells => !cells.Skip(first).Take(last - first + 1).Any(cell => cell));
                     if (row < 0)
                     {

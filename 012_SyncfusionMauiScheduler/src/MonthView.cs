@@ -77,7 +77,7 @@ namespace Syncfusion.Maui.Scheduler
         {
             for (int index = 0; index < this.cellViews.Count; index++)
             {
-                this.cellViews[index].BindingContext = this.GetCellDetails(this.visibleDates[index]);
+                this.cellViews[index].BindingContext = this.GetCellDetails(this.visibleDates[this.GetFirstCellIndex() + index]);
             }
         }
 
@@ -138,7 +138,7 @@ namespace Syncfusion.Maui.Scheduler
         {
             for (int index = 0; index < this.cellViews.Count; index++)
             {
-                this.cellViews[index].Arrange(this.GetCellRect(index, bounds.Width, bounds.Height));
+                this.cellViews[index].Arrange(this.GetCellRect(this.GetFirstCellIndex() + index, bounds.Width, bounds.Height));
             }
 
             for (int index = 0; index < this.viewHeaderViews.Count; index++)
@@ -164,7 +164,7 @@ namespace Syncfusion.Maui.Scheduler
                     canvas.DrawString(date.ToString(this.schedulerViewInfo.MonthView.ViewHeaderSettings.DayFormat), (float)cell.X, 0, (float)cell.Width, (float)headerHeight, HorizontalAlignment.Center, VerticalAlignment.Center);
                 }
 
-                if (!this.disabledDates.Contains(date))
+                if (!this.disabledDates.Contains(date) && this.IsCellShown(date))
                 {
                     canvas.DrawString(SchedulerDateTimeHelper.Format(date, "%d", this.schedulerViewInfo.CalendarType), (float)cell.X, (float)cell.Y, (float)cell.Width, 20, HorizontalAlignment.Center, VerticalAlignment.Top);
                 }
@@ -184,7 +184,7 @@ namespace Syncfusion.Maui.Scheduler
                 return;
             }
 
-            foreach (var date in this.visibleDates)
+            foreach (var date in this.visibleDates.Where(this.IsCellShown))
             {
                 var view = (View)template.CreateContent();
                 view.BindingContext = this.GetCellDetails(date);
@@ -192,6 +192,13 @@ namespace Syncfusion.Maui.Scheduler
                 this.Add(view);
             }
         }
+
+        /// <summary>
+        /// Gives the index of the first date that has a cell view; the dates shown follow each other.
+        /// </summary>
+        private int GetFirstCellIndex() => this.visibleDates.FindIndex(this.IsCellShown);
+
+        private bool IsCellShown(DateTime date) => SchedulerViewHelper.IsMonthCellShown(this.schedulerViewInfo.MonthView, this.visibleDates, date);
 
         private SchedulerMonthCellDetails GetCellDetails(DateTime date)
         {

@@ -770,7 +770,7 @@ namespace Syncfusion.Maui.Scheduler
         private void HandleDragDropOperation(PointerEventArgs e, float monthWeekNumberWidth, double monthViewStartY)
         {
             var viewInfo = this.SchedulerViewInfo;
-            if (viewInfo.MonthView.AppointmentDisplayMode != SchedulerMonthAppointmentDisplayMode.Indicator)
+            if (viewInfo.MonthView.AppointmentDisplayMode != SchedulerMonthAppointmentDisplayMode.Appointment)
             {
                 return;
             }

@@ -145,6 +145,15 @@ namespace Syncfusion.Maui.Scheduler
             return monthView.GetNumberOfVisibleWeeks() != 6 || monthView.ShowLeadingAndTrailingDates;
         }
 
+        /// <summary>
+        /// Tells whether a month cell shows its date: unless leading and trailing dates are shown,
+        /// only a date of the month, which the middle visible date belongs to.
+        /// </summary>
+        internal static bool IsMonthCellShown(SchedulerMonthView monthView, List<DateTime> visibleDates, DateTime date)
+        {
+            return ShowLeadingAndTrailingDates(monthView) || date.Month == visibleDates[visibleDates.Count / 2].Month;
+        }
+
         internal static bool IsVerticalTimeSlotView(SchedulerView view)
         {
             return view == SchedulerView.Day || view == SchedulerView.Week || view == SchedulerView.WorkWeek;

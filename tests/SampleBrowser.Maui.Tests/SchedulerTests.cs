@@ -250,6 +250,28 @@ namespace SampleBrowser.Maui.Tests
         }
 
         [Fact]
+        public void DraggingAMeetingInTheMonthViewMovesItToTheDayItIsDroppedOn()
+        {
+            var (page, scheduler) = Open("DragAndDrop");
+            Click(scheduler, "Week");
+            Click(scheduler, "Month");
+            WaitUntil(() => !scheduler.GetVisualTreeDescendants().OfType<ActivityIndicator>().Any(indicator => indicator.IsRunning));
+            LayOut(scheduler);
+            var meeting = ((SchedulerDataBindingViewModel)scheduler.BindingContext).DragEvents.First(item => !item.IsAllDay && SchedulerTests.IsInVisibleMonth(item.From) && SchedulerTests.IsInVisibleMonth(item.From.AddDays(7)));
+            DateTime original = meeting.From;
+            var month = Part(scheduler, "MonthViewLayout");
+            var appointments = Part(month, "MonthAppointmentsView");
+            Point from = CenterOf(appointments, $"{meeting.EventName}, {meeting.From:g} - {meeting.To:g}");
+            Point to = new Point(from.X, from.Y + (appointments.Height / 6));
+
+            month.SendTouch(PointerActions.Pressed, from);
+            month.SendLongPress(from);
+            month.SendTouch(PointerActions.Released, to);
+
+            Assert.Equal(original.AddDays(7), meeting.From);
+        }
+
+        [Fact]
         public void SchedulingAddsAMeetingWhereAFreeSlotIsDoubleTapped()
         {
             var (page, scheduler) = Open("Scheduling");
@@ -265,6 +287,27 @@ namespace SampleBrowser.Maui.Tests
             var slots = (SfView)Part(days, "TimeSlotsView");
             Assert.Contains(slots.GetSemanticsNodes(slots.Width, slots.Height)!, node => node.Text.StartsWith("Design review, "));
             Assert.Null(page.GetVisualTreeDescendants().OfType<Grid>().FirstOrDefault(grid => grid.StyleId == "appointmentEditor"));
+        }
+
+        [Fact]
+        public void GettingStartedAddsAnAppointmentWhereAFreeSlotIsDoubleTappedAndEditsItWhenTapped()
+        {
+            var (page, scheduler) = Open("GettingStarted");
+            var events = ((SchedulerGettingStartedViewModel)scheduler.BindingContext).Events;
+            var days = Part(scheduler, "DaysViewLayout");
+            var slots = (SfView)Part(days, "TimeSlotsView");
+
+            days.SendTap(CenterOf(slots, $"{Today.AddHours(3):g}"), 2);
+            Editor<Entry>(page, "subjectEntry").Text = "Design review";
+            Click(page, "Save");
+            var added = events.Single(appointment => appointment.Subject == "Design review");
+            Assert.Equal((Today.AddHours(3), Today.AddHours(4)), (added.StartTime, added.EndTime));
+
+            days.SendTap(CenterOf(slots, $"Design review, {added.StartTime:g} - {added.EndTime:g}"));
+            Assert.Equal("Design review", Editor<Entry>(page, "subjectEntry").Text);
+            Editor<Entry>(page, "subjectEntry").Text = "Renamed";
+            Click(page, "Save");
+            Assert.Contains(slots.GetSemanticsNodes(slots.Width, slots.Height)!, node => node.Text == $"Renamed, {added.StartTime:g} - {added.EndTime:g}");
         }
 
         [Fact]
@@ -341,15 +384,18 @@ namespace SampleBrowser.Maui.Tests
         }
 
         [Fact]
-        public void HeatMapColoursEachDayOfTheMonthByItsActivity()
+        public void HeatMapColoursEachDayOfTheMonthByItsActivityAndShowsNoOtherMonthsDays()
         {
             var (page, scheduler) = Open("HeatMap");
-            var cells = Part(scheduler, "MonthView").GetVisualTreeDescendants().OfType<Grid>().Where(grid => grid.StyleId == "cellGrid").ToList();
+            var monthView = (SfView)Part(scheduler, "MonthView");
+            var cells = monthView.GetVisualTreeDescendants().OfType<Grid>().Where(grid => grid.StyleId == "cellGrid").ToList();
+            var places = monthView.GetSemanticsNodes(monthView.Width, monthView.Height)!;
 
-            Assert.Equal(42, cells.Count);
+            Assert.Equal(Enumerable.Range(1, DateTime.DaysInMonth(Today.Year, Today.Month)).Select(day => new DateTime(Today.Year, Today.Month, day)), cells.Select(cell => ((SchedulerMonthCellDetails)cell.BindingContext).DateTime));
             Assert.All(cells, cell =>
             {
                 var date = ((SchedulerMonthCellDetails)cell.BindingContext).DateTime;
+                Assert.Equal(places.Single(node => node.Text == date.ToString("D")).Bounds.Center, cell.Frame.Center);
                 Assert.Equal(date.Day.ToString(), ((Label)cell.Children[0]).Text);
                 Assert.Equal(new DateToColorConverter().Convert(date, typeof(Color), null, null!), ((SolidColorBrush)cell.Background).Color);
             });

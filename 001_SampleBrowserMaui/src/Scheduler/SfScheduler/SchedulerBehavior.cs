@@ -35,7 +35,7 @@ namespace SampleBrowser.Maui.Scheduler.SfScheduler
 
         private void OnSchedulerTapped(object? sender, SchedulerTappedEventArgs e)
         {
-            if (e.Element == SchedulerElement.Appointment && e.Appointments?.FirstOrDefault() is SchedulerAppointment appointment && appointment.DataItem is Meeting)
+            if (e.Element == SchedulerElement.Appointment && e.Appointments?.FirstOrDefault() is SchedulerAppointment appointment && appointment.DataItem is Meeting or null)
             {
                 this.OpenEditor(appointment, appointment.StartTime, appointment.EndTime, appointment.IsAllDay);
             }
@@ -63,8 +63,8 @@ namespace SampleBrowser.Maui.Scheduler.SfScheduler
             }
 
             var meeting = appointment?.DataItem as Meeting;
-            var subject = new Entry { StyleId = "subjectEntry", Placeholder = "Add title", Text = meeting?.EventName ?? string.Empty };
-            var location = new Entry { StyleId = "locationEntry", Placeholder = "Add location", Text = meeting?.Location ?? string.Empty };
+            var subject = new Entry { StyleId = "subjectEntry", Placeholder = "Add title", Text = appointment?.Subject ?? string.Empty };
+            var location = new Entry { StyleId = "locationEntry", Placeholder = "Add location", Text = meeting?.Location ?? appointment?.Location ?? string.Empty };
             var startDate = new DatePicker { StyleId = "startDatePicker", Date = start.Date };
             var startTime = new TimePicker { StyleId = "startTimePicker", Time = start.TimeOfDay };
             var endDate = new DatePicker { StyleId = "endDatePicker", Date = end.Date };
@@ -73,7 +73,7 @@ namespace SampleBrowser.Maui.Scheduler.SfScheduler
             var error = new Label { StyleId = "errorLabel", TextColor = Colors.Red, IsVisible = false };
             var save = new Button { StyleId = "saveButton", Text = "Save" };
             var cancel = new Button { StyleId = "cancelButton", Text = "Cancel" };
-            var delete = new Button { StyleId = "deleteButton", Text = "Delete", IsVisible = meeting != null };
+            var delete = new Button { StyleId = "deleteButton", Text = "Delete", IsVisible = appointment != null };
             save.Clicked += (s, e) =>
             {
                 DateTime from = (startDate.Date ?? start.Date) + (allDay.IsToggled ? TimeSpan.Zero : startTime.Time ?? TimeSpan.Zero);
@@ -85,13 +85,13 @@ namespace SampleBrowser.Maui.Scheduler.SfScheduler
                     return;
                 }
 
-                this.Save(meeting, subject.Text, location.Text, from, to, allDay.IsToggled);
+                this.Save(meeting, appointment, subject.Text, location.Text, from, to, allDay.IsToggled);
                 this.CloseEditor();
             };
             cancel.Clicked += (s, e) => this.CloseEditor();
             delete.Clicked += (s, e) =>
             {
-                this.Delete(meeting!, appointment!);
+                this.Delete(meeting, appointment!);
                 this.CloseEditor();
             };
 
@@ -125,11 +125,28 @@ namespace SampleBrowser.Maui.Scheduler.SfScheduler
         }
 
         /// <summary>
-        /// Adds a new meeting to the scheduler's meetings, or changes an edited one. A meeting of
-        /// a series keeps its first date and takes the new times of day and length.
+        /// Adds a new meeting to the scheduler's meetings, or changes an edited one; a source of
+        /// scheduler appointments gets an appointment. A meeting of a series keeps its first date
+        /// and takes the new times of day and length.
         /// </summary>
-        private void Save(Meeting? meeting, string subject, string location, DateTime from, DateTime to, bool isAllDay)
+        private void Save(Meeting? meeting, SchedulerAppointment? appointment, string subject, string location, DateTime from, DateTime to, bool isAllDay)
         {
+            if (meeting == null && this.scheduler!.AppointmentsSource is IList<SchedulerAppointment> appointments)
+            {
+                var edited = appointment ?? new SchedulerAppointment { Background = new SolidColorBrush(Color.FromArgb("#FF3D4FB5")) };
+                (edited.Subject, edited.Location, edited.StartTime, edited.EndTime, edited.IsAllDay) = (string.IsNullOrWhiteSpace(subject) ? "(No title)" : subject, location, from, to, isAllDay);
+                if (appointment == null)
+                {
+                    appointments.Add(edited);
+                }
+                else
+                {
+                    appointments[appointments.IndexOf(appointment)] = edited;
+                }
+
+                return;
+            }
+
             if (meeting == null)
             {
                 (this.scheduler!.AppointmentsSource as IList)?.Add(new Meeting
@@ -161,15 +178,15 @@ namespace SampleBrowser.Maui.Scheduler.SfScheduler
         /// <summary>
         /// Removes a meeting; of a series, only the occurrence's date is left out.
         /// </summary>
-        private void Delete(Meeting meeting, SchedulerAppointment appointment)
+        private void Delete(Meeting? meeting, SchedulerAppointment appointment)
         {
-            if (string.IsNullOrEmpty(meeting.RecurrenceRule))
+            if (string.IsNullOrEmpty(meeting?.RecurrenceRule))
             {
-                (this.scheduler!.AppointmentsSource as IList)?.Remove(meeting);
+                (this.scheduler!.AppointmentsSource as IList)?.Remove(meeting ?? (object)appointment);
                 return;
             }
 
-            meeting.RecurrenceExceptions ??= new ObservableCollection<DateTime>();
+            meeting!.RecurrenceExceptions ??= new ObservableCollection<DateTime>();
             meeting.RecurrenceExceptions.Add(appointment.StartTime.Date);
             if (this.scheduler!.AppointmentsSource is IList meetings)
             {
