@@ -354,9 +354,8 @@ namespace Syncfusion.Maui.DataGrid.Exporting
             {
                 // The filter range starts at StartRowIndex so the header row becomes the filter
                 // row, and ends at the current cursor, which already sits one past the last
-                // written row; the last column argument is the column count, which only matches
-                // the true last column when ExcelColumnIndex is 1.
-                var filterRange = exportOption.Sheet.Range[exportOption.StartRowIndex, exportOption.ExcelColumnIndex, exportOption.ExcelRowIndex, exportOption.Columns.Count()];
+                // written row, and at the last exported column.
+                var filterRange = exportOption.Sheet.Range[exportOption.StartRowIndex, exportOption.ExcelColumnIndex, exportOption.ExcelRowIndex, exportOption.ExcelColumnIndex + exportOption.Columns.Count() - 1];
                 exportOption.Sheet.AutoFilters.FilterRange = filterRange;
             }
 
@@ -1096,7 +1095,7 @@ namespace Syncfusion.Maui.DataGrid.Exporting
             if (summaryRecordEntry.SummaryRow.ShowSummaryInRow)
             {
                 //Merge columns
-                sheet.Range[exportOption.ExcelRowIndex, exportOption.ExcelColumnIndex, exportOption.ExcelRowIndex, exportOption.ExcelColumnIndex + dataGrid.Columns.Count - 1].Merge();
+                sheet.Range[exportOption.ExcelRowIndex, exportOption.ExcelColumnIndex, exportOption.ExcelRowIndex, exportOption.ExcelColumnIndex + exportOption.Columns.Count() - 1].Merge();
                 summaryText = SummaryCreator.GetSummaryDisplayTextForRow(summaryRecordEntry, view, null);
                 summaryCellArea = sheet.Range[exportOption.ExcelRowIndex, exportOption.ExcelColumnIndex];
                 this.ExportTableSummaryCellToExcel(dataGrid, summaryCellArea, (summaryRecordEntry.SummaryRow as DataGridTableSummaryRow).Position == SummaryRowPosition.Top ? ExportCellType.TopTableSummaryCell : ExportCellType.BottomTableSummaryCell, summaryText, string.Empty, exportOption);
@@ -1108,7 +1107,7 @@ namespace Syncfusion.Maui.DataGrid.Exporting
                     var gridColumn = dataGrid.Columns.FirstOrDefault(s => s.MappingName == summaryColumn.MappingName);
 
                     // Summary columns that do not resolve to a grid column index are skipped.
-                    int columnIndex = ExportingHelper.ResolveSummaryColumnIndex(dataGrid, summaryColumn.MappingName, new List<string>());
+                    int columnIndex = ExportingHelper.ResolveSummaryColumnIndex(dataGrid, summaryColumn.MappingName, exportOption.ExcludedColumns);
                     if (columnIndex < 0)
                     {
                         continue;
@@ -1398,7 +1397,7 @@ namespace Syncfusion.Maui.DataGrid.Exporting
                 if (dataGrid.CaptionSummaryRow.ShowSummaryInRow)
                 {
                     //merge the column
-                    captionRange = exportOption.Sheet.Range[exportOption.ExcelRowIndex, exportOption.ExcelColumnIndex, exportOption.ExcelRowIndex, exportOption.Columns.Count()];
+                    captionRange = exportOption.Sheet.Range[exportOption.ExcelRowIndex, exportOption.ExcelColumnIndex, exportOption.ExcelRowIndex, exportOption.ExcelColumnIndex + exportOption.Columns.Count() - 1];
                     captionRange.VerticalAlignment = ExcelVAlign.VAlignCenter;
                     captionRange.HorizontalAlignment = ExcelHAlign.HAlignLeft;
                     captionRange.Merge(true);
@@ -1420,7 +1419,7 @@ namespace Syncfusion.Maui.DataGrid.Exporting
                     foreach (ISummaryColumn summaryColumn in summaryColumns)
                     {
                         var gridColumn = dataGrid.Columns.FirstOrDefault(s => s.MappingName == summaryColumn.MappingName);
-                        int columnIndex = ExportingHelper.ResolveSummaryColumnIndex(dataGrid, summaryColumn.MappingName, new List<string>());
+                        int columnIndex = ExportingHelper.ResolveSummaryColumnIndex(dataGrid, summaryColumn.MappingName, exportOption.ExcludedColumns);
                         if (columnIndex < 0)
                         {
                             continue;
@@ -1446,7 +1445,7 @@ namespace Syncfusion.Maui.DataGrid.Exporting
             {
                 // Without summary details the caption is merged across the exported width and
                 // filled with the group's caption text.
-                captionRange = exportOption.Sheet.Range[exportOption.ExcelRowIndex, exportOption.ExcelColumnIndex, exportOption.ExcelRowIndex, exportOption.Columns.Count()];
+                captionRange = exportOption.Sheet.Range[exportOption.ExcelRowIndex, exportOption.ExcelColumnIndex, exportOption.ExcelRowIndex, exportOption.ExcelColumnIndex + exportOption.Columns.Count() - 1];
                 captionRange = captionRange.IsMerged ? captionRange.MergeArea : captionRange;
                 captionRange.VerticalAlignment = ExcelVAlign.VAlignCenter;
                 captionRange.HorizontalAlignment = ExcelHAlign.HAlignLeft;
@@ -1498,7 +1497,7 @@ namespace Syncfusion.Maui.DataGrid.Exporting
             SummaryRecordEntry groupsSummary = (group.Details as GroupRecordEntry).Summaries[groupsSummaryRowsCount];
             if (groupsSummary.SummaryRow.ShowSummaryInRow)
             {
-                summaryRange = exportOption.Sheet.Range[exportOption.ExcelRowIndex, exportOption.ExcelColumnIndex, exportOption.ExcelRowIndex, exportOption.Columns.Count()];
+                summaryRange = exportOption.Sheet.Range[exportOption.ExcelRowIndex, exportOption.ExcelColumnIndex, exportOption.ExcelRowIndex, exportOption.ExcelColumnIndex + exportOption.Columns.Count() - 1];
                 summaryRange.VerticalAlignment = ExcelVAlign.VAlignCenter;
                 summaryRange.HorizontalAlignment = ExcelHAlign.HAlignLeft;
                 summaryRange.Merge(true);
@@ -1511,7 +1510,7 @@ namespace Syncfusion.Maui.DataGrid.Exporting
                 foreach (ISummaryColumn summaryColumn in summaryColumns)
                 {
                     var gridColumn = dataGrid.Columns.FirstOrDefault(s => s.MappingName == summaryColumn.MappingName);
-                    int columnIndex = ExportingHelper.ResolveSummaryColumnIndex(dataGrid, summaryColumn.MappingName, new List<string>());
+                    int columnIndex = ExportingHelper.ResolveSummaryColumnIndex(dataGrid, summaryColumn.MappingName, exportOption.ExcludedColumns);
                     if (columnIndex < 0)
                     {
                         continue;

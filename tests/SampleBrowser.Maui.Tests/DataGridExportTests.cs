@@ -141,6 +141,39 @@ namespace SampleBrowser.Maui.Tests
         }
 
         [Fact]
+        public void SummariesStayUnderTheirColumnsBesideAnExcludedColumn()
+        {
+            var grid = GridExport.CreateGrid();
+            grid.CaptionSummaryRow = new DataGridSummaryRow { ShowSummaryInRow = false, SummaryColumns = { FreightSum() } };
+            grid.GroupSummaryRows.Add(new DataGridSummaryRow { ShowSummaryInRow = false, SummaryColumns = { FreightSum() } });
+            grid.TableSummaryRows.Add(new DataGridTableSummaryRow { Position = SummaryRowPosition.Bottom, ShowSummaryInRow = false, SummaryColumns = { FreightSum() } });
+
+            var path = this.SaveWorkbook(new DataGridExcelExportingController().ExportToExcel(grid, new DataGridExcelExportingOption { ExcludedColumns = { "Customer" } }));
+
+            var rows = ReadSheet(path);
+            Assert.Equal(new[] { "Order ID|Country|Freight", "||51.30", "10252|Belgium|51.30", "||51.30", "||124.00" }, rows.Take(5));
+            Assert.Equal(new[] { "Total freight: 260.63", "||260.63" }, rows.TakeLast(2));
+            using var workbook = new XLWorkbook(path);
+            Assert.Equal($"A{rows.Count - 1}:C{rows.Count - 1}", workbook.Worksheet(1).MergedRanges.Single().RangeAddress.ToString());
+        }
+
+        [Fact]
+        public void ExportFromALaterColumnMergesCaptionsAndSummariesAcrossTheData()
+        {
+            var grid = GridExport.CreateGrid();
+            grid.GroupSummaryRows.Add(new DataGridSummaryRow { Title = "Freight: {Sum}", SummaryColumns = { FreightSum() } });
+
+            var path = this.SaveWorkbook(new DataGridExcelExportingController().ExportToExcel(grid, new DataGridExcelExportingOption { StartColumnIndex = 3, CanAllowSortingAndFiltering = true }));
+
+            using var workbook = new XLWorkbook(path);
+            Assert.Equal("C1:F17", workbook.Worksheet(1).AutoFilter.Range.RangeAddress.ToString());
+            var merges = workbook.Worksheet(1).MergedRanges.Select(range => $"{range.RangeAddress} {range.FirstCell().GetFormattedString()}");
+            Assert.Equal(new[] { "C2:F2 Country : Belgium - 1 Items", "C4:F4 Freight: 51.30", "C5:F5 Country : Brazil - 2 Items", "C8:F8 Freight: 124.00" }, merges.Take(4));
+            Assert.Equal("C16:F16 Total freight: 260.63", merges.Last());
+            Assert.Equal(9, merges.Count());
+        }
+
+        [Fact]
         public void CheckBoxColumnsBecomeLinkedCellsAndPdfCheckBoxes()
         {
             var grid = new Grid { Columns = { new DataGridTextColumn { MappingName = "Name" }, new DataGridCheckBoxColumn { MappingName = "Active" } } };
@@ -154,6 +187,9 @@ namespace SampleBrowser.Maui.Tests
             Assert.Equal(new[] { true, false }, document.Form.Fields.Select(field => field.Checked));
             Assert.Equal("Name Active North South", text);
         }
+
+        private static DataGridSummaryColumn FreightSum() =>
+            new DataGridSummaryColumn { Name = "Sum", MappingName = "Freight", SummaryType = Syncfusion.Maui.Data.SummaryType.DoubleAggregate, Format = "{Sum:N2}" };
 
         private static List<string> ReadSheet(string path)
         {
