@@ -176,15 +176,15 @@ namespace SampleBrowser.Maui.Tests
 
         [Theory]
         [InlineData("CartesianTooltip", 650, 400, 23.2, 184, "Germany|2006| :  41.6M")]
-        [InlineData("CartesianLegend", 600, 480, 50, 84, "Truck|2016| :  21")]
-        [InlineData("CartesianLegend", 600, 480, 50, 220, "Motorcycle|2016| :  55")]
+        [InlineData("CartesianLegend", 600, 480, 50, 396, "Truck|2016| :  21")]
+        [InlineData("CartesianLegend", 600, 480, 50, 260, "Motorcycle|2016| :  55")]
         [InlineData("StackedArea100Chart", 1100, 500, 50, 476.141552511, "Peru|2000| :  54.34")]
         [InlineData("StackedLineChart", 600, 420, 50, 310, "US|2014| :  2.3%")]
         [InlineData("StackedLineChart", 600, 420, 50, 46, "China|2014| :  7.4%")]
         public void TheTooltipsThatPickTheirValuesByTheConverterShowThePointsValues(string sample, double width, double height, double x, double y, string texts)
         {
-            // The first point of each: the legend's axis runs from 120 down to 0, so 21 sits at
-            // 480 * 21 / 120 and 55 at 480 * 55 / 120; Peru's 54.34 of 1138.8 at 500 * (1 - 0.0477);
+            // The first point of each: the legend's axis spans 0 to 120, so 21 sits at
+            // 480 * (1 - 21 / 120) and 55 at 480 * (1 - 55 / 120); Peru's 54.34 of 1138.8 at 500 * (1 - 0.0477);
             // US 2.3 on the UK's 3.2 at 420 * (1 - 5.5 / 21), China's 7.4 tops 18.7 at 420 * (1 - 18.7 / 21).
             var (_, chart) = Open<SfCartesianChart>("CartesianChart", sample);
             chart.Arrange(new Rect(0, 0, width, height));
