@@ -25,6 +25,8 @@ namespace SampleBrowser.Maui.Host
     /// </summary>
     public static class HostPlatform
     {
+        private const System.Reflection.BindingFlags Internal = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+
         private static IMauiContext? mauiContext;
 
         /// <summary>
@@ -33,9 +35,9 @@ namespace SampleBrowser.Maui.Host
         public static Size WindowSize { get; } = new Size(1280, 800);
 
         /// <summary>
-        /// Starts the app as the platform does: sets the dispatcher, clipboard, device and file picker, builds the app through
-        /// <see cref="MauiProgram"/>, and creates and activates its window, whose handler gives
-        /// its elements the app's services (animations run).
+        /// Starts the app as the platform does: sets the dispatcher, clipboard, device and file
+        /// picker, builds the app through <see cref="MauiProgram"/>, and creates and activates its
+        /// window, whose handler gives its elements the app's services (animations run).
         /// </summary>
         /// <returns>The app's window, showing the home page.</returns>
         public static Window Start()
@@ -126,7 +128,6 @@ namespace SampleBrowser.Maui.Host
         /// <returns>Whether a drop was made: false where the drag did not start or was not accepted.</returns>
         public static bool DragAndDrop(View source, View target, Point point)
         {
-            const System.Reflection.BindingFlags Internal = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
             var drag = source.GestureRecognizers.OfType<DragGestureRecognizer>().FirstOrDefault(recognizer => recognizer.CanDrag);
             if (drag == null)
             {
@@ -159,8 +160,7 @@ namespace SampleBrowser.Maui.Host
 
             if (accepted)
             {
-                var constructor = typeof(DropEventArgs).GetConstructors(Internal).Single(candidate => candidate.GetParameters().Length == 3);
-                var drop = (DropEventArgs)constructor.Invoke(new object?[] { starting.Data.View, PositionAt(end), null });
+                var drop = Create<DropEventArgs>(starting.Data.View, end);
                 foreach (var recognizer in under!.GestureRecognizers.OfType<DropGestureRecognizer>().Where(recognizer => recognizer.AllowDrop))
                 {
                     ((Task)typeof(DropGestureRecognizer).GetMethod("SendDrop", Internal)!.Invoke(recognizer, new object[] { drop })!).Wait();
@@ -195,8 +195,15 @@ namespace SampleBrowser.Maui.Host
             return new Point(x, y);
         }
 
-        private static Func<IElement?, Point?> PositionAt(Point at) =>
-            element => element == null ? at : new Point(at.X - Origin(element as Element).X, at.Y - Origin(element as Element).Y);
+        private static Func<IElement?, Point?> PositionAt(Point at) => element =>
+        {
+            var origin = Origin(element as Element);
+            return new Point(at.X - origin.X, at.Y - origin.Y);
+        };
+
+        // The event data of a drag or drop at a point, as a platform makes it.
+        private static T Create<T>(object data, Point at) =>
+            (T)typeof(T).GetConstructors(Internal).Single(constructor => constructor.GetParameters().Length == 3).Invoke(new object?[] { data, PositionAt(at), null });
 
         // The innermost visible view under the point that takes input and drops. A view's frame is
         // tested even where it spills out of its parent's.
@@ -215,11 +222,10 @@ namespace SampleBrowser.Maui.Host
 
         private static DragEventArgs SendDrag(View view, string method, DataPackage data, Point at)
         {
-            var flags = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-            var args = (DragEventArgs)typeof(DragEventArgs).GetConstructors(flags).Single(constructor => constructor.GetParameters().Length == 3).Invoke(new object?[] { data, PositionAt(at), null });
+            var args = Create<DragEventArgs>(data, at);
             foreach (var recognizer in view.GestureRecognizers.OfType<DropGestureRecognizer>().Where(recognizer => recognizer.AllowDrop))
             {
-                typeof(DropGestureRecognizer).GetMethod(method, flags)!.Invoke(recognizer, new object[] { args });
+                typeof(DropGestureRecognizer).GetMethod(method, Internal | System.Reflection.BindingFlags.Public)!.Invoke(recognizer, new object[] { args });
             }
 
             return args;
