@@ -65,8 +65,8 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
 
 			var yAxis = new NumericalAxis
 			{
-				Maximum = 0,
-				Minimum = 120,
+				Maximum = 120,
+				Minimum = 0,
 				Interval = 20,
 				LabelStyle = new ChartAxisLabelStyle(),
 				Title = new ChartAxisTitle
