@@ -44,11 +44,11 @@ namespace SampleBrowser.Maui.DataGrid.SfDataGrid
 					return label;
 				}
 
-				// This outer vertical stack holds the caption column first, and cellValues is
-				// appended after it. That order puts the captions above the values.
+				// This outer horizontal stack holds the caption column first, and cellValues is
+				// appended after it. That order puts the captions beside the values.
 				var image = new StackLayout()
 				{ 
-					Orientation = StackOrientation.Vertical,
+					Orientation = StackOrientation.Horizontal,
 					Children = {
 						new StackLayout()
 						{ 
