@@ -99,12 +99,12 @@ namespace SampleBrowser.Maui.Kanban.SfKanban
 
 				Label count = new Label
 				{
-					Text = "7 Items",
 					FontFamily = "Roboto-Regular",
 					Opacity = 0.8,
 					FontSize = 14,
 					CharacterSpacing = 0.1,
 				};
+				count.SetBinding(Label.TextProperty, new Binding("ItemsCount", stringFormat: "{0} Items"));
 				count.SetDynamicResource(Label.TextColorProperty, "ContentForegroundAlt1");
 				count.VerticalTextAlignment = TextAlignment.End;
 				titleLayout.Children.Add(count);
