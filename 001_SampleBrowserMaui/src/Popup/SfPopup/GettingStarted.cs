@@ -1,6 +1,7 @@
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
+using Microsoft.Maui.Graphics;
 using SampleBrowser.Maui.Base;
 using Syncfusion.Maui.Core;
 
@@ -92,8 +93,8 @@ namespace SampleBrowser.Maui.Popup.SfPopup
 
             // The YES ripple uses colours that differ from the YES fill, so the highlight stays
             // visible on the filled button.
-            sfEffectsViewAdv1.SetAppTheme<object>(SfEffectsView.HighlightBackgroundProperty, "#CFBCFF", GetTemplateResource("PrimaryBackgroundLight"));
-            sfEffectsViewAdv1.SetAppTheme<object>(SfEffectsView.RippleBackgroundProperty, "#CFBCFF", GetTemplateResource("PrimaryBackgroundLight"));
+            sfEffectsViewAdv1.SetAppTheme<object>(SfEffectsView.HighlightBackgroundProperty, new SolidColorBrush(Color.FromArgb("#CFBCFF")), GetTemplateResource("PrimaryBackgroundLight"));
+            sfEffectsViewAdv1.SetAppTheme<object>(SfEffectsView.RippleBackgroundProperty, new SolidColorBrush(Color.FromArgb("#CFBCFF")), GetTemplateResource("PrimaryBackgroundLight"));
 
             Label label1 = new Label
             {
