@@ -84,8 +84,16 @@ namespace SampleBrowser.Maui.SmartComponents.SmartComponents
                 descriptionLabel.SetBinding(Label.TextProperty, new Binding("Description"));
                 textGrid.Children.Add(descriptionLabel);
 
-                var content = new HorizontalStackLayout();
+                var content = new Grid
+                {
+                    ColumnDefinitions =
+                    {
+                        new ColumnDefinition(GridLength.Auto),
+                        new ColumnDefinition(GridLength.Star)
+                    }
+                };
                 content.Children.Add(iconLabel);
+                Grid.SetColumn(textGrid, 1);
                 content.Children.Add(textGrid);
                 menuItem.Content = content;
 
