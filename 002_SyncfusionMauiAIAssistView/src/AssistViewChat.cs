@@ -548,8 +548,8 @@ namespace Syncfusion.Maui.AIAssistView
 
             stopRespondingIcon!.SetBinding(Microsoft.Maui.Controls.Label.TextColorProperty, BindingHelper.CreateBinding(nameof(AssistStyle.AssistViewStopRespondingIconColor), (AssistStyle style) => style.AssistViewStopRespondingIconColor, source: this.AssistStyle));
 
-            stopRespondingChip!.SetBinding(Syncfusion.Maui.Core.SfChipGroup.ChipStrokeProperty, BindingHelper.CreateBinding(nameof(AssistStyle.AssistViewStopRespondingStroke), (AssistStyle style) => style.AssistViewStopRespondingStroke, source: this.AssistStyle));
-            stopRespondingChip!.SetBinding(Syncfusion.Maui.Core.SfChipGroup.ChipStrokeThicknessProperty, BindingHelper.CreateBinding(nameof(AssistStyle.AssistViewStopRespondingStrokeThickness), (AssistStyle style) => style.AssistViewStopRespondingStrokeThickness, source: this.AssistStyle));
+            stopRespondingChip?.SetBinding(Syncfusion.Maui.Core.SfChipGroup.ChipStrokeProperty, BindingHelper.CreateBinding(nameof(AssistStyle.AssistViewStopRespondingStroke), (AssistStyle style) => style.AssistViewStopRespondingStroke, source: this.AssistStyle));
+            stopRespondingChip?.SetBinding(Syncfusion.Maui.Core.SfChipGroup.ChipStrokeThicknessProperty, BindingHelper.CreateBinding(nameof(AssistStyle.AssistViewStopRespondingStrokeThickness), (AssistStyle style) => style.AssistViewStopRespondingStrokeThickness, source: this.AssistStyle));
             if (AssistStyle is not null)
             {
                 // The default view reports its fixed 64-unit height to the style; a custom view
