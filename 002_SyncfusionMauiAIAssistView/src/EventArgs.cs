@@ -34,14 +34,15 @@ namespace Syncfusion.Maui.AIAssistView
         public IAssistItem RequestItem { get; internal set; }
 
         /// <summary>
-        /// Gets a value that indicates whether the event was handled. If true,
+        /// Gets or sets a value that indicates whether the event was handled. If true,
         /// it will not call the <see cref="SfAIAssistViewBehavior.RequestCommand"/>,
         /// you can add your own command in the event handler to execute the functionalities as you need.
         /// </summary>
         public bool Handled
         {
-            // No setter exists and nothing here assigns the field, so this stays false.
+            // Set this to true in the event handler to skip the default request command.
             get { return handled; }
+            set { handled = value; }
         }
     }
 
