@@ -2004,12 +2004,12 @@ namespace Syncfusion.Maui.AIAssistView
             if (item != null && this.ItemsSourceConverter != null)
             {
                 // A null conversion skips the item. After that, source indexes and AssistItems
-                // indexes no longer correspond one to one, and later inserts use the source index
-                // as given.
+                // indexes no longer correspond one to one; a later insert uses the source index as
+                // given, or appends when that index lies past the end of the list.
                 var convertedItem = this.ItemsSourceConverter.ConvertToAssistItem(item, this);
                 if (convertedItem != null)
                 {
-                    if (index > -1)
+                    if (index > -1 && index <= list.Count)
                     {
                         list.Insert(index, convertedItem);
                     }
@@ -2154,13 +2154,10 @@ namespace Syncfusion.Maui.AIAssistView
                 if (HeaderTemplate.CreateContent() is View chatTemplate)
                 {
                     chatTemplate.SetBinding(View.BindingContextProperty, BindingHelper.CreateBinding<SfAIAssistView, object>("BindingContext", (assistView) => assistView.BindingContext, null, BindingMode.Default, null, null, this));
-                    // The first child is treated as the header slot. Add appends, so a child's
-                    // position in Children is independent of its row. Grid.SetRow alone decides
-                    // where it shows.
-                    if (headerGrid.Children.Count > 0)
-                    {
-                        headerGrid.Children.RemoveAt(0);
-                    }
+                    // Every child other than the suggestions group is treated as the header. Add
+                    // appends, so a child's position in Children is independent of its row.
+                    // Grid.SetRow alone decides where it shows.
+                    RemoveHeaderView();
 
                     Grid.SetRow(chatTemplate, 0);
                     headerGrid.Children.Add(chatTemplate);
@@ -2169,13 +2166,21 @@ namespace Syncfusion.Maui.AIAssistView
             else
             {
                 var contentView = CreateDefaultHeaderView();
-                if (headerGrid.Children.Count > 0)
-                {
-                    headerGrid.Children.RemoveAt(0);
-                }
+                RemoveHeaderView();
 
                 Grid.SetRow(contentView, 0);
                 headerGrid.Children.Add(contentView);
+            }
+        }
+
+        private void RemoveHeaderView()
+        {
+            for (int i = headerGrid!.Children.Count - 1; i >= 0; i--)
+            {
+                if (!ReferenceEquals(headerGrid.Children[i], suggestionsGroup))
+                {
+                    headerGrid.Children.RemoveAt(i);
+                }
             }
         }
 
