@@ -10,7 +10,7 @@ namespace Syncfusion.Maui.Chat
         #region Private Members
 
         /// <summary>
-        /// Stored by the public write-only IsTopReached setter; IsBottomReached is a full
+        /// Backing field for the public IsTopReached property; IsBottomReached is an
         /// auto-property by contrast.
         /// </summary>
         private bool isTopReached;
@@ -31,9 +31,9 @@ namespace Syncfusion.Maui.Chat
         #region Properties
 
         /// <summary>
-        /// Sets a value indicating whether the scrolling reached top.
+        /// Gets or sets a value indicating whether the scrolling reached top.
         /// </summary>
-        public bool IsTopReached { set => isTopReached = value; }
+        public bool IsTopReached { get => isTopReached; set => isTopReached = value; }
 
         /// <summary>
         /// Gets or sets a value indicating whether the scrolling reached bottom.
