@@ -21,7 +21,7 @@ namespace Syncfusion.Maui.Chat
         public MessageSwipeEventArgs(IMessage message, SwipeDirection swipeDirection)
         {
             // Goes through the internal setters, which store into the fields below; the fields
-            // have no public getter.
+            // are read through the public getters.
             Message = message;
             SwipeDirection = swipeDirection;
         }
@@ -32,12 +32,12 @@ namespace Syncfusion.Maui.Chat
         /// <summary>
         /// Gets the swiped message.
         /// </summary>
-        internal IMessage Message { set => message = value; }
+        public IMessage Message { get => message; internal set => message = value; }
 
         /// <summary>
         /// Gets the direction of swipe.
         /// </summary>
-        internal SwipeDirection SwipeDirection { set => swipeDirection = value; }
+        public SwipeDirection SwipeDirection { get => swipeDirection; internal set => swipeDirection = value; }
 
         #endregion
     }
