@@ -8,7 +8,7 @@ namespace Syncfusion.Maui.Chat
         #region Private Memebers
 
         /// <summary>
-        /// cancel is never assigned here, so Cancel always reads false as shown.
+        /// Backing field for <see cref="Cancel"/>.
         /// </summary>
         bool cancel;
         #endregion
@@ -28,9 +28,13 @@ namespace Syncfusion.Maui.Chat
         #region Properties
 
         /// <summary>
-        /// Gets whether the event has been cancelled.
+        /// Gets or sets whether the event has been cancelled.
         /// </summary>
-        public bool Cancel => cancel;
+        public bool Cancel
+        {
+            get => cancel;
+            set => cancel = value;
+        }
         #endregion
     }
 }
