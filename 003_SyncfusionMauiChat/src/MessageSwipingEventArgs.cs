@@ -8,7 +8,7 @@ namespace Syncfusion.Maui.Chat
         #region Private Memebers
 
         /// <summary>
-        /// handled is never assigned in this class, so Handled always reads false as shown.
+        /// handled stores the value assigned through Handled by event subscribers.
         /// </summary>
         double swipeOffSet;
         bool handled;
@@ -33,9 +33,9 @@ namespace Syncfusion.Maui.Chat
         internal double SwipeOffSet { set => swipeOffSet = value; }
 
         /// <summary>
-        /// Gets whether the event has been handled.
+        /// Gets or sets whether the event has been handled.
         /// </summary>
-        public bool Handled => handled;
+        public bool Handled { get => handled; set => handled = value; }
         #endregion
     }
 }
