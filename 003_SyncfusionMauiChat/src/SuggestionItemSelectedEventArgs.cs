@@ -8,7 +8,7 @@ namespace Syncfusion.Maui.Chat
         #region Private Members
 
         /// <summary>
-        /// These fields are only written through internal setters; nothing here reads them back.
+        /// These fields are only written through internal setters.
         /// </summary>
         private object? selectedItem;
         private MessageBase? message;
@@ -20,10 +20,10 @@ namespace Syncfusion.Maui.Chat
         /// <summary>
         /// Gets the selected item.
         /// </summary>
-        internal object? SelectedItem { set => selectedItem = value; }
+        public object? SelectedItem { get => selectedItem; internal set => selectedItem = value; }
 
         /// <summary>
-        /// Undocumented internal setter; like SelectedItem it is write-only.
+        /// Undocumented internal setter; it is write-only.
         /// </summary>
         internal MessageBase? Message { set => message = value; }
 
