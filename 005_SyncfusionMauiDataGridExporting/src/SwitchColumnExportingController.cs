@@ -80,9 +80,9 @@ namespace Syncfusion.Maui.DataGrid.Exporting
                 if (bool.TryParse(collection[1], out IsChecked))
                 {
                     // The field name joins the prefix with the row index and the cell index and
-                    // puts nothing between them. Row 1 with cell 12 and row 11 with cell 2 both
-                    // give "CheckBoxField112".
-                    PdfCheckBoxField CheckBox = new PdfCheckBoxField(CurrentPDFPage, collection[0] + args.RowIndex.ToString() + args.CellIndex.ToString());
+                    // puts an underscore between the two indexes, so row 1 with cell 12 and row 11
+                    // with cell 2 give different names.
+                    PdfCheckBoxField CheckBox = new PdfCheckBoxField(CurrentPDFPage, collection[0] + args.RowIndex.ToString() + "_" + args.CellIndex.ToString());
             CheckBox.Checked = IsChecked;
                     CheckBox.ReadOnly = true;
                     // Gives a 10x10 box centred in the cell. In a cell at X=100 that is 40 wide,
