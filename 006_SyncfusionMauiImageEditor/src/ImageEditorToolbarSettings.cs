@@ -93,7 +93,7 @@ namespace Syncfusion.Maui.ImageEditor
         /// The backing store for the <see cref="TextStyle"/> bindable property.
         /// </summary>
         public static readonly BindableProperty TextStyleProperty =
-            BindableProperty.Create(nameof(TextStyle), typeof(ImageEditorTextStyle), typeof(ImageEditorToolbarSettings), new ImageEditorTextStyle() { TextColor = Color.FromArgb("#49454F") }, BindingMode.TwoWay);
+            BindableProperty.Create(nameof(TextStyle), typeof(ImageEditorTextStyle), typeof(ImageEditorToolbarSettings), null, BindingMode.TwoWay, null, null, null, null, (bindable) => new ImageEditorTextStyle() { TextColor = Color.FromArgb("#49454F") });
 
         /// <summary>
         /// The backing store for the <see cref="SeparatorIconColor"/> bindable property.
@@ -274,8 +274,8 @@ namespace Syncfusion.Maui.ImageEditor
         /// </remarks>
         public ImageEditorTextStyle TextStyle
         {
-            // The default style is the value passed to the property declaration, so instances that
-            // never set this share that one style object.
+            // The default style is built per instance by the property's default value creator, so
+            // instances that never set this do not share one style object.
             get { return (ImageEditorTextStyle)GetValue(TextStyleProperty); }
             set { SetValue(TextStyleProperty, value); }
         }
@@ -308,8 +308,8 @@ namespace Syncfusion.Maui.ImageEditor
             // later keeps its own colour until text colour changes again.
             if (bindable is ImageEditorToolbarSettings control)
             {
-                // This mutates the style object in place; with the shared default style, every
-                // instance still using it sees the change.
+                // This mutates the style object in place; the default style is created per
+                // instance, so other instances keep their own colour.
                 control.TextStyle.TextColor = (Color)newValue;
             }
         }
