@@ -110,6 +110,8 @@ namespace Syncfusion.Maui.ImageEditor
                             NSFileManager.DefaultManager.Remove(resultURL, out _);
                         fileName = imageSaveEventArgs.FileName + "." + ImageHelper.GetImageExtension(imageSaveEventArgs.FileType);
                         filePath = Path.GetFullPath(Path.Combine(imageSaveEventArgs.FilePath, fileName));
+                        if (imageStream.CanSeek)
+                            imageStream.Seek(0, SeekOrigin.Begin);
                         var imageByte = NSData.FromStream(imageStream);
                         // The save result is ignored, so the saved event is raised even when
                         // writing fails.
