@@ -170,10 +170,10 @@ namespace Syncfusion.Maui.Kanban
             {
                 var maxHeight = ItemsView.ContentSize.Height - ItemsView.Height;
 
-                // No scroll is done when a 10-unit step would pass either end. That is also the
-                // case when scrollY is under 10, so a nearly top-scrolled list does not scroll
-                // further up.
-                if (scrollY + 10 > maxHeight || scrollY - 10 < 0)
+                // No scroll is done when a 10-unit step would pass the end in the drag direction.
+                // That is also the case when scrollY is under 10, so a nearly top-scrolled list
+                // does not scroll further up.
+                if ((currentPoint.Y <= max && scrollY - 10 < 0) || (currentPoint.Y > max && scrollY + 10 > maxHeight))
                     return;
             }
 
@@ -365,7 +365,7 @@ namespace Syncfusion.Maui.Kanban
             if (ItemsView == null || KanbanColumn == null)
                 return;
 
-            ItemsView.UpdateNoCardTemplateView(KanbanColumn.NoCardTemplate, kanbanColumn);
+            ItemsView.UpdateNoCardTemplateView(KanbanColumn.NoCardTemplate, KanbanColumn);
             UpdateColumnItemsCount();
         }
 
