@@ -390,10 +390,10 @@ namespace Syncfusion.Maui.Kanban
         /// </summary>
         private void InitializeTheme()
         {
-            // The background is first bound to ColumnBackground; SetDynamicResource on the same
-            // property then replaces that binding with the theme resource.
+            // The background is bound to ColumnBackground, which takes the theme resource until a
+            // value is assigned.
             SetBinding(BackgroundProperty, new Binding(nameof(ColumnBackground)) { Source = this });
-            SetDynamicResource(BackgroundProperty, "SfKanbanColumnBackgroundColor");
+            SetDynamicResource(ColumnBackgroundProperty, "SfKanbanColumnBackgroundColor");
             SetDynamicResource(NoItemTextColorProperty, "SfKanbanNoItemTextColor");
         }
 
