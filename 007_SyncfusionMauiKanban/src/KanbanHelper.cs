@@ -113,9 +113,11 @@ namespace Syncfusion.Maui.Kanban
                 return text;
             }
 
+            float charWidth = measuredTextWidth / text.Length;
             while (text.Length > 3 && measuredTextWidth > actualWidth)
             {
                 text = text[0..^1];
+                measuredTextWidth = charWidth * text.Length;
             }
 
             return text + "...";
