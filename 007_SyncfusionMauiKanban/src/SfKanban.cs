@@ -205,7 +205,12 @@ namespace Syncfusion.Maui.Kanban
             kanban.KanbanColumnLayout?.ClearKanbanColumnViews();
             kanban.dataManager.ColumnKey = newMapping;
             kanban.dataManager.CreateRecords();
-            kanban.GenerateAutoColumns();
+            if (kanban.AutoGenerateColumns)
+            {
+                kanban.GenerateAutoColumns();
+            }
+            else
+                kanban.GenerateCustomColumn();
         }
         static void OnAutoGenerateColumnsChanged(BindableObject bindable, object oldValue, object newValue)
         {
@@ -1579,6 +1584,11 @@ namespace Syncfusion.Maui.Kanban
             var column = new KanbanColumn();
             column.UpdateColumnView(this, columnRecord.CardCollection);
             column.Kanban = this;
+            column.PropertyChanged += this.OnKanbanColumnPropertyChanged;
+            if (column.ErrorBarSettings != null)
+            {
+                column.ErrorBarSettings.PropertyChanged += this.OnErrorBarSettingsPropertyChanged;
+            }
             if (columnRecord.CardCollection != null)
             {
                 object categories = this.dataManager.GetValueFromItem(data, this.ColumnMappingPath);
@@ -1592,10 +1602,12 @@ namespace Syncfusion.Maui.Kanban
 
             if (index < this.InternalActualColumns.Count)
             {
+                KanbanColumnLayout?.Children.Insert(index, column.ColumnView);
                 this.InternalActualColumns.Insert(index, column);
             }
             else
             {
+                KanbanColumnLayout?.Children.Add(column.ColumnView);
                 this.InternalActualColumns.Add(column);
             }
         }
@@ -1693,7 +1705,7 @@ namespace Syncfusion.Maui.Kanban
             }
             foreach (var columnRecord in item.ColumnRecords)
             {
-                if (columnRecord == null || columnRecord.Key == null || columnRecord.CardCollection == null || columnRecord.Key == key)
+                if (columnRecord == null || columnRecord.Key == null || columnRecord.CardCollection == null || object.Equals(columnRecord.Key, key))
                 {
                     continue;
                 }
@@ -1860,7 +1872,7 @@ namespace Syncfusion.Maui.Kanban
                 return;
             }
 
-            if (this.Columns.Count != this.InternalActualColumns.Count)
+            if (this.Columns != null && this.Columns.Count != this.InternalActualColumns.Count)
             {
                 foreach (KanbanColumn customColumn in this.Columns)
                 {
