@@ -32,32 +32,32 @@ namespace Syncfusion.Maui.Maps
     /// </example>
     public sealed class CenterChangedEventArgs : EventArgs
     {        
-        #region Internal Properties
+        #region Properties
 
         /// <summary>
         /// Gets the new center position.
         /// </summary>
-        internal MapLatLng? CenterPosition { private get; set; }
+        public MapLatLng? CenterPosition { get; internal set; }
 
         /// <summary>
         /// Gets the new top left position.
         /// </summary>
-        internal MapLatLng? TopLeftPosition { private get; set; }
+        public MapLatLng? TopLeftPosition { get; internal set; }
 
         /// <summary>
         /// Gets the new top right position.
         /// </summary>
-        internal MapLatLng? TopRightPosition { private get; set; }
+        public MapLatLng? TopRightPosition { get; internal set; }
 
         /// <summary>
         /// Gets the new bottom left position.
         /// </summary>
-        internal MapLatLng? BottomLeftPosition { private get; set; }
+        public MapLatLng? BottomLeftPosition { get; internal set; }
 
         /// <summary>
         /// Gets the new bottom right position.
         /// </summary>
-        internal MapLatLng? BottomRightPosition { private get; set; }
+        public MapLatLng? BottomRightPosition { get; internal set; }
         #endregion
     }
 }
