@@ -132,7 +132,7 @@ namespace Syncfusion.Maui.Maps.Internals
                     JsonElement coords = geometry.GetProperty("coordinates");
 
                     JsonElement jsonElement;
-                    bool hasProperties = currentRcord.TryGetProperty("properties", out jsonElement);
+                    bool hasProperties = currentRcord.TryGetProperty("properties", out jsonElement) && jsonElement.ValueKind == JsonValueKind.Object;
 
                     if (geometryType == "Point")
                     {
@@ -170,13 +170,13 @@ namespace Syncfusion.Maui.Maps.Internals
                     }
 
                     // Every ring of the polygon, including holes, is appended to one flat point
-                    // list, and no Parts entries are added. A hole's points therefore follow the
-                    // outer ring with no break between them.
+                    // list, and each ring gets a Parts entry at the index of its first point.
                     if (geometryType == "Polygon")
                     {
                         int geometryLengths = coords.GetArrayLength();
                         for (int j = 0; j < geometryLengths; j++)
                         {
+                            shapeRecord.Parts.Add(shapeRecord.Points.Count);
                             coords = geometry.GetProperty("coordinates");
                             coords = coords[j];
                             int pointsLength = coords.GetArrayLength();
@@ -372,9 +372,9 @@ namespace Syncfusion.Maui.Maps.Internals
         }
 
         /// <summary>
-        /// This is async void, so the caller cannot await it or observe the wrapped
-        /// ArgumentException. Records fill in later, on whatever thread the request completes on. A
-        /// failed HTTP status gives a null stream and leaves the reader empty.
+        /// This is async void, so the caller cannot await it. Records fill in later, on whatever
+        /// thread the request completes on. A failed HTTP status gives a null stream and leaves the
+        /// reader empty, and a failed request or unreadable data is not rethrown.
         /// </summary>
         internal async void ReadFromWeb(Uri path)
         {
@@ -392,9 +392,10 @@ namespace Syncfusion.Maui.Maps.Internals
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                throw new ArgumentException(ex.Message);
+                // Rethrowing from an async void method would escape to the thread pool, so the
+                // reader is left with whatever it had read.
             }
         }
 
