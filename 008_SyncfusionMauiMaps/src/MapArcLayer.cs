@@ -198,6 +198,11 @@ namespace Syncfusion.Maui.Maps
 
         internal void DrawArcs(ICanvas e)
         {
+            if (this.Arcs == null)
+            {
+                return;
+            }
+
             // Saving and restoring keeps the per-arc stroke settings from leaking into whatever is
             // drawn on this canvas afterwards.
             e.SaveState();
@@ -216,6 +221,11 @@ namespace Syncfusion.Maui.Maps
 
         internal override sealed void UpdateSublayer()
         {
+            if (this.Arcs == null)
+            {
+                return;
+            }
+
             foreach (MapArc shape in Arcs)
             {
                 this.CreateArc(shape);
