@@ -339,7 +339,7 @@ namespace Syncfusion.Maui.Maps
             // the stored points unchanged.
             if (Maps is not null && Maps.PlotArea is not null)
             {
-                foreach (MapLine line in Lines)
+                foreach (MapLine line in Lines ?? Enumerable.Empty<MapLine>())
                 {
                     CalculateLine(line);
                 }
@@ -370,7 +370,7 @@ namespace Syncfusion.Maui.Maps
             // restore keep those settings from leaking into whatever draws after this layer.
             e.SaveState();
 
-            foreach (MapLine mapLine in Lines)
+            foreach (MapLine mapLine in Lines ?? Enumerable.Empty<MapLine>())
             {
                 e.StrokeColor = mapLine.Stroke!.ToColor();
                 e.StrokeLineCap = mapLine.StrokeLineCap;
@@ -406,7 +406,7 @@ namespace Syncfusion.Maui.Maps
         {
             if (Maps is not null && Maps.PlotArea is not null)
             {
-                foreach (MapLine line in Lines)
+                foreach (MapLine line in Lines ?? Enumerable.Empty<MapLine>())
                 {
                     double lineToLong = (line.To.Longitude - line.From.Longitude) * value;
                     double lineToLat = (line.To.Latitude - line.From.Latitude) * value;
