@@ -81,6 +81,11 @@ namespace Syncfusion.Maui.Maps
 		{
 			// Rebuilds every path from the current projection, so it must run again whenever the
 			// map's screen mapping changes.
+			if (Polygons == null)
+			{
+				return;
+			}
+
 			foreach (MapPolygon polygon in Polygons)
 			{
 				CreatePolygon(polygon);
@@ -89,6 +94,11 @@ namespace Syncfusion.Maui.Maps
 
 		internal void DrawPolygons(ICanvas e)
 		{
+			if (Polygons == null)
+			{
+				return;
+			}
+
 			// Saving and restoring keeps these stroke and fill settings from leaking into
 			// sublayers drawn afterwards.
 			e.SaveState();
