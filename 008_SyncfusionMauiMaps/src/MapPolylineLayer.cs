@@ -125,7 +125,7 @@ namespace Syncfusion.Maui.Maps
 		/// <inheritdoc/>
 		internal sealed override void UpdateSublayer()
 		{
-			if (Maps != null && Maps.PlotArea != null)
+			if (Maps != null && Maps.PlotArea != null && Polylines != null)
 			{
 				// The animation runs only when a duration above zero is set and a new point set is
 				// waiting; it draws the paths itself, so the immediate build is skipped.
@@ -146,6 +146,11 @@ namespace Syncfusion.Maui.Maps
 
 		internal void DrawPolylines(ICanvas e)
 		{
+			if (Polylines == null)
+			{
+				return;
+			}
+
 			e.SaveState();
 			foreach (MapPolyline polyline in Polylines)
 			{
@@ -182,7 +187,7 @@ namespace Syncfusion.Maui.Maps
 					polyline.PolylinePath = new PathF();
 					// Progress scales the point count; with 5 points at 0.5 the loop runs while i
 					// < 2.5, drawing points 0 to 2. At 1 all points are drawn.
-					for (int i = 0; i < polyline.Points.Count * value; i++)
+					for (int i = 0; i < polyline.Points.Count * System.Math.Min(value, 1); i++)
 					{
 						PointF point = this.Maps.Layer.ScreenPointFromLatLng(polyline.Points[i].Longitude, polyline.Points[i].Latitude);
 						if (i == 0)
@@ -314,7 +319,7 @@ namespace Syncfusion.Maui.Maps
 			// over AnimationDuration.
 			this.canAnimate = true;
 			UpdateSublayer();
-			this.Maps.PlotArea.SubVectorLayerRendererView?.InvalidateDrawable();
+			this.Maps?.PlotArea?.SubVectorLayerRendererView?.InvalidateDrawable();
 		}
 
 		private void MapPolylinePropertyChanged(object? sender, PropertyChangedEventArgs e)
