@@ -33,18 +33,18 @@ namespace Syncfusion.Maui.Maps
     {
         #region Fields
         /// <summary>
-        /// Only the internal setter writes this field and nothing in this class reads it, so
-        /// handlers get no marker from these event args.
+        /// Only the internal setter writes this field, and handlers read it through
+        /// <see cref="SelectedItem"/>.
         /// </summary>
         private MapMarker? selectedItem;
         #endregion
 
-        #region Internal Property
+        #region Properties
 
         /// <summary>
         /// Gets the selected marker.
         /// </summary>
-        internal MapMarker? SelectedItem { set => selectedItem = value; }
+        public MapMarker? SelectedItem { get => selectedItem; internal set => selectedItem = value; }
         #endregion
     }
 }
