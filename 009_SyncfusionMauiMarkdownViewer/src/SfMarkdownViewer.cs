@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net.Http;
+using System.Threading.Tasks;
 using Microsoft.Maui.Controls;
 using Syncfusion.Maui.Core;
 using Syncfusion.Office.Markdown;
@@ -212,12 +213,28 @@ namespace Syncfusion.Maui.MarkdownViewer
         /// <param name="bindable">The MarkdownViewer whose Source has changed.</param>
         /// <param name="oldValue">The previous Source value.</param>
         /// <param name="newValue">The new Source value.</param>
-        private static void OnMarkdownSourceChanged(BindableObject bindable, object oldValue, object newValue)
+        private static async void OnMarkdownSourceChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is SfMarkdownViewer control && newValue is string)
+            if (bindable is SfMarkdownViewer control && newValue is string source)
             {
-                control._plainHTML = control.ApplyScripts(control.GetHtmlText());
-                control.ApplyCurrentStyles();
+                try
+                {
+                    // A web address is read off the UI thread; a file or in-memory text is
+                    // converted at once.
+                    bool isWebAddress = Uri.TryCreate(source, UriKind.Absolute, out var uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
+                    string html = isWebAddress ? await Task.Run(() => control.GetHtmlText()) : control.GetHtmlText();
+                    if (!string.Equals(control.Source, source))
+                    {
+                        return;
+                    }
+
+                    control._plainHTML = control.ApplyScripts(html);
+                    control.ApplyCurrentStyles();
+                }
+                catch (Exception ex) when (ex is HttpRequestException || ex is TaskCanceledException)
+                {
+                    // The remote source could not be loaded; keep the current content.
+                }
             }
         }
 
