@@ -1531,11 +1531,12 @@ namespace Syncfusion.Maui.RadialMenu
             }
             else if (e.Action == NotifyCollectionChangedAction.Reset)
             {
+                this.RadialMenuItems?.Clear();
                 if (centerButtonView != null && centerButtonView.rearView != null)
                 {
                     centerButtonView.rearView.ClearTotalItems();
-                    // A Reset clears the rendered views, totals and item list, but RadialMenuItems
-                    // on this class is left intact.
+                    // A Reset clears the rendered views, totals and item list, along with
+                    // RadialMenuItems on this class.
                     centerButtonView.rearView.ClearRadialItemsView();
                     centerButtonView.rearView.ClearRadialMenuItems();
                     centerButtonView.rearView.Invalidate();
