@@ -69,7 +69,7 @@ namespace Syncfusion.Maui.RadialMenu
             while (from < to)
             {
                 var now = from + ((to - from) / 2);
-                var textToTry = sourceText.Substring(0, now) + dots;
+                var textToTry = sourceText.Substring(0, now);
                 var textSize = Syncfusion.Maui.Graphics.Internals.StringExtensions.Measure(textToTry, (float)properties.FontSize, properties.FontAttributes, properties.FontFamily);
 
                 if (textSize.Width > availableWidth)
