@@ -162,6 +162,8 @@ namespace Syncfusion.Maui.RichTextEditor
 
             lock (_lockObject)
             {
+                if (_disposed) return;
+
                 if (EnableBatching && ShouldBatchAction(action))
                 {
                     RecordBatchedAction(action);
@@ -249,6 +251,8 @@ namespace Syncfusion.Maui.RichTextEditor
 
             lock (_lockObject)
             {
+                if (_disposed) return;
+
                 _currentBatch = null;
                 _undoStack.Clear();
                 _redoStack.Clear();
@@ -361,6 +365,8 @@ namespace Syncfusion.Maui.RichTextEditor
 
             lock (_lockObject)
             {
+                if (_disposed) return;
+
                 // Timer callback path: it takes the lock itself because it does not run under
                 // RecordAction.
                 CommitCurrentBatchInternal();
@@ -475,16 +481,16 @@ namespace Syncfusion.Maui.RichTextEditor
         {
             if (_disposed) return;
 
-            // The flag is set first so timer callbacks already queued return early.
-            _disposed = true;
-
-            // Timers are disposed before clearing so no callback starts a new commit during
-            // teardown.
-            _cleanupTimer?.Dispose();
-            _batchCommitTimer?.Dispose();
-
             lock (_lockObject)
             {
+                // The flag is set first so timer callbacks already queued return early.
+                _disposed = true;
+
+                // Timers are disposed before clearing so no callback starts a new commit during
+                // teardown.
+                _cleanupTimer?.Dispose();
+                _batchCommitTimer?.Dispose();
+
                 _currentBatch = null;
                 _undoStack.Clear();
                 _redoStack.Clear();
