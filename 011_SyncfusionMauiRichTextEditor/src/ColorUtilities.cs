@@ -67,8 +67,8 @@ namespace Syncfusion.Maui.RichTextEditor
             float alpha = color.Alpha;
             
             // Alpha is written with two decimals, for example 0.5 becomes "0.50"; the decimal
-            // separator follows the current culture.
-            return $"rgba({red}, {green}, {blue}, {alpha:F2})";
+            // separator is always a period.
+            return $"rgba({red}, {green}, {blue}, {alpha.ToString("F2", System.Globalization.CultureInfo.InvariantCulture)})";
         }
 
 #if IOS || MACCATALYST
@@ -167,15 +167,14 @@ namespace Syncfusion.Maui.RichTextEditor
                 // 6.
                 string rgbaPart = rgbString.Substring(5, rgbString.Length - 6).Trim();
                 var parts = rgbaPart.Split(',').Select(v => v.Trim()).ToArray();
-                // Alpha must parse as an integer, so a CSS fractional alpha like "0.5" fails here
-                // and drops to the fallback.
+                // Alpha is read as a CSS 0..1 number, so a fractional alpha like "0.5" is accepted.
                 if (parts.Length == 4 && 
                     int.TryParse(parts[0], out int red) &&
                     int.TryParse(parts[1], out int green) &&
                     int.TryParse(parts[2], out int blue) &&
-                    int.TryParse(parts[3], out int alpha))
+                    float.TryParse(parts[3], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float alpha))
                 {
-                    return Microsoft.Maui.Graphics.Color.FromRgba(red, green, blue, alpha);
+                    return new Microsoft.Maui.Graphics.Color(red / 255f, green / 255f, blue / 255f, alpha);
                 }
             }
 
@@ -204,9 +203,12 @@ namespace Syncfusion.Maui.RichTextEditor
             // Check rgb format
             if (colorString.StartsWith("rgb(") && colorString.EndsWith(")"))
             {
-                // This returns true whenever ParseRgbString returns non-null, which does not by
-                // itself show the components parsed.
-                return ParseRgbString(colorString) != null;
+                // This returns true only when there are three integer components and
+                // ParseRgbString returns non-null.
+                var rgbParts = colorString.Substring(4, colorString.Length - 5).Split(',');
+                return rgbParts.Length == 3 &&
+                    rgbParts.All(p => int.TryParse(p.Trim(), out _)) &&
+                    ParseRgbString(colorString) != null;
             }
 
             return false;
