@@ -19,19 +19,18 @@ namespace Syncfusion.Maui.RichTextEditor
         /// <returns>The current MAUI Appliction's Assembly.</returns>
         private static Assembly GetMauiAppAssembly()
         {
-            // Find the concrete App type in any loaded assembly
-            var appType = AppDomain.CurrentDomain.GetAssemblies()
+            // Use the running application, else find a concrete Application type in any loaded assembly
+            var appType = Application.Current?.GetType().GetTypeInfo() ?? AppDomain.CurrentDomain.GetAssemblies()
                 .SelectMany(s => s.DefinedTypes)
-                .FirstOrDefault(t => t.Name == "App" && t.BaseType == typeof(Application));
+                .FirstOrDefault(t => !t.IsAbstract && t.IsSubclassOf(typeof(Application)));
 
-            // The search only matches a type named exactly "App" whose direct base is Application,
-            // so an App that derives through an intermediate class is not found.
+            // The search matches any concrete type deriving from Application, directly or through
+            // an intermediate class, whatever its name.
             var assembly = appType?.Assembly;
             if (assembly == null)
             {
-                // This throws instead of returning null, so GetFontStream propagates the exception
-                // when no App type is loaded.
-                throw new Exception("Unable to find the Maui App type. This is required to load embedded resources.");
+                // Returning null lets GetFontStream fall back to the control's own embedded fonts.
+                return null;
             }
 
             return assembly;
@@ -44,7 +43,7 @@ namespace Syncfusion.Maui.RichTextEditor
         /// <returns> Stream of the font file embedded in the assembly.</returns>
         internal static Stream GetFontStream(string fontFamilyName)
         {
-            Assembly assembly = GetMauiAppAssembly();
+            Assembly assembly = GetMauiAppAssembly() ?? Assembly.GetExecutingAssembly();
             if (assembly != null)
             {
                 // The match is a case-insensitive suffix, so the first resource ending with the
