@@ -109,7 +109,8 @@ internal class HyperlinkManager : IDisposable
         string escapedTitle = hyperlinkInfo.GetEscapedTitle();
 
         // Call JavaScript to edit hyperlink
-        string script = string.IsNullOrEmpty(oldUrl) ? $"window.RichTextEditorHyperlink.editHyperlink('{normalizedNewUrl}', '{escapedText}')" : $"window.RichTextEditorHyperlink.replaceHyperlinkByTextOrUrl('{escapedText}', '{normalizedOldUrl}','{normalizedNewUrl}')";
+        string titleArg = string.IsNullOrEmpty(escapedTitle) ? string.Empty : $", '{escapedTitle}'";
+        string script = string.IsNullOrEmpty(oldUrl) ? $"window.RichTextEditorHyperlink.editHyperlink('{normalizedNewUrl}', '{escapedText}'{titleArg})" : $"window.RichTextEditorHyperlink.replaceHyperlinkByTextOrUrl('{escapedText}', '{normalizedOldUrl}','{normalizedNewUrl}'{titleArg})";
 
         var result = await _javaScriptBridge.ExecuteScriptAsync(script);
         bool success = ParseBooleanResult(result);
