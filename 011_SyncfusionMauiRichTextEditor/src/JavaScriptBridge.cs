@@ -645,7 +645,7 @@ internal class JavaScriptBridge
         var result = await ExecuteScriptAsync("getHtmlContent();");
         if (string.IsNullOrEmpty(result)) return string.Empty;
 
-        var decodedResult = WebUtility.HtmlDecode(result);
+        var decodedResult = result;
         
         decodedResult = System.Text.RegularExpressions.Regex.Replace(decodedResult, 
             @"\\u([0-9A-Fa-f]{4})", 
