@@ -1565,6 +1565,7 @@ namespace Syncfusion.Maui.RichTextEditor
 
             mainLayout.Children.Add(inputLayout_text);
             mainLayout.Children.Add(inputLayout_url);
+            mainLayout.Children.Add(validationLabel);
 
             return mainLayout;
         }
@@ -2385,8 +2386,10 @@ namespace Syncfusion.Maui.RichTextEditor
         {
             if (_fontFamilyComboBox != null)
             {
+                _isUpdatingFontControls = true;
                 _fontFamilyComboBox.ItemsSource = fontFamilies;
                 _fontFamilyComboBox.SelectedItem = fontFamilies.FirstOrDefault();
+                _isUpdatingFontControls = false;
             }
         }
 
