@@ -174,6 +174,7 @@ namespace Syncfusion.Maui.Scheduler
                 return;
             scrollYPosition = value;
             scrollXPosition = x;
+            scrollXOffset = x;
         }
 
         internal void OnTapGestureAction(Point position, bool isSelect, int count, bool isSemanticsClick, SchedulerResource? resource = null)
@@ -536,6 +537,10 @@ namespace Syncfusion.Maui.Scheduler
                         appointmentsView?.OnTouch(actualLocation, rLocation, GestureStatus.Running);
                     }
                 }
+            }
+            else if (args.Action == PointerActions.Released)
+            {
+                appointmentsView?.OnTouch(actualLocation, rLocation, GestureStatus.Completed);
             }
             else if (args.Action == PointerActions.Cancelled)
             {
