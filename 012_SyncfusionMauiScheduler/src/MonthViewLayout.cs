@@ -439,7 +439,7 @@ namespace Syncfusion.Maui.Scheduler
             int column = (int)(logicalPoint.X / cellWidth);
             column = SchedulerViewInfo.IsRTLLayout ? totalColumns - 1 - column : column;
             int row = (int)(logicalPoint.Y / cellHeight);
-            row = Math.Clamp(row, 0, 5);
+            row = Math.Clamp(row, 0, numberOfVisibleWeeks - 1);
             column = Math.Clamp(column, 0, totalColumns - 1);
             DateTime date = SchedulerViewInfo.VisibleDates[(column) + (row * 7)];
             return (date, null!);
