@@ -1245,10 +1245,10 @@ namespace Syncfusion.Maui.TreeMap
 
         private void InitializeTreeMapItems()
         {
-            // The cast requires DataSource to implement IList; a plain IEnumerable source throws
-            // here.
-            IList? collection = (IList?)DataSource;
-            if (collection == null || collection.Count == 0)
+            // Any enumerable source is read, as the engine enumerates it; an empty one yields no
+            // items here.
+            IEnumerable? collection = DataSource as IEnumerable;
+            if (collection == null || !collection.Cast<object>().Any())
                 return;
 
             // The engine is created once and reused across data source changes.
@@ -1319,13 +1319,13 @@ namespace Syncfusion.Maui.TreeMap
             {
                 this.InitializeTreeMapLegendView();
             }
-            else if (EnableDrillDown)
-            {
-                InitializeDrillDownHeaderLayout();
-            }
             else if (!LegendSettings.ShowLegend && legendLayout != null)
             {
                 RemoveLegendLayoutHandler();
+            }
+            else if (EnableDrillDown && headerLayout == null)
+            {
+                InitializeDrillDownHeaderLayout();
             }
         }
 
