@@ -217,6 +217,12 @@ namespace Syncfusion.TreeView.Engine
                             var index = Convert.ToInt32(indexer);
 
                             var array = (Array)temp;
+                            if (i == prop.Length - 1)
+                            {
+                                array.SetValue(value, index);
+                                return true;
+                            }
+
                             temp = array.GetValue(index);
                         }
                         else
