@@ -92,9 +92,9 @@ namespace Syncfusion.TreeView.Engine
                         e.ChildItems = GetChildSource(e.ParentItem, treeView?.ChildPropertyName);
                     }
 
-                    // HasChildNodes is set to true only when the child source raises
-                    // collection-change notifications, even if that source is empty.
-                    if (e.ChildItems is System.Collections.Specialized.INotifyCollectionChanged)
+                    // HasChildNodes is set to true only when the child source
+                    // contains at least one item.
+                    if (e.ChildItems != null && e.ChildItems.Cast<object>().Any())
                     {
 #pragma warning disable CA1041 // Provide ObsoleteAttribute message
                         e.ParentNode.HasChildNodes = true;
