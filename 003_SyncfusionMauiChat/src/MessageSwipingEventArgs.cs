@@ -30,7 +30,7 @@ namespace Syncfusion.Maui.Chat
         /// <summary>
         /// Gets the offset value of swiped message.
         /// </summary>
-        internal double SwipeOffSet { set => swipeOffSet = value; }
+        public double SwipeOffSet { get => swipeOffSet; internal set => swipeOffSet = value; }
 
         /// <summary>
         /// Gets or sets whether the event has been handled.

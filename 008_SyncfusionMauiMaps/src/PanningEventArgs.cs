@@ -31,22 +31,22 @@ namespace Syncfusion.Maui.Maps
     /// </example>
     public sealed class PanningEventArgs : EventArgs
     {
-        #region Internal properties
+        #region Properties
 
         /// <summary>
         /// Gets the started status of the pan action.
         /// </summary>
-        internal bool IsStarted { private get; set; }
+        public bool IsStarted { get; internal set; }
 
         /// <summary>
         /// Gets the completed status of the pan action.
         /// </summary>
-        internal bool IsCompleted { private get; set; }
+        public bool IsCompleted { get; internal set; }
 
         /// <summary>
         /// Gets the pan position of the pan action.
         /// </summary>
-        internal Point Touchposition { private get; set; }
+        public Point Touchposition { get; internal set; }
         #endregion
     }
 }

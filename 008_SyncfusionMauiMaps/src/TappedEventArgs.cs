@@ -32,12 +32,12 @@ namespace Syncfusion.Maui.Maps
     /// </example>
     public sealed class TappedEventArgs : EventArgs
     {
-        #region Internal properties
+        #region Properties
 
         /// <summary>
         /// Gets the touch position of the map where tap action has been performed.
         /// </summary>
-        internal Point Touchposition { private get; set; }
+        public Point Touchposition { get; internal set; }
         #endregion
     }
 }

@@ -32,24 +32,24 @@ namespace Syncfusion.Maui.Maps
     /// </example>
     public sealed class ZoomLevelChangingEventArgs : CancelEventArgs
     {
-        #region Internal properties
+        #region Properties
 
         /// <summary>
         /// Gets the previous zoom level value.
         /// </summary>
-        internal double PreviousZoomLevel { set => previousZoomLevel = value; }
+        public double PreviousZoomLevel { get => previousZoomLevel; internal set => previousZoomLevel = value; }
 
         /// <summary>
         /// Gets the current zoom level value.
         /// </summary>
-        internal double NextZoomLevel { set => nextZoomLevel = value; }
+        public double NextZoomLevel { get => nextZoomLevel; internal set => nextZoomLevel = value; }
         #endregion
 
         #region Fields
         /// <summary>
-        /// These fields are written only through the internal setters and are not exposed, so
-        /// handlers cannot read the previous or next level; they can only set Cancel, inherited
-        /// from CancelEventArgs, to stop the zoom change.
+        /// These fields are written only through the internal setters; handlers read the previous
+        /// and next level, and can set Cancel, inherited from CancelEventArgs, to stop the zoom
+        /// change.
         /// </summary>
         private double previousZoomLevel;
         private double nextZoomLevel;
