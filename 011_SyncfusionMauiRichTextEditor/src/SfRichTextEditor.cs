@@ -178,7 +178,7 @@ namespace Syncfusion.Maui.RichTextEditor
             {
                 if (_manager?.JavaScriptBridge != null)
                 {
-                    var result = await _manager.JavaScriptBridge.ExecuteScriptAsync($"window.initializeAutoSize({MinimumHeightRequest})");
+                    var result = await _manager.JavaScriptBridge.ExecuteScriptAsync(FormattableString.Invariant($"window.initializeAutoSize({MinimumHeightRequest})"));
                     _isContentObserverAttached = true;
 
                     var heightResult = await _manager.JavaScriptBridge.ExecuteScriptAsync("window.getCurrentHeight()");
@@ -381,7 +381,7 @@ namespace Syncfusion.Maui.RichTextEditor
                 {
                     if (_manager?.JavaScriptBridge != null && _isContentObserverAttached)
                     {
-                        await _manager.JavaScriptBridge.ExecuteScriptAsync($"window.setMinimumHeight({MinimumHeightRequest})");
+                        await _manager.JavaScriptBridge.ExecuteScriptAsync(FormattableString.Invariant($"window.setMinimumHeight({MinimumHeightRequest})"));
                         UpdateEditorHeight();
                     }
                 });
@@ -1230,7 +1230,7 @@ namespace Syncfusion.Maui.RichTextEditor
                     string base64 = Convert.ToBase64String(memoryStream.ToArray());
                     string imageSrc = "data:image/png;base64," + base64;
                     var methodName = widthHasValue && heightHasValue ? "insertImageWithSize" : "insertImageAtCursor";
-                    var sizeParams = widthHasValue && heightHasValue ? $"'{height}','{width}'," : string.Empty;  
+                    var sizeParams = widthHasValue && heightHasValue ? FormattableString.Invariant($"'{height}','{width}',") : string.Empty;  
                     string jsFunction = $"{methodName}('{imageSrc}',{sizeParams}'{isBase64.ToString().ToLowerInvariant()}')";
                     await _manager.JavaScriptBridge.ExecuteScriptAsync(jsFunction);
                     imageStream.Dispose();
@@ -2019,7 +2019,7 @@ namespace Syncfusion.Maui.RichTextEditor
             {
                 if (_manager.JavaScriptBridge != null)
                 {
-                    await _manager.JavaScriptBridge.SetDefaultFontSizeAsync($"{DefaultFontSize}px");
+                    await _manager.JavaScriptBridge.SetDefaultFontSizeAsync(FormattableString.Invariant($"{DefaultFontSize}px"));
                 }
 
                 LoadFontFamilies();
@@ -2072,7 +2072,7 @@ namespace Syncfusion.Maui.RichTextEditor
                         await _manager.JavaScriptBridge.ExecuteScriptAsync("document.getElementById('placeholder').style.fontFamily = " + JsonSerializer.Serialize(PlaceholderFontFamily) + ";");
                     }
 
-                    await _manager.JavaScriptBridge.ExecuteScriptAsync($"document.getElementById('placeholder').style.fontSize = '{PlaceholderFontSize}px';");
+                    await _manager.JavaScriptBridge.ExecuteScriptAsync(FormattableString.Invariant($"document.getElementById('placeholder').style.fontSize = '{PlaceholderFontSize}px';"));
                     
                     MainThread.BeginInvokeOnMainThread(async () =>
                     {
@@ -2992,7 +2992,7 @@ namespace Syncfusion.Maui.RichTextEditor
                 {
                     if (editor._manager?.JavaScriptBridge != null)
                     {
-                        await editor._manager.JavaScriptBridge.ExecuteScriptAsync($"document.getElementById('placeholder').style.fontSize = '{fontSize}px';");
+                        await editor._manager.JavaScriptBridge.ExecuteScriptAsync(FormattableString.Invariant($"document.getElementById('placeholder').style.fontSize = '{fontSize}px';"));
                     }
                 });
             }
@@ -3096,7 +3096,7 @@ namespace Syncfusion.Maui.RichTextEditor
                 {
                     if (editor._manager?.JavaScriptBridge != null)
                     {
-                        await editor._manager.JavaScriptBridge.SetDefaultFontSizeAsync($"{fontSize}px");
+                        await editor._manager.JavaScriptBridge.SetDefaultFontSizeAsync(FormattableString.Invariant($"{fontSize}px"));
                     }
                 });
             }
