@@ -200,7 +200,7 @@ namespace SampleBrowser.Maui.Tests
 
                 Find<SfChip>(chat, chip => chip.Text == "Add the customer quotes").SendTap(new Point(5, 5));
 
-                Assert.NotNull(selected);
+                Assert.Equal("Add the customer quotes", Assert.IsType<ChatSuggestion>(selected!.SelectedItem).Text);
                 Assert.Equal("Add the customer quotes", Texts(chat)[^1]);
                 Assert.Same(chat.CurrentUser, ((TextMessage)chat.Messages[^1]).Author);
                 Assert.True(((MessageBase)chat.Messages[3]).IsSuggestionViewHiddenAfterSelection);

@@ -120,6 +120,10 @@ namespace SampleBrowser.Maui.Tests
             Assert.DoesNotContain(order, CardsOf(board, board.Columns![1]).Select(Item));
             Assert.Contains(order, CardsOf(board, board.Columns![3]).Select(Item));
             Assert.Equal(new[] { 7, 2, 2, 3 }, board.Columns!.Select(column => column.ItemsCount));
+
+            // The menu's header counts its dishes.
+            model.MenuItems.First(item => item.Category == "Menu").Category = "Door Delivery";
+            Assert.Contains(Header(board, board.Columns![0]).GetVisualTreeDescendants().OfType<Label>(), label => label.Text == "6 Items");
         }
 
         [Fact]

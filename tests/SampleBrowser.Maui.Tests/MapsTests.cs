@@ -90,15 +90,15 @@ namespace SampleBrowser.Maui.Tests
         public void TappingAMarkerSelectsItAndShowsThePlacesDetails()
         {
             var (_, maps, layer) = OpenSample();
-            var selected = 0;
-            layer.MarkerSelected += (sender, e) => selected++;
+            var selected = new List<MapMarker?>();
+            layer.MarkerSelected += (sender, e) => selected.Add(e.SelectedItem);
             var marker = AbsoluteLayout.GetLayoutBounds(MarkerViews(maps)[2]).Center;
 
             PlotArea(maps).SendTouch(PointerActions.Pressed, marker);
             PlotArea(maps).SendTouch(PointerActions.Released, marker);
 
-            Assert.Equal(1, selected);
             var tooltip = Descendants(maps).OfType<SfTooltip>().Single();
+            Assert.Equal("Lenox Hill Hospital", Assert.IsType<CustomMarker>(Assert.Single(selected)).Colleges!.Name);
             Assert.True(tooltip.IsVisible);
             Assert.Equal(350, Assert.IsType<Grid>(tooltip.Content).MaximumWidthRequest);
 

@@ -80,6 +80,10 @@ namespace SampleBrowser.Maui.Tests
                 Assert.Contains("font-weight: 700; line-height: 39px; color: #1C1B1F; font-size: 28px", page);
                 Assert.Contains("td { font-family: 'Roboto'; font-style: normal; font-weight: 400; line-height: 20px; letter-spacing: 0.25px; mix-blend-mode: normal; color: #1C1B1F; font-size: 14px }", page);
                 Assert.Equal("Release notes\n\nSome new and bold words, with a guide.\n\nfirst\nsecond\n\nvar x = 1 < 2;\n\n| Name | Size |\n| --- | --- |\n| Grid | 12 |", viewer.GetText().Replace("\r\n", "\n"));
+
+                // A web address that can't be read leaves the page as it was.
+                viewer.Source = "http://localhost:1/notes.md";
+                Assert.Contains("<h1>Release notes</h1>", Page(viewer));
             });
         }
 

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text.Json;
 using SampleBrowser.Maui.Base;
 using SampleBrowser.Maui.Host;
@@ -77,8 +78,18 @@ namespace SampleBrowser.Maui.Tests
             Select(Combo(editor, "HeadingStyle"), "Heading 3");
             var alignment = Combo(editor, "Alignment");
             alignment.SelectedItem = alignment.ItemsSource!.Cast<object>().ElementAt(2);
-            editor.ApplyTextColor(Colors.Red);
-            editor.ApplyHighlightColor(Color.FromRgba(0, 0, 255, 128));
+            // A colour's alpha reaches the page with a period in a culture that writes a comma.
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                editor.ApplyTextColor(Colors.Red);
+                editor.ApplyHighlightColor(Color.FromRgba(0, 0, 255, 128));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
 
             var expected = new[]
             {
@@ -90,8 +101,8 @@ namespace SampleBrowser.Maui.Tests
                 "window.setFontSize(\"24px\");",
                 "window.formatBlock('h3')",
                 "window.setAlignment('right')",
-                $"window.RichTextEditorFormatting.formatTextColor(\"rgba(255, 0, 0, {1f:F2})\");",
-                $"window.RichTextEditorFormatting.formatBackgroundColor(\"rgba(0, 0, 255, {128 / 255f:F2})\");",
+                "window.RichTextEditorFormatting.formatTextColor(\"rgba(255, 0, 0, 1.00)\");",
+                "window.RichTextEditorFormatting.formatBackgroundColor(\"rgba(0, 0, 255, 0.50)\");",
             };
             Assert.All(expected, script => Assert.Contains(script, page.Scripts));
         }
@@ -121,6 +132,7 @@ namespace SampleBrowser.Maui.Tests
             var dialog = WaitFor(() => SfPopup.OpenPopups.LastOrDefault(popup => popup.HeaderTitle == "Insert Link"));
             var entries = dialog.Content!.GetVisualTreeDescendants().OfType<Entry>().ToList();
             entries[0].Text = "Tom & Jerry";
+            Assert.Contains(dialog.Content.GetVisualTreeDescendants().OfType<Label>(), label => label.IsVisible && label.Text == "URL is required.");
             entries[1].Text = "example.com/docs";
             dialog.SendAccept();
 
@@ -220,6 +232,12 @@ namespace SampleBrowser.Maui.Tests
 
             Post(page, "contentChanged", "Hello");
             Assert.Single(texts);
+
+            // A typed "<" stays text in the HTML the editor gives back.
+            page.Answer("getPlainText();", "1 < 2");
+            page.Answer("getHtmlContent();", "<p>1 &lt; 2</p>");
+            Post(page, "contentChanged", "1 < 2");
+            WaitUntil(() => editor.HtmlText == "<p>1 &lt; 2</p>");
 
             Post(page, "hyperlinkClicked", JsonSerializer.Serialize(new { url = "https://example.com", text = "Example" }));
             WaitUntil(() => links.Count == 1);
