@@ -54,7 +54,7 @@ namespace SampleBrowser.Maui.AIAssistView.SfAIAssistView
                 FindTemplateResource("TextColourLight"),
                 FindTemplateResource("TextColour"));
 
-            textLabel.SetValue(Microsoft.Maui.Controls.Label.CharacterSpacingProperty, (double)0.15);
+            textLabel.SetValue(Microsoft.Maui.Controls.Label.CharacterSpacingProperty, 0.15);
             textLabel.SetValue(Microsoft.Maui.Controls.Label.FontFamilyProperty, "Roboto-Regular");
 
             grid.Children.Add(textLabel);

@@ -6,7 +6,7 @@ namespace SampleBrowser.Maui.Buttons.Button
 {
     public partial class CustomizationsDesktop : SampleView
     {
-        private sealed partial class pa
+        private sealed partial class IconCaptionTemplate
         {
             /// <summary>
             /// Builds the visual tree for one list item and returns the outer grid as its root.

@@ -21,7 +21,7 @@ namespace SampleBrowser.Maui.Buttons.Button
         {
             BindingContext = new ViewModel();
             var template = new DataTemplate();
-            template.LoadTemplate = new pa().LoadDataTemplate;
+            template.LoadTemplate = new IconCaptionTemplate().LoadDataTemplate;
             var button = new SfButton
             {
                 HeightRequest = 50,

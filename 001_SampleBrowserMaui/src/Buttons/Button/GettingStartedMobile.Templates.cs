@@ -8,7 +8,7 @@ namespace SampleBrowser.Maui.Buttons.Button
     /// </content>
     public partial class GettingStartedMobile : SampleView
     {
-        private sealed class pg
+        private sealed class IconTextContentTemplate
         {
             internal GettingStartedMobile root;
             internal object[] parentValues;
@@ -16,7 +16,7 @@ namespace SampleBrowser.Maui.Buttons.Button
             internal object LoadDataTemplate() => ButtonContents.IconAndCaption("Icon Text", true);
         }
 
-        private sealed class ph
+        private sealed class IconContentTemplate
         {
             internal GettingStartedMobile root;
             internal object[] parentValues;
@@ -24,7 +24,7 @@ namespace SampleBrowser.Maui.Buttons.Button
             internal object LoadDataTemplate() => ButtonContents.Icon(Colors.White);
         }
 
-        private sealed class pi
+        private sealed class TextIconContentTemplate
         {
             internal GettingStartedMobile root;
             internal object[] parentValues;
@@ -32,7 +32,7 @@ namespace SampleBrowser.Maui.Buttons.Button
             internal object LoadDataTemplate() => ButtonContents.IconAndCaption("Text Icon", false);
         }
 
-        private sealed class pj
+        private sealed class OutlineIconContentTemplate
         {
             internal GettingStartedMobile root;
             internal object[] parentValues;

@@ -126,7 +126,7 @@ namespace SampleBrowser.Maui.Buttons.Button
 
             var iconTextButton = new SfButton { Style = (Style)FindResource("sfButtonStyle") };
             var iconTextTemplate = new DataTemplate();
-            iconTextTemplate.LoadTemplate = new pg
+            iconTextTemplate.LoadTemplate = new IconTextContentTemplate
             {
                 root = this,
                 parentValues = new object[] { iconTextTemplate, iconTextButton, grid, this }
@@ -142,7 +142,7 @@ namespace SampleBrowser.Maui.Buttons.Button
                 Style = (Style)FindResource("sfButtonStyle")
             };
             var iconTemplate = new DataTemplate();
-            iconTemplate.LoadTemplate = new ph
+            iconTemplate.LoadTemplate = new IconContentTemplate
             {
                 root = this,
                 parentValues = new object[] { iconTemplate, iconButton, grid, this }
@@ -184,7 +184,7 @@ namespace SampleBrowser.Maui.Buttons.Button
 
             var secondIconTextButton = new SfButton { Style = (Style)FindResource("sfButtonStyle") };
             var secondIconTextTemplate = new DataTemplate();
-            secondIconTextTemplate.LoadTemplate = new pi
+            secondIconTextTemplate.LoadTemplate = new TextIconContentTemplate
             {
                 root = this,
                 parentValues = new object[] { secondIconTextTemplate, secondIconTextButton, grid, this }
@@ -202,7 +202,7 @@ namespace SampleBrowser.Maui.Buttons.Button
                 Background = Brush.White
             };
             var outlineIconTemplate = new DataTemplate();
-            outlineIconTemplate.LoadTemplate = new pj
+            outlineIconTemplate.LoadTemplate = new OutlineIconContentTemplate
             {
                 root = this,
                 parentValues = new object[] { outlineIconTemplate, outlineIconButton, grid, this }

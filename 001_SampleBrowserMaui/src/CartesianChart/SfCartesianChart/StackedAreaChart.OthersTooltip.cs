@@ -7,7 +7,7 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
 {
     public partial class StackedAreaChart : SampleView
     {
-        private sealed partial class mz
+        private sealed partial class OthersTooltipTemplate
         {
             /// <summary>
             /// Builds the tooltip as a vertical stack: heading, divider, then a horizontal row
@@ -41,15 +41,15 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
                 divider.SetValue(VisualElement.WidthRequestProperty, 90.0);
                 componentInfoList.Children.Add(divider);
 
-                StackLayout column = new StackLayout();
-                column.SetValue(StackLayout.OrientationProperty, StackOrientation.Horizontal);
-                column.SetValue(View.VerticalOptionsProperty, LayoutOptions.Fill);
+                StackLayout row = new StackLayout();
+                row.SetValue(StackLayout.OrientationProperty, StackOrientation.Horizontal);
+                row.SetValue(View.VerticalOptionsProperty, LayoutOptions.Fill);
                 // Zero spacing lets the margins on the dot and labels alone set the gaps within
                 // the row.
-                column.SetValue(StackBase.SpacingProperty, 0.0);
-                column.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(3));
-                column.SetValue(View.MarginProperty, new Thickness(0));
-                column.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Center);
+                row.SetValue(StackBase.SpacingProperty, 0.0);
+                row.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(3));
+                row.SetValue(View.MarginProperty, new Thickness(0));
+                row.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Center);
 
                 Ellipse legendIcon = new Ellipse();
                 object strokeColor = FindResource("ContentBackground");
@@ -61,7 +61,7 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
                 // series resources.
                 legendIcon.SetAppTheme<object>(Shape.FillProperty, FindResource("series4Light"), FindResource("series4Dark"));
                 legendIcon.SetValue(View.MarginProperty, new Thickness(0, 1, 3, 0));
-                column.Children.Add(legendIcon);
+                row.Children.Add(legendIcon);
 
                 Label yearLabel = new Label();
                 // Binds to the whole Item and lets ValueConverter pick the year field from the
@@ -75,7 +75,7 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
                 yearLabel.SetValue(Label.FontFamilyProperty, "Helvetica");
                 yearLabel.SetValue(Label.FontSizeProperty, 12.0);
                 yearLabel.SetValue(View.MarginProperty, new Thickness(3, 0, 3, 0));
-                column.Children.Add(yearLabel);
+                row.Children.Add(yearLabel);
 
                 Label valueLabel = new Label();
                 // Same converter with the parameter "Others"; the string format then adds the
@@ -88,9 +88,9 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
                 valueLabel.SetValue(Label.FontFamilyProperty, "Helvetica");
                 valueLabel.SetValue(View.MarginProperty, new Thickness(0, 0, 3, 0));
                 valueLabel.SetValue(Label.FontSizeProperty, 12.0);
-                column.Children.Add(valueLabel);
+                row.Children.Add(valueLabel);
 
-                componentInfoList.Children.Add(column);
+                componentInfoList.Children.Add(row);
                 return componentInfoList;
             }
 

@@ -8,13 +8,13 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
     /// </summary>
     public partial class StackedAreaChart : SampleView
     {
-        private sealed partial class mz
+        private sealed partial class OthersTooltipTemplate
         {
             internal StackedAreaChart root;
             internal object[] parentValues;
         }
 
-        private sealed class mw
+        private sealed class OrganicTooltipTemplate
         {
             internal StackedAreaChart root;
             internal object[] parentValues;
@@ -22,7 +22,7 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
             internal object LoadDataTemplate() => LoadCard(this.parentValues, "Organic", "series1", "Organic");
         }
 
-        private sealed class mx
+        private sealed class FairTradeTooltipTemplate
         {
             internal StackedAreaChart root;
             internal object[] parentValues;
@@ -30,7 +30,7 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
             internal object LoadDataTemplate() => LoadCard(this.parentValues, "FairTrade", "series2", "FairTrade");
         }
 
-        private sealed class my
+        private sealed class VegAlternativesTooltipTemplate
         {
             internal StackedAreaChart root;
             internal object[] parentValues;

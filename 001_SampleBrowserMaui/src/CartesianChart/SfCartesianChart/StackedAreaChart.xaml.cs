@@ -34,19 +34,19 @@ public partial class StackedAreaChart : SampleView
 		var templates = new ResourceDictionary();
 
 		var template1 = new DataTemplate();
-		template1.LoadTemplate = new mw { root = this, parentValues = new object[] { template1, templates, Chart, this } }.LoadDataTemplate;
+		template1.LoadTemplate = new OrganicTooltipTemplate { root = this, parentValues = new object[] { template1, templates, Chart, this } }.LoadDataTemplate;
 		templates.Add("template1", template1);
 
 		var template2 = new DataTemplate();
-		template2.LoadTemplate = new mx { root = this, parentValues = new object[] { template2, templates, Chart, this } }.LoadDataTemplate;
+		template2.LoadTemplate = new FairTradeTooltipTemplate { root = this, parentValues = new object[] { template2, templates, Chart, this } }.LoadDataTemplate;
 		templates.Add("template2", template2);
 
 		var template3 = new DataTemplate();
-		template3.LoadTemplate = new my { root = this, parentValues = new object[] { template3, templates, Chart, this } }.LoadDataTemplate;
+		template3.LoadTemplate = new VegAlternativesTooltipTemplate { root = this, parentValues = new object[] { template3, templates, Chart, this } }.LoadDataTemplate;
 		templates.Add("template3", template3);
 
 		var template4 = new DataTemplate();
-		template4.LoadTemplate = new mz { root = this, parentValues = new object[] { template4, templates, Chart, this } }.LoadDataTemplate;
+		template4.LoadTemplate = new OthersTooltipTemplate { root = this, parentValues = new object[] { template4, templates, Chart, this } }.LoadDataTemplate;
 		templates.Add("template4", template4);
 
 		Chart.SetAppTheme(Syncfusion.Maui.Charts.SfCartesianChart.PaletteBrushesProperty, Resources["PaletteBrushesLight"], Resources["PaletteBrushesDark"]);

@@ -8,7 +8,7 @@ namespace SampleBrowser.Maui.CartesianChart.SfCartesianChart
 {
     public partial class StackedLine100Chart : SampleView
     {
-        private sealed partial class nk
+        private sealed partial class APlusTooltipTemplate
         {
             internal object LoadDataTemplate()
             {

@@ -10,7 +10,7 @@ namespace SampleBrowser.Maui.Popup.SfPopup;
 
 public partial class GettingStarted : SampleView
 {
-    private sealed partial class gf
+    private sealed partial class AddAccountFooterTemplate
     {
         internal object LoadDataTemplate()
         {
@@ -84,7 +84,7 @@ public partial class GettingStarted : SampleView
         {
             // Scopes are searched innermost first; null scopes are skipped and the first match
             // wins.
-            foreach (INameScope scope in new INameScope[] { _scope142, _scope129, _scope3, _scope0 })
+            foreach (INameScope scope in new INameScope[] { _scope142, _scope129, _scope3, pageScope })
             {
                 var value = scope?.FindByName(name);
                 if (value != null)

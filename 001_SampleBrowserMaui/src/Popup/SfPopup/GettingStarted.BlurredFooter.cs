@@ -141,7 +141,7 @@ namespace SampleBrowser.Maui.Popup.SfPopup
             {
                 // Name scopes are searched in this fixed order, so a name found in an earlier
                 // scope hides the same name in any later one. Null scopes are skipped.
-                INameScope[] scopes = { _scope218, _scope206, _scope3, _scope0 };
+                INameScope[] scopes = { _scope218, _scope206, _scope3, pageScope };
                 foreach (var scope in scopes)
                 {
                     var value = scope?.FindByName(name);

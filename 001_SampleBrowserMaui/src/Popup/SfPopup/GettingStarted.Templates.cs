@@ -16,22 +16,22 @@ namespace SampleBrowser.Maui.Popup.SfPopup
         {
             this.InitializeComponent();
             var scope = NameScope.GetNameScope(this);
-            this.simple.FooterTemplate = new DataTemplate(new gf { root = this, _scope0 = scope }.LoadDataTemplate);
+            this.simple.FooterTemplate = new DataTemplate(new AddAccountFooterTemplate { root = this, pageScope = scope }.LoadDataTemplate);
             this.alertWithIcon.FooterTemplate = new DataTemplate(this.LoadDataTemplate);
-            this.blurredbackground.FooterTemplate = new DataTemplate(new ActionButtonsTemplate { parentValues = new object[] { this.blurredbackground, this }, _scope0 = scope }.LoadDataTemplate);
+            this.blurredbackground.FooterTemplate = new DataTemplate(new ActionButtonsTemplate { parentValues = new object[] { this.blurredbackground, this }, pageScope = scope }.LoadDataTemplate);
             this.fullScreen.ContentTemplate = new DataTemplate(this.CreateSignUpTemplate);
         }
 
-        private sealed partial class gf
+        private sealed partial class AddAccountFooterTemplate
         {
             internal GettingStarted root;
-            internal INameScope _scope0, _scope3, _scope129, _scope142;
+            internal INameScope pageScope, _scope3, _scope129, _scope142;
         }
 
         private sealed partial class ActionButtonsTemplate
         {
             internal object[] parentValues;
-            internal INameScope _scope0, _scope3, _scope206, _scope218;
+            internal INameScope pageScope, _scope3, _scope206, _scope218;
         }
     }
 }

@@ -1,98 +1,98 @@
 namespace SampleBrowser.Maui.PullToRefresh.SfPullToRefresh
 {
     public partial class PullToRefreshView : SampleBrowser.Maui.Base.SampleView {
-        private sealed partial class ez {
+        private sealed partial class WindDetailsTemplate {
             internal object LoadDataTemplate() {
-                var _0 = new Microsoft.Maui.Controls.Shapes.RoundRectangle();
-                var _1 = new Microsoft.Maui.Controls.RowDefinition();
-                var _2 = new Microsoft.Maui.Controls.RowDefinition();
-                var _3 = new Microsoft.Maui.Controls.RowDefinition();
-                var _4 = new Microsoft.Maui.Controls.RowDefinition();
-                var _5 = new Microsoft.Maui.Controls.RowDefinition();
-                var _6 = new Microsoft.Maui.Controls.ColumnDefinition();
-                var _7 = new Microsoft.Maui.Controls.ColumnDefinition();
-                var _8 = new Microsoft.Maui.Controls.Label() { StyleId = "airIcon" };
-                var _9 = new Microsoft.Maui.Controls.Xaml.BindingExtension();
-                var _10 = new Microsoft.Maui.Controls.Label() { StyleId = "airQuality" };
-                var _11 = new Microsoft.Maui.Controls.Xaml.BindingExtension();
-                var _12 = new Microsoft.Maui.Controls.Label() { StyleId = "airQualityValue" };
-                var _13 = new Microsoft.Maui.Controls.Grid();
-                var _14 = new Microsoft.Maui.Controls.Border();
-                var _15 = new Microsoft.Maui.Controls.Internals.NameScope();
-                Microsoft.Maui.Controls.Internals.NameScope.SetNameScope(_14, _15);
-                ((Microsoft.Maui.Controls.Internals.INameScope)_15).RegisterName("airIcon", _8);
-                ((Microsoft.Maui.Controls.Internals.INameScope)_15).RegisterName("airQuality", _10);
-                ((Microsoft.Maui.Controls.Internals.INameScope)_15).RegisterName("airQualityValue", _12);
-                _14.Padding = new Microsoft.Maui.Thickness(12, 0, 12, 0);
-                _14.SetValue(Microsoft.Maui.Controls.Grid.ColumnProperty, 0);
-                _14.BackgroundColor = new Microsoft.Maui.Graphics.Color(1f, 1f, 1f, 0.23137255f);
-                _0.CornerRadius = new Microsoft.Maui.CornerRadius(8);
-                _14.StrokeShape = _0;
-                _13.ColumnSpacing = 8;
-                _1.Height = new Microsoft.Maui.GridLength(7);
-                _13.RowDefinitions.Add(_1);
-                _2.Height = new Microsoft.Maui.GridLength(16);
-                _13.RowDefinitions.Add(_2);
-                _3.Height = new Microsoft.Maui.GridLength(2);
-                _13.RowDefinitions.Add(_3);
-                _4.Height = new Microsoft.Maui.GridLength(16);
-                _13.RowDefinitions.Add(_4);
-                _5.Height = new Microsoft.Maui.GridLength(11);
-                _13.RowDefinitions.Add(_5);
-                _6.Width = new Microsoft.Maui.GridLength(24);
-                _13.ColumnDefinitions.Add(_6);
-                _7.Width = new Microsoft.Maui.GridLength(57);
-                _13.ColumnDefinitions.Add(_7);
-                _8.Text = (string)"\uE78F";
-                _8.TextColor = new Microsoft.Maui.Graphics.Color(0.10980392f, 0.105882354f, 0.12156863f, 1f);
-                _8.FontSize = 24;
-                _8.FontFamily = (string)"MauiSampleFontIcon";
-                _8.VerticalOptions = Microsoft.Maui.Controls.LayoutOptions.Center;
-                Microsoft.Maui.Controls.Grid.SetRowSpan(_8, 5);
-                _8.SetValue(Microsoft.Maui.Controls.Grid.ColumnProperty, 0);
-                _13.Children.Add(_8);
-                _9.Path = (string)"Detail";
-                _9.TypedBinding = new Microsoft.Maui.Controls.Internals.TypedBinding<SampleBrowser.Maui.PullToRefresh.WindDetails, string>(
+                var cardShape = new Microsoft.Maui.Controls.Shapes.RoundRectangle();
+                var topRow = new Microsoft.Maui.Controls.RowDefinition();
+                var detailRow = new Microsoft.Maui.Controls.RowDefinition();
+                var gapRow = new Microsoft.Maui.Controls.RowDefinition();
+                var valuesRow = new Microsoft.Maui.Controls.RowDefinition();
+                var bottomRow = new Microsoft.Maui.Controls.RowDefinition();
+                var iconColumn = new Microsoft.Maui.Controls.ColumnDefinition();
+                var textColumn = new Microsoft.Maui.Controls.ColumnDefinition();
+                var airIcon = new Microsoft.Maui.Controls.Label() { StyleId = "airIcon" };
+                var detailBinding = new Microsoft.Maui.Controls.Xaml.BindingExtension();
+                var airQuality = new Microsoft.Maui.Controls.Label() { StyleId = "airQuality" };
+                var valuesBinding = new Microsoft.Maui.Controls.Xaml.BindingExtension();
+                var airQualityValue = new Microsoft.Maui.Controls.Label() { StyleId = "airQualityValue" };
+                var grid = new Microsoft.Maui.Controls.Grid();
+                var card = new Microsoft.Maui.Controls.Border();
+                var nameScope = new Microsoft.Maui.Controls.Internals.NameScope();
+                Microsoft.Maui.Controls.Internals.NameScope.SetNameScope(card, nameScope);
+                ((Microsoft.Maui.Controls.Internals.INameScope)nameScope).RegisterName("airIcon", airIcon);
+                ((Microsoft.Maui.Controls.Internals.INameScope)nameScope).RegisterName("airQuality", airQuality);
+                ((Microsoft.Maui.Controls.Internals.INameScope)nameScope).RegisterName("airQualityValue", airQualityValue);
+                card.Padding = new Microsoft.Maui.Thickness(12, 0, 12, 0);
+                card.SetValue(Microsoft.Maui.Controls.Grid.ColumnProperty, 0);
+                card.BackgroundColor = new Microsoft.Maui.Graphics.Color(1f, 1f, 1f, 0.23137255f);
+                cardShape.CornerRadius = new Microsoft.Maui.CornerRadius(8);
+                card.StrokeShape = cardShape;
+                grid.ColumnSpacing = 8;
+                topRow.Height = new Microsoft.Maui.GridLength(7);
+                grid.RowDefinitions.Add(topRow);
+                detailRow.Height = new Microsoft.Maui.GridLength(16);
+                grid.RowDefinitions.Add(detailRow);
+                gapRow.Height = new Microsoft.Maui.GridLength(2);
+                grid.RowDefinitions.Add(gapRow);
+                valuesRow.Height = new Microsoft.Maui.GridLength(16);
+                grid.RowDefinitions.Add(valuesRow);
+                bottomRow.Height = new Microsoft.Maui.GridLength(11);
+                grid.RowDefinitions.Add(bottomRow);
+                iconColumn.Width = new Microsoft.Maui.GridLength(24);
+                grid.ColumnDefinitions.Add(iconColumn);
+                textColumn.Width = new Microsoft.Maui.GridLength(57);
+                grid.ColumnDefinitions.Add(textColumn);
+                airIcon.Text = "\uE78F";
+                airIcon.TextColor = new Microsoft.Maui.Graphics.Color(0.10980392f, 0.105882354f, 0.12156863f, 1f);
+                airIcon.FontSize = 24;
+                airIcon.FontFamily = "MauiSampleFontIcon";
+                airIcon.VerticalOptions = Microsoft.Maui.Controls.LayoutOptions.Center;
+                Microsoft.Maui.Controls.Grid.SetRowSpan(airIcon, 5);
+                airIcon.SetValue(Microsoft.Maui.Controls.Grid.ColumnProperty, 0);
+                grid.Children.Add(airIcon);
+                detailBinding.Path = "Detail";
+                detailBinding.TypedBinding = new Microsoft.Maui.Controls.Internals.TypedBinding<SampleBrowser.Maui.PullToRefresh.WindDetails, string>(
                     windDetails => (windDetails.Detail, true),
                     (windDetails, value) => windDetails.Detail = value,
                     new[] { new System.Tuple<System.Func<SampleBrowser.Maui.PullToRefresh.WindDetails, object>, string>(windDetails => windDetails, "Detail") });
-                _9.TypedBinding.Mode = _9.Mode;
-                _9.TypedBinding.Converter = _9.Converter;
-                _9.TypedBinding.ConverterParameter = _9.ConverterParameter;
-                _9.TypedBinding.StringFormat = _9.StringFormat;
-                _9.TypedBinding.Source = _9.Source;
-                _9.TypedBinding.FallbackValue = _9.FallbackValue;
-                _9.TypedBinding.TargetNullValue = _9.TargetNullValue;
-                _10.SetBinding(Microsoft.Maui.Controls.Label.TextProperty, _9.TypedBinding);
-                _10.SetValue(Microsoft.Maui.Controls.Label.FontSizeProperty, 12d);
-                _10.FontFamily = (string)"Roboto-Regular";
-                _10.FontAttributes = Microsoft.Maui.Controls.FontAttributes.Bold;
-                _10.TextColor = new Microsoft.Maui.Graphics.Color(0f, 0f, 0f, 0.7019608f);
-                Microsoft.Maui.Controls.Grid.SetRow(_10, 1);
-                _10.SetValue(Microsoft.Maui.Controls.Grid.ColumnProperty, 1);
-                _13.Children.Add(_10);
-                _11.Path = (string)"Values";
-                _11.TypedBinding = new Microsoft.Maui.Controls.Internals.TypedBinding<SampleBrowser.Maui.PullToRefresh.WindDetails, string>(
+                detailBinding.TypedBinding.Mode = detailBinding.Mode;
+                detailBinding.TypedBinding.Converter = detailBinding.Converter;
+                detailBinding.TypedBinding.ConverterParameter = detailBinding.ConverterParameter;
+                detailBinding.TypedBinding.StringFormat = detailBinding.StringFormat;
+                detailBinding.TypedBinding.Source = detailBinding.Source;
+                detailBinding.TypedBinding.FallbackValue = detailBinding.FallbackValue;
+                detailBinding.TypedBinding.TargetNullValue = detailBinding.TargetNullValue;
+                airQuality.SetBinding(Microsoft.Maui.Controls.Label.TextProperty, detailBinding.TypedBinding);
+                airQuality.SetValue(Microsoft.Maui.Controls.Label.FontSizeProperty, 12d);
+                airQuality.FontFamily = "Roboto-Regular";
+                airQuality.FontAttributes = Microsoft.Maui.Controls.FontAttributes.Bold;
+                airQuality.TextColor = new Microsoft.Maui.Graphics.Color(0f, 0f, 0f, 0.7019608f);
+                Microsoft.Maui.Controls.Grid.SetRow(airQuality, 1);
+                airQuality.SetValue(Microsoft.Maui.Controls.Grid.ColumnProperty, 1);
+                grid.Children.Add(airQuality);
+                valuesBinding.Path = "Values";
+                valuesBinding.TypedBinding = new Microsoft.Maui.Controls.Internals.TypedBinding<SampleBrowser.Maui.PullToRefresh.WindDetails, string>(
                     windDetails => (windDetails.Values, true),
                     (windDetails, value) => windDetails.Values = value,
                     new[] { new System.Tuple<System.Func<SampleBrowser.Maui.PullToRefresh.WindDetails, object>, string>(windDetails => windDetails, "Values") });
-                _11.TypedBinding.Mode = _11.Mode;
-                _11.TypedBinding.Converter = _11.Converter;
-                _11.TypedBinding.ConverterParameter = _11.ConverterParameter;
-                _11.TypedBinding.StringFormat = _11.StringFormat;
-                _11.TypedBinding.Source = _11.Source;
-                _11.TypedBinding.FallbackValue = _11.FallbackValue;
-                _11.TypedBinding.TargetNullValue = _11.TargetNullValue;
-                _12.SetBinding(Microsoft.Maui.Controls.Label.TextProperty, _11.TypedBinding);
-                _12.SetValue(Microsoft.Maui.Controls.Label.FontSizeProperty, 14d);
-                _12.FontAttributes = Microsoft.Maui.Controls.FontAttributes.Bold;
-                _12.FontFamily = (string)"Roboto-Medium";
-                _12.TextColor = new Microsoft.Maui.Graphics.Color(0f, 0f, 0f, 0.8f);
-                Microsoft.Maui.Controls.Grid.SetRow(_12, 3);
-                _12.SetValue(Microsoft.Maui.Controls.Grid.ColumnProperty, 1);
-                _13.Children.Add(_12);
-                _14.SetValue(Microsoft.Maui.Controls.Border.ContentProperty, _13);
-                return _14;
+                valuesBinding.TypedBinding.Mode = valuesBinding.Mode;
+                valuesBinding.TypedBinding.Converter = valuesBinding.Converter;
+                valuesBinding.TypedBinding.ConverterParameter = valuesBinding.ConverterParameter;
+                valuesBinding.TypedBinding.StringFormat = valuesBinding.StringFormat;
+                valuesBinding.TypedBinding.Source = valuesBinding.Source;
+                valuesBinding.TypedBinding.FallbackValue = valuesBinding.FallbackValue;
+                valuesBinding.TypedBinding.TargetNullValue = valuesBinding.TargetNullValue;
+                airQualityValue.SetBinding(Microsoft.Maui.Controls.Label.TextProperty, valuesBinding.TypedBinding);
+                airQualityValue.SetValue(Microsoft.Maui.Controls.Label.FontSizeProperty, 14d);
+                airQualityValue.FontAttributes = Microsoft.Maui.Controls.FontAttributes.Bold;
+                airQualityValue.FontFamily = "Roboto-Medium";
+                airQualityValue.TextColor = new Microsoft.Maui.Graphics.Color(0f, 0f, 0f, 0.8f);
+                Microsoft.Maui.Controls.Grid.SetRow(airQualityValue, 3);
+                airQualityValue.SetValue(Microsoft.Maui.Controls.Grid.ColumnProperty, 1);
+                grid.Children.Add(airQualityValue);
+                card.SetValue(Microsoft.Maui.Controls.Border.ContentProperty, grid);
+                return card;
             }
         }
     }
