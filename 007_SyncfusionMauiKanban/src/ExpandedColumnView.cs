@@ -228,14 +228,14 @@ namespace Syncfusion.Maui.Kanban
             ItemsView?.RemovePlaceholderView();
         }
 
-        internal void AddCardView(CardItemView cardItemView, Point currentPoint, bool isWebOrKestrelDrop)
+        internal void AddCardView(CardItemView cardItemView, Point currentPoint, bool isPlaceholderViewInCardItemViews)
         {
-            ItemsView?.AddCardView(cardItemView, currentPoint, isWebOrKestrelDrop);
+            ItemsView?.AddCardView(cardItemView, currentPoint, isPlaceholderViewInCardItemViews);
         }
 
-        internal void UpdateMultiCategoryPlaceholderView(KanbanColumn column, bool removePlaceholder)
+        internal void UpdateMultiCategoryPlaceholderView(KanbanColumn column, bool canShow)
         {
-            ItemsView?.UpdateMultiCategoryPlaceholderView(column, removePlaceholder);
+            ItemsView?.UpdateMultiCategoryPlaceholderView(column, canShow);
         }
 
         /// <summary>
@@ -416,7 +416,7 @@ namespace Syncfusion.Maui.Kanban
         /// </summary>
         private void AddChildViews()
         {
-            // WPF-94408 - Need to add Header inside ColumnView to follow ScrollView as similar as UD.
+            // Need to add Header inside ColumnView to follow ScrollView as similar as UD.
             // The header index as 0 is added here.
             if (HeaderView != null)
                 Children.Add(HeaderView);

@@ -74,7 +74,7 @@ namespace Syncfusion.Maui.Kanban
         /// <summary>
         /// Shows or hides the category choice of a column that holds more than one category.
         /// </summary>
-        void UpdateMultiCategoryPlaceholderView(KanbanColumn column, bool IsThresholdLimit);
+        void UpdateMultiCategoryPlaceholderView(KanbanColumn column, bool canShow);
 
         /// <summary>
         /// Puts a card back into a column at an index.

@@ -172,9 +172,9 @@ namespace Syncfusion.Maui.Kanban
             }
         }
 
-        internal void UpdateMultiCategoryPlaceholderView(KanbanColumn column, bool isThresholdLimit)
+        internal void UpdateMultiCategoryPlaceholderView(KanbanColumn column, bool canShow)
         {
-            column.ColumnView?.ExpandedView?.UpdateMultiCategoryPlaceholderView(column, isThresholdLimit);
+            column.ColumnView?.ExpandedView?.UpdateMultiCategoryPlaceholderView(column, canShow);
         }
 
         internal void ResetCardItemView(CardItemView cardItem, KanbanColumnView columnView, int cardIndex)

@@ -1348,14 +1348,14 @@ namespace Syncfusion.Maui.Kanban
         /// <summary>
         /// To update the multicategory placeholder view.
         /// </summary>
-        void IDragAndDropInfo.UpdateMultiCategoryPlaceholderView(KanbanColumn column, bool IsThresholdLimit)
+        void IDragAndDropInfo.UpdateMultiCategoryPlaceholderView(KanbanColumn column, bool canShow)
         {
             if (this.KanbanColumnLayout == null || column == null)
             {
                 return;
             }
 
-            this.KanbanColumnLayout.UpdateMultiCategoryPlaceholderView(column, IsThresholdLimit);
+            this.KanbanColumnLayout.UpdateMultiCategoryPlaceholderView(column, canShow);
         }
 
         /// <summary>
@@ -2001,8 +2001,7 @@ namespace Syncfusion.Maui.Kanban
 
             double availableWidth = actualWidth - offset;
             var estimatedColumns = Math.Round(availableWidth / estimatedIdeal);
-            var totalColumns = estimatedColumns;
-            if (totalColumns >= this.InternalActualColumns?.Count)
+            if (estimatedColumns >= this.InternalActualColumns?.Count)
             {
                 width = actualWidth / estimatedColumns;
             }
