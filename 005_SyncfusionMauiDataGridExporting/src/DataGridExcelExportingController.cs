@@ -16,7 +16,6 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using Drawing = Syncfusion.Drawing;
-using IndexKey = Syncfusion.Maui.DataGrid.Helper.SfDataGridHelpers;
 using Microsoft.Maui;
 using Syncfusion.Maui.GridCommon.ScrollAxis;
 using Syncfusion.Maui.Data;
@@ -556,8 +555,7 @@ namespace Syncfusion.Maui.DataGrid.Exporting
                 // Each unbound row restarts at the start column, since the cell loop indexes
                 // columns from ExcelColumnIndex.
                 exportOption.ExcelColumnIndex = exportOption.StartColumnIndex;
-                ExportCellType cellType = celltype;
-                this.ExportUnboundRowToExcel(dataGrid, sheet, exportOption, gridRow, cellType);
+                this.ExportUnboundRowToExcel(dataGrid, sheet, exportOption, gridRow, celltype);
 
                 exportOption.ExcelRowIndex++;
             }
@@ -1600,7 +1598,7 @@ namespace Syncfusion.Maui.DataGrid.Exporting
                 if (exportOption.CanExportStackedHeaders && dataGrid.StackedHeaderRows.Count > 0)
                 {
                     int gridColumnIndex = dataGrid.Columns.IndexOf(column) + GridIndexResolver.ResolveToScrollColumnIndex(dataGrid, 0);
-                    int heightLimit = IndexKey.GetHeightLimit(dataGrid, new CoveredCellInfo(gridColumnIndex, gridColumnIndex), dataGrid.StackedHeaderRows.Count - 1);
+                    int heightLimit = SfDataGridHelpers.GetHeightLimit(dataGrid, new CoveredCellInfo(gridColumnIndex, gridColumnIndex), dataGrid.StackedHeaderRows.Count - 1);
 
                     // A column that no stacked header covers is merged upward through the stacked
                     // rows so its header spans the whole header block.
@@ -1644,14 +1642,14 @@ namespace Syncfusion.Maui.DataGrid.Exporting
                 foreach (DataGridStackedColumn stackedColumn in stackedHeaderRow.Columns)
                 {
                     var stackColumnIndex = stackedHeaderRow.Columns.IndexOf(stackedColumn);
-                    var childSequence = IndexKey.GetChildSequence(dataGrid, stackedColumn, exportOption.ExcelRowIndex);
+                    var childSequence = SfDataGridHelpers.GetChildSequence(dataGrid, stackedColumn, exportOption.ExcelRowIndex);
                     // Child column indexes are sorted so consecutive runs can be split into
                     // separate merged blocks.
                     childSequence.Sort();
-                    childSequence = childSequence.Except(IndexKey.GetIntersectedChildColumn(dataGrid, childSequence, stackedHeaderRow, stackedColumn)).ToList();
+                    childSequence = childSequence.Except(SfDataGridHelpers.GetIntersectedChildColumn(dataGrid, childSequence, stackedHeaderRow, stackedColumn)).ToList();
                     if (!(exportOption.ExcelRowIndex - 1 < 0))
                     {
-                        var prevResult = IndexKey.CheckChildSequence(dataGrid, childSequence, dataGrid.StackedHeaderRows[exportOption.ExcelRowIndex - 1], stackedColumn);
+                        var prevResult = SfDataGridHelpers.CheckChildSequence(dataGrid, childSequence, dataGrid.StackedHeaderRows[exportOption.ExcelRowIndex - 1], stackedColumn);
                         childSequence = prevResult.Intersect(childSequence).ToList();
                     }
                     // Groups the sorted indexes into runs of consecutive numbers, keyed by each
@@ -1703,7 +1701,7 @@ namespace Syncfusion.Maui.DataGrid.Exporting
                         }
                         // The merge extends upward over the rows the grid leaves uncovered above
                         // this stacked row.
-                        var mergeIndex = rowIndex == 0 ? 0 : IndexKey.GetHeightLimit(dataGrid, new CoveredCellInfo(left, right), rowIndex - 1);
+                        var mergeIndex = rowIndex == 0 ? 0 : SfDataGridHelpers.GetHeightLimit(dataGrid, new CoveredCellInfo(left, right), rowIndex - 1);
                         var startcell = exportOption.Sheet[exportOption.ExcelRowIndex, startingColumnIndex];
                         // If the start cell is already merged, the merge starts at that merge's
                         // first column.

@@ -520,8 +520,8 @@ namespace Syncfusion.Maui.ImageEditor
                 {
                     if ((x + i) % 2 == 0)
                     {
-                        var opacityXPos = (float)((xPoint - xPos) + (i * opacityRectSize));
-                        var opacityYPos = (float)((xPoint - xPos) + (x * opacityRectSize));
+                        var opacityXPos = (xPoint - xPos) + (i * opacityRectSize);
+                        var opacityYPos = (xPoint - xPos) + (x * opacityRectSize);
                         Rect opacityRect = new Rect(opacityXPos, opacityYPos, opacityRectSize, opacityRectSize);
                         pf.AppendRectangle(opacityRect);
                     }

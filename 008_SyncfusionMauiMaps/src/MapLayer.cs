@@ -587,7 +587,7 @@ namespace Syncfusion.Maui.Maps
                     this.MapTooltip.Background = tooltipInfo.Background ?? Brush.Black;
                     // The duration always comes from the settings of the map's current layer, not
                     // from this layer's own settings.
-                    this.MapTooltip.Duration = (double)Maps!.Layer!.MarkerTooltipSettings!.Duration.TotalSeconds;
+                    this.MapTooltip.Duration = Maps!.Layer!.MarkerTooltipSettings!.Duration.TotalSeconds;
                     this.MapTooltip.Show(this.Maps!.PlotAreaBounds, tooltipRect, true);
                 }
                 else if (isTooltipActive)
@@ -759,7 +759,7 @@ namespace Syncfusion.Maui.Maps
         {
             if (bindable is MapLayer mapLayer)
             {
-                // EXF-13950- Marker template will be applied only when the markers is assigned. When the markers is null, template is added into the plot area and the marker exception, which is thrown while removing the styles leads to the API issue."
+                // Marker template will be applied only when the markers is assigned. When the markers is null, template is added into the plot area and the marker exception, which is thrown while removing the styles leads to the API issue.
                 if (mapLayer.Markers != null)
                 {
                     if (mapLayer.Maps != null && mapLayer.Maps.PlotArea != null)
@@ -1046,7 +1046,7 @@ namespace Syncfusion.Maui.Maps
                     };
                     stackLayout.Children.Add(label);
 
-                    Label latLabel = new Label()
+                    Label longitudeLabel = new Label()
                     {
                         Style = style,
                         Margin = new Thickness(5, 0, 0, 0)
@@ -1055,8 +1055,8 @@ namespace Syncfusion.Maui.Maps
                     // The first label is reused for the latitude, replacing any text set above.
                     label.Text = latpropertyValue != null ? latpropertyValue.ToString() : null;
                     object? longpropertyValue = this.GetPropertyValue(tooltipInfo.DataItem, "Longitude");
-                    latLabel.Text = longpropertyValue != null ? longpropertyValue.ToString() : null;
-                    stackLayout.Children.Add(latLabel);
+                    longitudeLabel.Text = longpropertyValue != null ? longpropertyValue.ToString() : null;
+                    stackLayout.Children.Add(longitudeLabel);
                     return stackLayout;
                 }
             }
@@ -1148,7 +1148,7 @@ namespace Syncfusion.Maui.Maps
             this.InvalidateMapSublayer();
         }
 
-        internal abstract PointF ScreenPointFromLatLng(double latitude, double longitude);
+        internal abstract PointF ScreenPointFromLatLng(double longitude, double latitude);
 
         internal abstract PointF GetScalePosition(PointF point);
 
