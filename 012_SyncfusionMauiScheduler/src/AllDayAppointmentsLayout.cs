@@ -330,7 +330,7 @@ namespace Syncfusion.Maui.Scheduler
 
         internal override Size LayoutArrangeChildren(Rect bounds)
         {
-            CalculateArrangeRectPosition(bounds, out var width, out var xOffset, out var viewWidth);
+            CalculateArrangeRectPosition(bounds, out var x, out var width, out var leftInset);
             foreach (var view in Children)
             {
                 if (view == selectionView)
@@ -341,38 +341,38 @@ namespace Syncfusion.Maui.Scheduler
                     if (schedulerViewInfo.IsVirtualizationNeeded && (schedulerViewInfo.CellSelectionView.Template != null))
                     {
                         selectionView!.UpdateDrawingOrder();
-                        view.Arrange(new Rect(viewWidth, 0, bounds.Width, bounds.Height));
+                        view.Arrange(new Rect(leftInset, 0, bounds.Width, bounds.Height));
                     }
                     else
                     {
                         selectionView!.UpdateDrawingOrder();
-                        view.Arrange(new Rect(width, 0, xOffset, bounds.Height));
+                        view.Arrange(new Rect(x, 0, width, bounds.Height));
                     }
                 }
                 else
                 {
-                    view.Arrange(new Rect(width, 0, xOffset, bounds.Height));
+                    view.Arrange(new Rect(x, 0, width, bounds.Height));
                 }
             }
             return bounds.Size;
         }
 
-        internal void CalculateArrangeRectPosition(Rect bounds, out double width, out double xOffset, out double viewWidth)
+        internal void CalculateArrangeRectPosition(Rect bounds, out double x, out double width, out double leftInset)
         {
-            viewWidth = (!SchedulerViewHelper.IsHorizontalResourceViewDesktop(schedulerViewInfo)
+            leftInset = (!SchedulerViewHelper.IsHorizontalResourceViewDesktop(schedulerViewInfo)
                                    && SchedulerViewHelper.IsSingleNumberOfDay(schedulerViewInfo.View,
                                    schedulerViewInfo.DaysView.NumberOfVisibleDays)
                                    && (bounds.Width > 0)) ? 1 : 0;
             // In a single-day view without horizontal resources, the first pixel is given up and
             // children start at x = 1. A width of 400 leaves 399.
-            double boundsWidth = bounds.Width - viewWidth;
-            xOffset = schedulerViewInfo.IsVirtualizationNeeded ? SchedulerViewHelper.GetViewPortWidth(viewPortWidth) : boundsWidth;
+            double boundsWidth = bounds.Width - leftInset;
+            width = schedulerViewInfo.IsVirtualizationNeeded ? SchedulerViewHelper.GetViewPortWidth(viewPortWidth) : boundsWidth;
             // Under virtualization, children start one third of a viewport before the horizontal
             // offset, clamped at 0. An offset of 900 with a 600 viewport starts at 900 - 200 =
             // 700; an offset of 100 starts at 0.
-            var ScrollXPosition = schedulerViewInfo.IsVirtualizationNeeded ? (scrollXOffset - (xOffset / 3) > 0 ? scrollXOffset - (xOffset / 3) : 0) : 0;
+            var ScrollXPosition = schedulerViewInfo.IsVirtualizationNeeded ? (scrollXOffset - (width / 3) > 0 ? scrollXOffset - (width / 3) : 0) : 0;
             // In right-to-left layouts the 1-pixel shift is not added to the virtualized start.
-            width = schedulerViewInfo.IsVirtualizationNeeded ? schedulerViewInfo.IsRTLLayout ? ScrollXPosition : ScrollXPosition + viewWidth : viewWidth;
+            x = schedulerViewInfo.IsVirtualizationNeeded ? schedulerViewInfo.IsRTLLayout ? ScrollXPosition : ScrollXPosition + leftInset : leftInset;
         }
 
         internal override Size LayoutMeasure(double widthConstraint, double heightConstraint)

@@ -59,7 +59,7 @@ namespace Syncfusion.Maui.Scheduler
             this.appointmentsView = new MonthAppointmentsView(this.SchedulerViewInfo, visibleDates, maximumHeaderWidth, this.OnAppointmentSemanticsClick, this.monthView.GetSemanticsNodes);
             this.Add(this.appointmentsView);
             selectedDate = selectedDate != null && SelectionHelper.CanSelectMonthCell(selectedDate.Value, visibleDates, disabledDates, this.SchedulerViewInfo.MinimumDateTime, this.SchedulerViewInfo.MaximumDateTime, this.SchedulerViewInfo.MonthView) ? selectedDate : null;
-            this.selectionView = new SelectionView(this.SchedulerViewInfo, visibleDates, selectedDate); // 965720	The cell selection appears on the previous page on swipe using cell template applied
+            this.selectionView = new SelectionView(this.SchedulerViewInfo, visibleDates, selectedDate); // The cell selection appears on the previous page on swipe using cell template applied
             this.Add(this.selectionView);
             this.selectionView.InputTransparent = true;
             this.hoverView = new SchedulerMouseHoverView(this.SchedulerViewInfo, visibleDates);
@@ -109,10 +109,10 @@ namespace Syncfusion.Maui.Scheduler
         }
 
         /// <inheritdoc/>
-        void INotifySchedulerLayout.UpdateLayoutInteraction(bool isEnabled)
+        void INotifySchedulerLayout.UpdateLayoutInteraction(bool isBusy)
         {
 #pragma warning disable SA1008
-            IsEnabled = !isEnabled;
+            IsEnabled = !isBusy;
 #pragma warning restore SA1008
         }
 
@@ -168,7 +168,7 @@ namespace Syncfusion.Maui.Scheduler
         {
             if (this.monthView != null)
             {
-                // 855378 - ObjectDisposedException is thrown for VisualElementRenderer when closing the sample
+                // ObjectDisposedException is thrown for VisualElementRenderer when closing the sample
                 this.monthView.RemoveMonthCellsHandler();
                 this.monthView.RemoveViewHeadercellsHandler();
                 this.Remove(this.monthView);
@@ -247,7 +247,7 @@ namespace Syncfusion.Maui.Scheduler
 
             this.OnInteractionEvent(e.TouchPoint, false);
 
-            // 859341-Long Press callback is not triggered when home clicked in IOS
+            // Long Press callback is not triggered when home clicked in IOS
             this.appointmentsView?.EnableAppointmentDragging();
         }
 
@@ -379,7 +379,7 @@ namespace Syncfusion.Maui.Scheduler
 
         void INotifySchedulerLayout.InvalidateDrawView(string propertyName)
         {
-            // 950781 - [WPF]Simulate the changes in the selecetOn property and check whether the Cell selection will update accordingly
+            // Simulate the changes in the selecetOn property and check whether the Cell selection will update accordingly
             if (propertyName == nameof(SchedulerViewInfo.MinimumDateTime))
             {
                 this.monthView.InvalidateViewMeasure();
@@ -441,7 +441,7 @@ namespace Syncfusion.Maui.Scheduler
             int row = (int)(logicalPoint.Y / cellHeight);
             row = Math.Clamp(row, 0, numberOfVisibleWeeks - 1);
             column = Math.Clamp(column, 0, totalColumns - 1);
-            DateTime date = SchedulerViewInfo.VisibleDates[(column) + (row * 7)];
+            DateTime date = SchedulerViewInfo.VisibleDates[(column) + (row * totalColumns)];
             return (date, null!);
         }
 
@@ -787,7 +787,7 @@ namespace Syncfusion.Maui.Scheduler
                     break;
 
                 case PointerActions.Moved:
-                    int scrollThreshold = 500; /* 944971 - [WinUI][Phone]on scrolling the scheduler results invalid action opertaions*/
+                    int scrollThreshold = 500; /* On scrolling the scheduler results invalid action opertaions*/
                     if (e.PointerDeviceType == PointerDeviceType.Mouse)
                     {
                         this.appointmentsView?.OnTouch(monthPoint, GestureStatus.Running);

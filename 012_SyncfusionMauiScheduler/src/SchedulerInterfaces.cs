@@ -84,11 +84,11 @@ namespace Syncfusion.Maui.Scheduler
 
         void RemoveHandler();
 
-        void UpdateLayoutInteraction(bool isEnabled)
+        void UpdateLayoutInteraction(bool isBusy)
         {
             if (this is VisualElement view)
             {
-                view.IsEnabled = !isEnabled;
+                view.IsEnabled = !isBusy;
             }
         }
 

@@ -43,9 +43,9 @@ namespace Syncfusion.Maui.Scheduler
                 // minTime 2.5. The 10:00 slot has index 2, and 2 + 1 = 3 > 2.5, so it stays
                 // selectable because it overlaps the min time.
                 double interval = SchedulerViewHelper.GetTimeInterval(slotView);
-                double startHourMs = TimeSpan.FromHours(slotView.StartHour).TotalMinutes;
-                double minTime = (minDate.TimeOfDay.TotalMinutes - startHourMs) / interval;
-                double selectedTime = (startTime.TimeOfDay.TotalMinutes - startHourMs) / interval;
+                double startHourMinutes = TimeSpan.FromHours(slotView.StartHour).TotalMinutes;
+                double minTime = (minDate.TimeOfDay.TotalMinutes - startHourMinutes) / interval;
+                double selectedTime = (startTime.TimeOfDay.TotalMinutes - startHourMinutes) / interval;
                 // The int cast floors selectedTime to the slot start, and "+ 1" uses the slot end.
                 // A slot that only partly follows minDate is still allowed.
                 return (int)selectedTime + 1 > minTime;
@@ -225,8 +225,8 @@ namespace Syncfusion.Maui.Scheduler
             // Example: y 130 with a slot height of 50 gives index 2. With StartHour 8 and a
             // 30-minute interval, that is 8:00 + 60 minutes = 9:00.
             int index = ((int)(location.Y / drawingHeight));
-            double y = index * interval + TimeSpan.FromHours(daysView.StartHour).TotalMinutes;
-            selectedDate = selectedDate.Value.Date.AddMinutes(y);
+            double minutes = index * interval + TimeSpan.FromHours(daysView.StartHour).TotalMinutes;
+            selectedDate = selectedDate.Value.Date.AddMinutes(minutes);
             // The whole slot [start, start + interval) is tested against the restricted regions,
             // not just its start.
             if (TimeRegionHelper.IsInteractionWithinTimeRegion(restrictedRegions, selectedDate.Value, selectedDate.Value.AddMinutes(interval), resource) || selectedDate.Value.TimeOfDay >= TimeSpan.FromHours(daysView.EndHour))
@@ -558,11 +558,11 @@ namespace Syncfusion.Maui.Scheduler
                 // here as a horizontal scroll offset.
                 SelectionHelper.CellSelectionStartXPosition(parentBounds, schedulerInfo, visibleDates, selectedDate, resourceRowId, out colWidth, out x, isRTLLayout, layoutWidth: (float)height);
                 x -= (float)yPosition;
-                double hours = selectedDate.Value.TimeOfDay.TotalMinutes - TimeSpan.FromHours(schedulerInfo.DaysView.StartHour).TotalMinutes;
+                double minutes = selectedDate.Value.TimeOfDay.TotalMinutes - TimeSpan.FromHours(schedulerInfo.DaysView.StartHour).TotalMinutes;
                 // The slot row is floored from minutes after StartHour. Example: 10:45 with
                 // StartHour 9 and 30-minute slots gives row 3.
-                int rowCount = (int)(hours / SchedulerViewHelper.GetTimeInterval(schedulerInfo.DaysView));
-                y = (float)(rowCount * rowHeight);
+                int rowIndex = (int)(minutes / SchedulerViewHelper.GetTimeInterval(schedulerInfo.DaysView));
+                y = (float)(rowIndex * rowHeight);
             }
             else
             {
@@ -610,11 +610,11 @@ namespace Syncfusion.Maui.Scheduler
                 }
                 else
                 {
-                    double hours = selectedDate.Value.TimeOfDay.TotalMinutes - TimeSpan.FromHours(schedulerInfo.TimelineView.StartHour).TotalMinutes;
-                    int columnCount = (int)(hours / SchedulerViewHelper.GetTimeInterval(schedulerInfo.TimelineView));
+                    double minutes = selectedDate.Value.TimeOfDay.TotalMinutes - TimeSpan.FromHours(schedulerInfo.TimelineView.StartHour).TotalMinutes;
+                    int columnIndex = (int)(minutes / SchedulerViewHelper.GetTimeInterval(schedulerInfo.TimelineView));
                     // interval here is slots per day. Example: 24 slots, date index 1 and slot 3
                     // give x = (24 + 3) * colWidth.
-                    x = (float)(interval * index * colWidth) + (columnCount * colWidth);
+                    x = (float)(interval * index * colWidth) + (columnIndex * colWidth);
                 }
                 // RTL mirrors the cell across the full width, so the subtracted colWidth keeps its
                 // left edge inside.

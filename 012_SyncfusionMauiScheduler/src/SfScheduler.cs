@@ -106,21 +106,21 @@ namespace Syncfusion.Maui.Scheduler
             customScrollLayout?.StopBusyIndicator();
         }
 
-        void SetAllowedViewVisibility(bool a)
+        void SetAllowedViewVisibility(bool isVisible)
         {
             // Assign only on a real change, so an equal value does not trigger a needless
             // visibility update.
-            if (allowedViewDropDown != null && allowedViewDropDown.IsVisible != a)
+            if (allowedViewDropDown != null && allowedViewDropDown.IsVisible != isVisible)
             {
-                allowedViewDropDown.IsVisible = a;
+                allowedViewDropDown.IsVisible = isVisible;
             }
         }
 
-        void SetCalendarViewVisibility(bool a)
+        void SetCalendarViewVisibility(bool isVisible)
         {
-            if (calendarViewDropDown != null && calendarViewDropDown.IsVisible != a)
+            if (calendarViewDropDown != null && calendarViewDropDown.IsVisible != isVisible)
             {
-                calendarViewDropDown.IsVisible = a;
+                calendarViewDropDown.IsVisible = isVisible;
             }
         }
         #endregion
