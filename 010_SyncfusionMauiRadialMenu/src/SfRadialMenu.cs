@@ -1794,10 +1794,10 @@ namespace Syncfusion.Maui.RadialMenu
 
                     if (this.EnableCenterButtonAnimation)
                     {
-                        var roundButtonRotateTask = roundButton.ScaleTo(1, (uint)AnimationDuration, Easing.Linear);
+                        var roundButtonScaleResetTask = roundButton.ScaleTo(1, (uint)AnimationDuration, Easing.Linear);
                         var roundButtonScaleTask = roundButton.ScaleTo(0.8, (uint)AnimationDuration, Easing.Linear);
-                        if (roundButtonRotateTask != null && roundButtonScaleTask != null)
-                            await Task.WhenAll(roundButtonRotateTask, roundButtonScaleTask);
+                        if (roundButtonScaleResetTask != null && roundButtonScaleTask != null)
+                            await Task.WhenAll(roundButtonScaleResetTask, roundButtonScaleTask);
                     }
 
                     if (rearRotateTask != null && rearScaleTask != null)

@@ -100,10 +100,10 @@ namespace Syncfusion.Maui.RadialMenu
         /// <returns>Returns the position to draw text.</returns>
         internal Microsoft.Maui.Graphics.Rect GetItemTextPosition(Microsoft.Maui.Graphics.RectF itemsRegion, bool isSubItemRegion, double xPosition)
         {
-            double top = 0, right = 0;
+            double top = 0, left = 0;
             return new Microsoft.Maui.Graphics.Rect()
             {
-                X = right,
+                X = left,
                 Y = top,
                 Width = itemsRegion.Width,
                 Height = itemsRegion.Height,
