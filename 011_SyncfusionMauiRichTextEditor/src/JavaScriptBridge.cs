@@ -645,9 +645,7 @@ internal class JavaScriptBridge
         var result = await ExecuteScriptAsync("getHtmlContent();");
         if (string.IsNullOrEmpty(result)) return string.Empty;
 
-        var decodedResult = result;
-        
-        decodedResult = System.Text.RegularExpressions.Regex.Replace(decodedResult, 
+        var decodedResult = System.Text.RegularExpressions.Regex.Replace(result, 
             @"\\u([0-9A-Fa-f]{4})", 
             match => ((char)System.Convert.ToInt32(match.Groups[1].Value, 16)).ToString());
 

@@ -272,10 +272,10 @@ namespace Syncfusion.Maui.RichTextEditor
         {
             if (_secondaryHyperlinkToolbar == null) return;
             _secondaryHyperlinkToolbar.Items.Clear();
-            var openTaskItem = CreateToggleableToolbarItem("OpenLink", "\ue73c", "Open Link");
-            openTaskItem.Alignment = ToolbarItemAlignment.Start;
+            var openLinkItem = CreateToggleableToolbarItem("OpenLink", "\ue73c", "Open Link");
+            openLinkItem.Alignment = ToolbarItemAlignment.Start;
 
-            _secondaryHyperlinkToolbar.Items.Add(openTaskItem);
+            _secondaryHyperlinkToolbar.Items.Add(openLinkItem);
 
             var editItem = CreateToggleableToolbarItem("EditLink", "\ue710", "Edit Link");
             editItem.Alignment = ToolbarItemAlignment.Start;
@@ -1269,7 +1269,7 @@ namespace Syncfusion.Maui.RichTextEditor
             if (e.AddedItems.FirstOrDefault() is RichTextEditorFontStyle selectedFont)
             {
                 editor.ApplyFontFamily(selectedFont.DisplayText);
-                RestoreEditorFocusAfterFontSelectionAsync(editor);
+                RestoreEditorFocusAfterSelection(editor);
             }
 
         }
@@ -1284,7 +1284,7 @@ namespace Syncfusion.Maui.RichTextEditor
             editor.isPerformingToolbarAction = true;
             double fontSize = ParseFontSize(e.AddedItems.FirstOrDefault() as string ?? string.Empty);
             editor.ApplyFontSize(fontSize);
-            RestoreEditorFocusAfterFontSelectionAsync(editor);
+            RestoreEditorFocusAfterSelection(editor);
         }
 
         private void OnAlignmentSelectionChanged(object? sender, Syncfusion.Maui.Inputs.SelectionChangedEventArgs e)
@@ -1310,7 +1310,7 @@ namespace Syncfusion.Maui.RichTextEditor
                         editor.AlignJustify();
                         break;
                 }
-                RestoreEditorFocusAfterFontSelectionAsync(editor);
+                RestoreEditorFocusAfterSelection(editor);
             }
         }
 
@@ -1330,7 +1330,7 @@ namespace Syncfusion.Maui.RichTextEditor
             return 14;
         }
 
-        private void RestoreEditorFocusAfterFontSelectionAsync(SfRichTextEditor editor)
+        private void RestoreEditorFocusAfterSelection(SfRichTextEditor editor)
         {
             editor.Focus();
         }
@@ -1990,7 +1990,7 @@ namespace Syncfusion.Maui.RichTextEditor
             if (e.AddedItems.FirstOrDefault() is HeadingStyleOption selectedHeadingOption)
             {
                 editor.ApplyParagraphFormat(selectedHeadingOption.Value);
-                RestoreEditorFocusAfterFontSelectionAsync(editor);
+                RestoreEditorFocusAfterSelection(editor);
             }
         }
         /// <summary>
@@ -2086,8 +2086,6 @@ namespace Syncfusion.Maui.RichTextEditor
         private void UpdatePrimaryToolbarState(RichTextEditorFormatType formatStatus)
         {
             if (_primaryToolbar == null) return;
-
-            var items = _primaryToolbar.Items.OfType<SfToolbarItem>();
 
             UpdateToolbarState(_primaryToolbar.Items.OfType<SfToolbarItem>(), formatStatus);
 

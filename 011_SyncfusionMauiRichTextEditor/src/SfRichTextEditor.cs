@@ -2327,12 +2327,12 @@ namespace Syncfusion.Maui.RichTextEditor
                 _manager.JavaScriptBridge.FormatChanged += OnJavaScriptFormatChanged!;
                 _manager.JavaScriptBridge.SelectionChanged += OnJavaScriptSelectionChanged!;
                 _manager.JavaScriptBridge.ContentChanged += OnContentChanged!;
-                _manager.JavaScriptBridge.MessageReceived += OnJavaScriptMessageReceived1!;
+                _manager.JavaScriptBridge.MessageReceived += OnJavaScriptFocusMessageReceived!;
                 
             }
         }
 
-        private void OnJavaScriptMessageReceived1(object sender, JavaScriptMessageEventArgs e)
+        private void OnJavaScriptFocusMessageReceived(object sender, JavaScriptMessageEventArgs e)
         {
             var doc = JsonDocument.Parse(e.Message);
             try
@@ -2438,9 +2438,7 @@ namespace Syncfusion.Maui.RichTextEditor
             {
                 if (_formattingManager != null)
                 {
-                    var status = await _formattingManager.GetFormattingStatusAsync();
-
-                    var formatStatus = status;
+                    var formatStatus = await _formattingManager.GetFormattingStatusAsync();
 
                     if (_headingManager != null && formatStatus.BlockFormatting == null)
                     {
@@ -2499,8 +2497,7 @@ namespace Syncfusion.Maui.RichTextEditor
             {
                 if (_formattingManager != null)
                 {
-                    var status = await _formattingManager.GetFormattingStatusAsync();
-                    var formatStatus = status;
+                    var formatStatus = await _formattingManager.GetFormattingStatusAsync();
 
                     if (_headingManager != null && formatStatus.BlockFormatting == null)
                     {
@@ -2521,8 +2518,7 @@ namespace Syncfusion.Maui.RichTextEditor
             {
                 if (_formattingManager != null)
                 {
-                    var status = await _formattingManager.GetFormattingStatusAsync();
-                    var formatStatus = status;
+                    var formatStatus = await _formattingManager.GetFormattingStatusAsync();
                     formatStatus.ParagraphFormatting = e;
 
                     if (_headingManager != null)
@@ -3551,8 +3547,7 @@ namespace Syncfusion.Maui.RichTextEditor
             {
                 if (_formattingManager != null)
                 {
-                    var status = await _formattingManager.GetFormattingStatusAsync();
-                    var formatStatus = status;
+                    var formatStatus = await _formattingManager.GetFormattingStatusAsync();
                     formatStatus.BlockFormatting = e;
 
                     MainThread.BeginInvokeOnMainThread(() =>

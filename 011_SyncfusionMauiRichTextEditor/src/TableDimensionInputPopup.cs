@@ -105,11 +105,11 @@ namespace Syncfusion.Maui.RichTextEditor
                 TableSelected?.Invoke(this, new TableSelectionEventArgs(rowCount, colCount));
 
                 // Reset to default values after creating table
-                if ((rowEntry.Content as SfNumericEntry) is SfNumericEntry rowNumericEntry)
+                if (rowEntry.Content is SfNumericEntry rowNumericEntry)
                 {
                     rowNumericEntry.Value = 1;
                 }
-                if ((colEntry.Content as SfNumericEntry) is SfNumericEntry colNumericEntry)
+                if (colEntry.Content is SfNumericEntry colNumericEntry)
                 {
                     colNumericEntry.Value = 1;
                 }

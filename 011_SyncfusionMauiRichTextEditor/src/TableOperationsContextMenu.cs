@@ -113,10 +113,10 @@ namespace Syncfusion.Maui.RichTextEditor
 
             // The smaller arrow icon is paired with the row icon and marks that item as opening a
             // submenu.
-            var toolbarArrowIconLabel = GenerateFontLabel("\uE705",16); 
+            var rowArrowIconLabel = GenerateFontLabel("\uE705",16); 
             
             var addTableColumnIconLabel = GenerateFontLabel("\uE7BC", 24);
-            var toolbarArrowIconLabel1 = GenerateFontLabel("\uE705", 16); 
+            var columnArrowIconLabel = GenerateFontLabel("\uE705", 16); 
             var deleteTableIconLabel = GenerateFontLabel("\uE7BD", 24);
 
             // Icon colours and the popup background are bound to the editor's ToolbarSettings so
@@ -125,9 +125,9 @@ namespace Syncfusion.Maui.RichTextEditor
             if (_tableManager._editorRef != null && _tableManager._editorRef.TryGetTarget(out var editor))
             {
                 addTableRowIconLabel.SetBinding(Label.TextColorProperty, new Binding("TextColor", BindingMode.Default, null, null, null, editor.ToolbarSettings));
-                toolbarArrowIconLabel.SetBinding(Label.TextColorProperty, new Binding("TextColor", BindingMode.Default, null, null, null, editor.ToolbarSettings));
+                rowArrowIconLabel.SetBinding(Label.TextColorProperty, new Binding("TextColor", BindingMode.Default, null, null, null, editor.ToolbarSettings));
                 addTableColumnIconLabel.SetBinding(Label.TextColorProperty, new Binding("TextColor", BindingMode.Default, null, null, null, editor.ToolbarSettings));
-                toolbarArrowIconLabel1.SetBinding(Label.TextColorProperty, new Binding("TextColor", BindingMode.Default, null, null, null, editor.ToolbarSettings));
+                columnArrowIconLabel.SetBinding(Label.TextColorProperty, new Binding("TextColor", BindingMode.Default, null, null, null, editor.ToolbarSettings));
                 deleteTableIconLabel.SetBinding(Label.TextColorProperty, new Binding("TextColor", BindingMode.Default, null, null, null, editor.ToolbarSettings));
                 this.PopupStyle.SetBinding(PopupStyle.PopupBackgroundProperty, new Binding("BackgroundColor", BindingMode.Default, null, null, null, editor.ToolbarSettings));
             }
@@ -138,8 +138,8 @@ namespace Syncfusion.Maui.RichTextEditor
 
             // These item names are the keys that ContextMenuItem_Tapped switches on, so the
             // strings must match exactly.
-            contextMenuToolbar.Items.Add(CreateContextMenuItem("AddTableRowMenuItem", new List<Label> { addTableRowIconLabel, toolbarArrowIconLabel }, widthReq));
-            contextMenuToolbar.Items.Add(CreateContextMenuItem("AddTableColumnMenuItem", new List<Label> { addTableColumnIconLabel, toolbarArrowIconLabel1 }, widthReq));
+            contextMenuToolbar.Items.Add(CreateContextMenuItem("AddTableRowMenuItem", new List<Label> { addTableRowIconLabel, rowArrowIconLabel }, widthReq));
+            contextMenuToolbar.Items.Add(CreateContextMenuItem("AddTableColumnMenuItem", new List<Label> { addTableColumnIconLabel, columnArrowIconLabel }, widthReq));
             contextMenuToolbar.Items.Add(CreateContextMenuItem("DeleteTable", new List<Label> { deleteTableIconLabel }, 40));
 
             contextMenuToolbar.Background = Colors.Transparent;
