@@ -529,13 +529,13 @@ namespace Syncfusion.Maui.TreeMap
                 treeMap.ClearTreeMapItems();
                 treeMap.InitializeTreeMapItems();
                 treeMap.InitializeTreeMap();
-                (treeMap.treeMapLayout as TreeMapLayout)?.UpdateLayout();
+                treeMap.treeMapLayout?.UpdateLayout();
                 treeMap.UpdateTreeMapLayout();
             }
             else
             {
                 treeMap.UpdateTreeMapViewOnCollectionChange();
-                (treeMap.treeMapLayout as TreeMapLayout)?.UpdateSelectedItems();
+                treeMap.treeMapLayout?.UpdateSelectedItems();
             }
         }
 
@@ -614,7 +614,7 @@ namespace Syncfusion.Maui.TreeMap
                 newLeafBrushSettings.PropertyChanged += treeMap.OnLeafItemBrushSettingsPropertyChanged;
             }
 
-            (treeMap.treeMapLayout as TreeMapLayout)?.UpdateTreeMapLeafItemsView();
+            treeMap.treeMapLayout?.UpdateTreeMapLeafItemsView();
 
             treeMap.legendLayout?.UpdateLegendItemsView();
         }
@@ -633,8 +633,8 @@ namespace Syncfusion.Maui.TreeMap
             // The header must be added or removed before the map layout is rebuilt, because the
             // available height depends on whether it is shown.
             treeMap.UpdateDrillDownHeaderLayout();
-            (treeMap.treeMapLayout as TreeMapLayout)?.Dispose();
-            (treeMap.treeMapLayout as TreeMapLayout)?.UpdateLayout();
+            treeMap.treeMapLayout?.Dispose();
+            treeMap.treeMapLayout?.UpdateLayout();
             treeMap.UpdateTreeMapLayout();
         }
 
@@ -848,7 +848,7 @@ namespace Syncfusion.Maui.TreeMap
                 treeMap.WireSelectedItemsCollectionChanged(newList);
             }
 
-            (treeMap.treeMapLayout as TreeMapLayout)?.UpdateSelectedItems();
+            treeMap.treeMapLayout?.UpdateSelectedItems();
         }
 
         /// <summary>
@@ -938,7 +938,7 @@ namespace Syncfusion.Maui.TreeMap
             if (this.EnableDrillDown && clickedItem.ChildItems != null && clickedItem.ChildItems.Count > 0)
             {
                 drillDownItem = clickedItem;
-                (treeMapLayout as TreeMapLayout)?.UpdateDrillDownView(clickedItem);
+                treeMapLayout?.UpdateDrillDownView(clickedItem);
                 headerLayout?.UpdateDrillDownHeader(clickedItem, clickedItem.GroupLevelIndex);
                 UpdateTreeMapLayout();
             }
@@ -982,24 +982,24 @@ namespace Syncfusion.Maui.TreeMap
 
         void ITreeMapItemInfo.UpdateTreeMapLayout()
         {
-            (this as SfTreeMap).UpdateTreeMapLayout();
+            this.UpdateTreeMapLayout();
         }
 
         void ITreeMapItemInfo.UpdateLevelsPropertyChange(string propertyName)
         {
-            (this as SfTreeMap).UpdateLevelsPropertyChange(propertyName);
+            this.UpdateLevelsPropertyChange(propertyName);
         }
 
         void ITreeMapItemInfo.ShowTooltip(Point point, TreeMapItem item, bool anchored)
         {
             if (ShowToolTip)
             {
-                (treeMapLayout as TreeMapLayout)?.ShowTooltip(point, item, anchored);
+                treeMapLayout?.ShowTooltip(point, item, anchored);
             }
         }
         void ITreeMapItemInfo.HideTooltip()
         {
-            (treeMapLayout as TreeMapLayout)?.HideTooltip();
+            treeMapLayout?.HideTooltip();
         }
 
         void ITreeMapItemInfo.UpdateParentElement(TreeMapLevel level)
@@ -1037,7 +1037,7 @@ namespace Syncfusion.Maui.TreeMap
         #region Internal Methods
         internal void NavigateToParent(TreeMapItem data, int parentIndex)
         {
-            (treeMapLayout as TreeMapLayout)?.UpdateParentNode(data, parentIndex);
+            treeMapLayout?.UpdateParentNode(data, parentIndex);
             // Index 0 is the root, so returning there clears drillDownItem and the next layout
             // pass uses the full item list again.
             drillDownItem = parentIndex == 0 ? null : data.ParentItem;
@@ -1344,7 +1344,7 @@ namespace Syncfusion.Maui.TreeMap
 
         private void PerformTreeMapItemSelection()
         {
-            (treeMapLayout as TreeMapLayout)?.UpdateSelectedItems();
+            treeMapLayout?.UpdateSelectedItems();
             WireEvents();
         }
 
@@ -1451,9 +1451,9 @@ namespace Syncfusion.Maui.TreeMap
         private void UpdateTreeMapViewOnCollectionChange()
         {
             this.ClearTreeMapItems();
-            (treeMapLayout as TreeMapLayout)?.ClearTreeMapItemViews();
+            treeMapLayout?.ClearTreeMapItemViews();
             this.InitializeTreeMapItems();
-            (treeMapLayout as TreeMapLayout)?.UpdateLayout();
+            treeMapLayout?.UpdateLayout();
             this.UpdateTreeMapLayout();
         }
 
@@ -1466,7 +1466,7 @@ namespace Syncfusion.Maui.TreeMap
             // change item sizes and need a new layout.
             if (propertyName == "Stroke" || propertyName == "StrokeWidth" || propertyName == "TextStyle")
             {
-                (treeMapLayout as TreeMapLayout)?.InvalidateTreeMapItemsDraw();
+                treeMapLayout?.InvalidateTreeMapItemsDraw();
             }
             else if (propertyName == "Spacing" || propertyName == "HeaderHeight")
             {
@@ -1474,7 +1474,7 @@ namespace Syncfusion.Maui.TreeMap
             }
             else if (propertyName == "Background")
             {
-                (treeMapLayout as TreeMapLayout)?.UpdateTreeMapHeaderItemsView();
+                treeMapLayout?.UpdateTreeMapHeaderItemsView();
             }
         }
         private void InitializeThemeResources()
@@ -1597,19 +1597,19 @@ namespace Syncfusion.Maui.TreeMap
             var newItem = e.NewItems?[0] as TreeMapItemInfo;
             if (e.Action == NotifyCollectionChangedAction.Add)
             {
-                (treeMapLayout as TreeMapLayout)?.UpdateItemSelection("Add", null, newItem);
+                treeMapLayout?.UpdateItemSelection("Add", null, newItem);
             }
             else if (e.Action == NotifyCollectionChangedAction.Remove)
             {
-                (treeMapLayout as TreeMapLayout)?.UpdateItemSelection("Remove", oldItem, null);
+                treeMapLayout?.UpdateItemSelection("Remove", oldItem, null);
             }
             else if (e.Action == NotifyCollectionChangedAction.Replace)
             {
-                (treeMapLayout as TreeMapLayout)?.UpdateItemSelection("Replace", oldItem, newItem);
+                treeMapLayout?.UpdateItemSelection("Replace", oldItem, newItem);
             }
             else if (e.Action == NotifyCollectionChangedAction.Reset)
             {
-                (treeMapLayout as TreeMapLayout)?.UpdateItemSelection("Reset", null, null);
+                treeMapLayout?.UpdateItemSelection("Reset", null, null);
             }
         }
 
@@ -1621,7 +1621,7 @@ namespace Syncfusion.Maui.TreeMap
             // Any structural change rebuilds all items, so item views and selection visuals are
             // recreated from scratch.
             UpdateTreeMapViewOnCollectionChange();
-            (treeMapLayout as TreeMapLayout)?.UpdateSelectedItems();
+            treeMapLayout?.UpdateSelectedItems();
         }
 
         private void OnlevelsCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
@@ -1630,7 +1630,7 @@ namespace Syncfusion.Maui.TreeMap
                 return;
 
             UpdateTreeMapViewOnCollectionChange();
-            (treeMapLayout as TreeMapLayout)?.UpdateSelectedItems();
+            treeMapLayout?.UpdateSelectedItems();
         }
 
         private void OnLeafItemSettingsPropertyChanged(object? sender, PropertyChangedEventArgs e)
@@ -1647,12 +1647,12 @@ namespace Syncfusion.Maui.TreeMap
                 UpdateTreeMapLayout();
             }
             else
-                (treeMapLayout as TreeMapLayout)?.InvalidateTreeMapItemsDraw();
+                treeMapLayout?.InvalidateTreeMapItemsDraw();
         }
 
         private void OnLeafItemBrushSettingsPropertyChanged(object? sender, PropertyChangedEventArgs e)
         {
-            (treeMapLayout as TreeMapLayout)?.UpdateTreeMapLeafItemsView();
+            treeMapLayout?.UpdateTreeMapLeafItemsView();
             legendLayout?.UpdateLegendItemsView();
         }
 
@@ -1744,7 +1744,7 @@ namespace Syncfusion.Maui.TreeMap
                 this.ToolTipSettings.TextStyle.PropertyChanged += OnToolTipSettingsPropertyChanged;
             }
 
-            (treeMapLayout as TreeMapLayout)?.UpdateToolTipLayout();
+            treeMapLayout?.UpdateToolTipLayout();
         }
 
         private void OnLegendTextStylePropertyChanged(object? sender, PropertyChangedEventArgs e)
@@ -1759,7 +1759,7 @@ namespace Syncfusion.Maui.TreeMap
 
         private void OnToolTipTextStylePropertyChanged(object? sender, PropertyChangedEventArgs e)
         {
-            (treeMapLayout as TreeMapLayout)?.UpdateToolTipLayout();
+            treeMapLayout?.UpdateToolTipLayout();
         }
 
         /// <summary>

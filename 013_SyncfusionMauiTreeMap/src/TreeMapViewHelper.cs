@@ -177,10 +177,10 @@ namespace Syncfusion.Maui.TreeMap
         /// Gets the default size of the legend.
         /// </summary>
         /// <param name="legend">The legend.</param>
-        /// <param name="widget">The widget.</param>
-        /// <param name="widgetHeight">Height of the widget.</param>
+        /// <param name="width">The width.</param>
+        /// <param name="height">The height.</param>
         /// <returns>The default legend size</returns>
-        internal static Size GetDefaultLegendSize(TreeMapLegendSettings legend, double widget, double widgetHeight)
+        internal static Size GetDefaultLegendSize(TreeMapLegendSettings legend, double width, double height)
         {
             // An explicitly set Size always wins, and only the all-zero size triggers the
             // defaults.
@@ -191,9 +191,9 @@ namespace Syncfusion.Maui.TreeMap
             // Top or Bottom gives a full-width strip 40 units tall, for example (800, 40) in an
             // 800-wide control. Left or Right gives a column 100 wide and the full control height.
             if (lp == LegendPlacement.Top || lp == LegendPlacement.Bottom)
-                return new Size(widget, 40);
+                return new Size(width, 40);
             else
-                return new Size(100, widgetHeight);
+                return new Size(100, height);
         }
 
         /// <summary>
@@ -206,11 +206,11 @@ namespace Syncfusion.Maui.TreeMap
         {
             // Only Element values take part in re-parenting. Other values are ignored on both
             // sides.
-            if (oldItem is Element oldElement && oldElement is Element oldItemElement)
-                oldItemElement.Parent = null;
+            if (oldItem is Element oldElement)
+                oldElement.Parent = null;
 
-            if (newItem is Element newElement && newElement is Element newItemElement)
-                newItemElement.Parent = treeMap;
+            if (newItem is Element newElement)
+                newElement.Parent = treeMap;
         }
 
         /// <summary>

@@ -12,8 +12,8 @@ namespace Syncfusion.TreeView.Engine
     internal class TreeNestedCollectionView: TreeQueryableCollectionView
     {
         #region Constructor
-        public TreeNestedCollectionView(IEnumerable source, ITreeCollectionView m)
-            :base(source, m)
+        public TreeNestedCollectionView(IEnumerable source, ITreeCollectionView treeView)
+            :base(source, treeView)
         {
         }
 
@@ -123,12 +123,7 @@ namespace Syncfusion.TreeView.Engine
 
         internal IEnumerable GetChildSource(object item, string propertyPath, TreeViewNode parentNode, bool getValueFromNull = false)
         {
-            IEnumerable childSource = null;
-
-        
-            childSource = this.GetChildSource(item, propertyPath);
-
-            return childSource;
+            return this.GetChildSource(item, propertyPath);
         }
 
         #endregion

@@ -24,10 +24,10 @@ namespace Syncfusion.TreeView.Engine
 
         #region Constructor
 
-        public TreeQueryableCollectionView(IEnumerable e, ITreeCollectionView m)
+        public TreeQueryableCollectionView(IEnumerable source, ITreeCollectionView treeView)
         {
-            this.SetSource(e);
-            this.treeView = m;
+            this.SetSource(source);
+            this.treeView = treeView;
         }
 
         #endregion
@@ -445,7 +445,7 @@ namespace Syncfusion.TreeView.Engine
 
         #endregion
 
-        #region Private Methods
+        #region Protected Methods
 
 
         protected virtual void SetSource(IEnumerable source)

@@ -13,10 +13,10 @@ namespace Syncfusion.TreeView.Engine
 
         #region Constructor
 
-        public TreeUnboundCollectionView(TreeViewNodeCollection nodes, ITreeCollectionView m)
+        public TreeUnboundCollectionView(TreeViewNodeCollection nodes, ITreeCollectionView treeView)
         {
             this.unboundNodes = nodes;
-            this.treeView = m;
+            this.treeView = treeView;
         }
 
         #endregion
