@@ -108,7 +108,7 @@ namespace SampleBrowser.Maui.Host
         public static void Tap(View view)
         {
             // The recognizer's entry point for taps is kept for the platforms.
-            var sendTapped = typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!;
+            var sendTapped = typeof(TapGestureRecognizer).GetMethod("SendTapped", Internal)!;
             foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>().Where(tap => tap.NumberOfTapsRequired == 1).ToList())
             {
                 sendTapped.Invoke(tap, sendTapped.GetParameters().Select((parameter, index) => index == 0 ? view : null).ToArray());

@@ -162,8 +162,8 @@ namespace Syncfusion.Maui.Buttons
             // Like any view it takes its requests; else its visible segments side by side at the
             // segment width, or the width it is given to share among them, at the segment height.
             var count = this.ItemsSource?.Cast<object>().Count() ?? 0;
-            var segments = this.SegmentWidth * (this.VisibleSegmentsCount > 0 ? Math.Min(this.VisibleSegmentsCount, count) : count);
-            var width = this.WidthRequest >= 0 ? this.WidthRequest : segments > 0 ? segments : widthConstraint - this.Margin.HorizontalThickness;
+            var segmentsWidth = this.SegmentWidth * (this.VisibleSegmentsCount > 0 ? Math.Min(this.VisibleSegmentsCount, count) : count);
+            var width = this.WidthRequest >= 0 ? this.WidthRequest : segmentsWidth > 0 ? segmentsWidth : widthConstraint - this.Margin.HorizontalThickness;
             var height = this.HeightRequest >= 0 ? this.HeightRequest : this.SegmentHeight;
             return this.DesiredSize = new Size(width + this.Margin.HorizontalThickness, height + this.Margin.VerticalThickness);
         }

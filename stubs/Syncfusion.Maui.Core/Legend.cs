@@ -332,11 +332,11 @@ namespace Syncfusion.Maui.Core
         /// <inheritdoc/>
         protected override Size MeasureContent(double widthConstraint, double heightConstraint)
         {
-            var panel = this.Panel.Measure(widthConstraint, heightConstraint);
+            var panelSize = this.Panel.Measure(widthConstraint, heightConstraint);
             this.area?.Measure(widthConstraint, heightConstraint);
             return new Size(
-                double.IsFinite(widthConstraint) && this.area != null ? widthConstraint : panel.Width,
-                double.IsFinite(heightConstraint) && this.area != null ? heightConstraint : panel.Height);
+                double.IsFinite(widthConstraint) && this.area != null ? widthConstraint : panelSize.Width,
+                double.IsFinite(heightConstraint) && this.area != null ? heightConstraint : panelSize.Height);
         }
 
         /// <inheritdoc/>

@@ -23,7 +23,7 @@ namespace Syncfusion.Maui.Core.Internals
     /// </summary>
     public class SfTooltip : ContentView
     {
-        private int shown;
+        private int showCount;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="SfTooltip"/> class, hidden.
@@ -58,12 +58,12 @@ namespace Syncfusion.Maui.Core.Internals
             var y = above ? target.Top - size.Height : target.Bottom;
             AbsoluteLayout.SetLayoutBounds(this, new Rect(x, y, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
             this.IsVisible = true;
-            var showing = ++this.shown;
+            var showing = ++this.showCount;
             if (this.Duration > 0)
             {
                 this.Dispatcher.DispatchDelayed(TimeSpan.FromSeconds(this.Duration), () =>
                 {
-                    if (showing == this.shown)
+                    if (showing == this.showCount)
                     {
                         this.Hide();
                     }

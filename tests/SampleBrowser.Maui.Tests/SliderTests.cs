@@ -171,7 +171,7 @@ namespace SampleBrowser.Maui.Tests
         {
             var disabled = Sliders<SfSlider>(Open("SliderDefaultSample"))[1];
 
-            Drag(disabled, Horizontal(0), Horizontal(300));
+            Drag(disabled, Horizontal(0), Horizontal(Length));
 
             Assert.Equal(50, disabled.Value);
         }
@@ -200,7 +200,7 @@ namespace SampleBrowser.Maui.Tests
             Assert.Contains("Total data usage : 29.3GB", Texts(page));
 
             // The end thumb (April 22, seven tenths of April) goes to 16 days from April 1.
-            Drag(selector, Horizontal(210), Horizontal(300), Horizontal(160));
+            Drag(selector, Horizontal(210), Horizontal(Length), Horizontal(160));
 
             Assert.Equal(new DateTime(2019, 4, 17), selector.RangeEnd);
             Assert.Contains("Total data usage : 16.3GB", Texts(page));
