@@ -116,8 +116,7 @@ namespace Syncfusion.Maui.MarkdownViewer
             }
 
             // Check if the source is a URL.
-            if (Uri.TryCreate(Source, UriKind.Absolute, out var uri) &&
-                (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
+            if (TryGetWebAddress(Source, out var uri))
             {
                 using (var httpClient = new HttpClient())
                 {
@@ -221,8 +220,7 @@ namespace Syncfusion.Maui.MarkdownViewer
                 {
                     // A web address is read off the UI thread; a file or in-memory text is
                     // converted at once.
-                    bool isWebAddress = Uri.TryCreate(source, UriKind.Absolute, out var uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
-                    string html = isWebAddress ? await Task.Run(() => control.GetHtmlText()) : control.GetHtmlText();
+                    string html = TryGetWebAddress(source, out _) ? await Task.Run(() => control.GetHtmlText()) : control.GetHtmlText();
                     if (!string.Equals(control.Source, source))
                     {
                         return;
@@ -236,6 +234,18 @@ namespace Syncfusion.Maui.MarkdownViewer
                     // The remote source could not be loaded; keep the current content.
                 }
             }
+        }
+
+        /// <summary>
+        /// Reads a source as an http or https address.
+        /// </summary>
+        /// <param name="source">The source.</param>
+        /// <param name="uri">The address, where the source is one.</param>
+        /// <returns>True where the source is a web address.</returns>
+        private static bool TryGetWebAddress(string? source, out Uri uri)
+        {
+            return Uri.TryCreate(source, UriKind.Absolute, out uri!) &&
+                (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
         }
 
         /// <summary>
