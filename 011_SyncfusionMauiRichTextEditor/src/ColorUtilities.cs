@@ -203,12 +203,11 @@ namespace Syncfusion.Maui.RichTextEditor
             // Check rgb format
             if (colorString.StartsWith("rgb(") && colorString.EndsWith(")"))
             {
-                // This returns true only when there are three integer components and
-                // ParseRgbString returns non-null.
+                // This returns true only when there are three integer components, which
+                // ParseRgbString reads as an rgb colour.
                 var rgbParts = colorString.Substring(4, colorString.Length - 5).Split(',');
                 return rgbParts.Length == 3 &&
-                    rgbParts.All(p => int.TryParse(p.Trim(), out _)) &&
-                    ParseRgbString(colorString) != null;
+                    rgbParts.All(p => int.TryParse(p.Trim(), out _));
             }
 
             return false;
