@@ -165,11 +165,20 @@ namespace Syncfusion.Maui.AIAssistView
             Handled = false;
         }
 
-        internal Card Card { set; private get; }
+        /// <summary>
+        /// Gets the tapped card.
+        /// </summary>
+        public Card Card { get; internal set; }
 
-        internal CardButton Action { set; private get; }
+        /// <summary>
+        /// Gets the tapped button action.
+        /// </summary>
+        public CardButton Action { get; internal set; }
 
-        internal AssistCardItem CardItem {  set; private get; }
+        /// <summary>
+        /// Gets the card item that holds the tapped card.
+        /// </summary>
+        public AssistCardItem CardItem { get; internal set; }
 
         /// <summary>
         /// Gets or sets a value indicating whether command for button is executed already or yet to be executed.

@@ -8,8 +8,7 @@ namespace Syncfusion.Maui.Chat
         #region Private Variables
 
         /// <summary>
-        /// These three fields are filled through internal write-only setters; only Handled can be
-        /// read by handlers.
+        /// These three fields are filled through internal setters and read through public getters.
         /// </summary>
         private Card? card;
 
@@ -23,17 +22,17 @@ namespace Syncfusion.Maui.Chat
         /// <summary>
         /// Gets a card.
         /// </summary>
-        internal Card? Card { set { card = value; } }
+        public Card? Card { get { return card; } internal set { card = value; } }
 
         /// <summary>
         /// Gets card action.
         /// </summary>
-        internal CardButton? Action { set { cardAction = value; } }
+        public CardButton? Action { get { return cardAction; } internal set { cardAction = value; } }
 
         /// <summary>
         /// Gets card message.
         /// </summary>
-        internal ICardMessage? Message { set { cardMessage = value; } }
+        public ICardMessage? Message { get { return cardMessage; } internal set { cardMessage = value; } }
 
 
         /// <summary>

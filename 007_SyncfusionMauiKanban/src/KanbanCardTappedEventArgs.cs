@@ -6,22 +6,30 @@ namespace Syncfusion.Maui.Kanban
     public class KanbanCardTappedEventArgs : System.EventArgs
     {
         /// <summary>
-        /// All members are internal write-only, so this type carries the tapped column, index and
-        /// data without a public reader.
+        /// Gets the column of the tapped card.
         /// </summary>
-        internal KanbanColumn Column
+        public KanbanColumn Column
         {
-            set { _column = value; }
+            get { return _column; }
+            internal set { _column = value; }
         }
 
-        internal int Index
+        /// <summary>
+        /// Gets the index of the tapped card in its column.
+        /// </summary>
+        public int Index
         {
-            set { _index = value; }
+            get { return _index; }
+            internal set { _index = value; }
         }
 
-        internal object Data
+        /// <summary>
+        /// Gets the data of the tapped card.
+        /// </summary>
+        public object Data
         {
-            set { _data = value; }
+            get { return _data; }
+            internal set { _data = value; }
         }
 
         KanbanColumn _column;

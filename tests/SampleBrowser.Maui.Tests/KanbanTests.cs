@@ -78,12 +78,12 @@ namespace SampleBrowser.Maui.Tests
         public void TappingACardRaisesCardTapped()
         {
             var (board, model) = Open();
-            var tapped = new List<object?>();
-            board.CardTapped += (sender, e) => tapped.Add(sender);
+            var tapped = new List<(object?, KanbanColumn, int, object)>();
+            board.CardTapped += (sender, e) => tapped.Add((sender, e.Column, e.Index, e.Data));
 
             Card(board, model.MenuItems[3]).SendTap(new Point(10, 10));
 
-            Assert.Equal(new object?[] { board }, tapped);
+            Assert.Equal(new[] { ((object?)board, board.Columns![0], 3, (object)model.MenuItems[3]) }, tapped);
         }
 
         [Fact]
