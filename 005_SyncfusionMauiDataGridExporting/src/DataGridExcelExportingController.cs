@@ -1639,17 +1639,18 @@ namespace Syncfusion.Maui.DataGrid.Exporting
             foreach (DataGridStackedHeaderRow stackedHeaderRow in dataGrid.StackedHeaderRows)
             {
                 var prevRowColumnIndex = exportOption.ExcelColumnIndex;
+                var rowIndex = dataGrid.StackedHeaderRows.IndexOf(stackedHeaderRow);
                 foreach (DataGridStackedColumn stackedColumn in stackedHeaderRow.Columns)
                 {
                     var stackColumnIndex = stackedHeaderRow.Columns.IndexOf(stackedColumn);
-                    var childSequence = SfDataGridHelpers.GetChildSequence(dataGrid, stackedColumn, exportOption.ExcelRowIndex);
+                    var childSequence = SfDataGridHelpers.GetChildSequence(dataGrid, stackedColumn, rowIndex);
                     // Child column indexes are sorted so consecutive runs can be split into
                     // separate merged blocks.
                     childSequence.Sort();
                     childSequence = childSequence.Except(SfDataGridHelpers.GetIntersectedChildColumn(dataGrid, childSequence, stackedHeaderRow, stackedColumn)).ToList();
-                    if (!(exportOption.ExcelRowIndex - 1 < 0))
+                    if (!(rowIndex - 1 < 0))
                     {
-                        var prevResult = SfDataGridHelpers.CheckChildSequence(dataGrid, childSequence, dataGrid.StackedHeaderRows[exportOption.ExcelRowIndex - 1], stackedColumn);
+                        var prevResult = SfDataGridHelpers.CheckChildSequence(dataGrid, childSequence, dataGrid.StackedHeaderRows[rowIndex - 1], stackedColumn);
                         childSequence = prevResult.Intersect(childSequence).ToList();
                     }
                     // Groups the sorted indexes into runs of consecutive numbers, keyed by each
@@ -1692,7 +1693,6 @@ namespace Syncfusion.Maui.DataGrid.Exporting
                             endingColumnIndex = endingColumnIndex - endingColumnNumber;
                         }
 
-                        var rowIndex = dataGrid.StackedHeaderRows.IndexOf(stackedHeaderRow);
                         // A run whose columns were all excluded ends before it starts and is
                         // skipped.
                         if (startingColumnIndex > endingColumnIndex)

@@ -112,10 +112,11 @@ namespace Syncfusion.Maui.DataGrid.Helper
             row.Columns.TakeWhile(column => column != stackedColumn).SelectMany(column => GetChildSequence(dataGrid, column, 0)).Intersect(childSequence).ToList();
 
         /// <summary>
-        /// Gets the columns of a sequence that a row's stacked columns span.
+        /// Gets the columns of a sequence that may stand under a row: those that its stacked columns
+        /// span, and those that none spans, over which the stacked cell is merged up.
         /// </summary>
         public static List<int> CheckChildSequence(SfDataGrid dataGrid, List<int> childSequence, DataGridStackedHeaderRow row, DataGridStackedColumn stackedColumn) =>
-            row.Columns.SelectMany(column => GetChildSequence(dataGrid, column, 0)).Intersect(childSequence).ToList();
+            childSequence.ToList();
 
         /// <summary>
         /// Counts the stacked header rows, from a row upward, that span none of a range of columns.

@@ -174,6 +174,22 @@ namespace SampleBrowser.Maui.Tests
         }
 
         [Fact]
+        public void StackedHeadersFromALaterRowMergeOverTheirColumnsAndUpOverRowsThatSpanNone()
+        {
+            var grid = new Grid { Columns = { new DataGridTextColumn { MappingName = "Name" }, new DataGridTextColumn { MappingName = "Town" }, new DataGridTextColumn { MappingName = "Land" } } };
+            grid.ItemsSource = new[] { new { Name = "North", Town = "Oslo", Land = "Norway" } };
+            grid.StackedHeaderRows.Add(new DataGridStackedHeaderRow { Columns = { new DataGridStackedColumn { ColumnMappingNames = "Name,Town", Text = "Customer" } } });
+            grid.StackedHeaderRows.Add(new DataGridStackedHeaderRow { Columns = { new DataGridStackedColumn { ColumnMappingNames = "Town", Text = "City" }, new DataGridStackedColumn { ColumnMappingNames = "Land", Text = "Country" } } });
+
+            var path = this.SaveWorkbook(new DataGridExcelExportingController().ExportToExcel(grid, new DataGridExcelExportingOption { StartRowIndex = 3, CanExportStackedHeaders = true }));
+
+            using var workbook = new XLWorkbook(path);
+            var merges = workbook.Worksheet(1).MergedRanges.Select(range => $"{range.RangeAddress} {range.FirstCell().GetFormattedString()}");
+            Assert.Equal(new[] { "A3:B3 Customer", "C3:C4 Country", "A4:A5 Name" }, merges);
+            Assert.Equal("City", workbook.Worksheet(1).Cell("B4").GetString());
+        }
+
+        [Fact]
         public void CheckBoxColumnsBecomeLinkedCellsAndPdfCheckBoxes()
         {
             var grid = new Grid { Columns = { new DataGridTextColumn { MappingName = "Name" }, new DataGridCheckBoxColumn { MappingName = "Active" } } };
