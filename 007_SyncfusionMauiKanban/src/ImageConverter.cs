@@ -24,7 +24,17 @@ namespace Syncfusion.Maui.Kanban
                     var assemblyFullName = string.Join(".", values.Take(values.Length - 2));
                     var assemblyName = values[values.Length - 2] + "." + values.Last();
 
-                    var assembly = Assembly.Load(assemblyFullName);
+                    Assembly assembly;
+                    try
+                    {
+                        assembly = Assembly.Load(assemblyFullName);
+                    }
+                    catch (IOException)
+                    {
+                        // Leading parts that name no loadable assembly, as in "photo.v2.png", make
+                        // a plain file name, which passes through unchanged.
+                        return path;
+                    }
 
                     string? baseAssemblyName = assembly.GetName().Name;
                     string resourceId = baseAssemblyName + ".Resources.Images." + assemblyName;
