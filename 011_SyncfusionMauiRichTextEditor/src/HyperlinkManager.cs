@@ -248,8 +248,9 @@ internal class HyperlinkManager : IDisposable
 
         var info = new HyperlinkInfo();
 
-        // Simple JSON parsing for hyperlink properties
-        var urlMatch = System.Text.RegularExpressions.Regex.Match(jsonStr, @"\\""url\\"":\\""([^""]*)\\""");
+        // Simple JSON parsing for hyperlink properties. A script's result keeps its quotes escaped;
+        // a pushed message, unescaped above, has plain quotes.
+        var urlMatch = System.Text.RegularExpressions.Regex.Match(jsonStr, @"\\?""url\\?"":\\?""([^""]*?)\\?""");
         if (urlMatch.Success)
         {
             // The captured values are HTML-decoded, so entities sent from the page come back as
@@ -257,13 +258,13 @@ internal class HyperlinkManager : IDisposable
             info.Url = HttpUtility.HtmlDecode(urlMatch.Groups[1].Value);
         }
 
-        var textMatch = System.Text.RegularExpressions.Regex.Match(jsonStr, @"\\""text\\"":\\""([^""]*)\\""");
+        var textMatch = System.Text.RegularExpressions.Regex.Match(jsonStr, @"\\?""text\\?"":\\?""([^""]*?)\\?""");
         if (textMatch.Success)
         {
             info.Text = HttpUtility.HtmlDecode(textMatch.Groups[1].Value);
         }
 
-        var titleMatch = System.Text.RegularExpressions.Regex.Match(jsonStr, @"\\""title\\"":\\""([^""]*)\\""");
+        var titleMatch = System.Text.RegularExpressions.Regex.Match(jsonStr, @"\\?""title\\?"":\\?""([^""]*?)\\?""");
         // An empty title is left unset instead of being stored as an empty string.
         if (titleMatch.Success && !string.IsNullOrEmpty(titleMatch.Groups[1].Value))
         {
