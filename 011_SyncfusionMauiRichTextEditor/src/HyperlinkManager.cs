@@ -95,10 +95,10 @@ internal class HyperlinkManager : IDisposable
 
         // With no old URL this targets the link at the cursor. With one, it uses the overload that
         // carries both URLs, so the page can find the link by text or old URL.
-        var hyperlinkInfo = string.IsNullOrEmpty(oldUrl) ? new HyperlinkInfo(newUrl, text, title) : new HyperlinkInfo(text, newUrl, oldUrl, title);
+        var hyperlinkInfo = string.IsNullOrEmpty(oldUrl) ? new HyperlinkInfo(newUrl, text, title) : new HyperlinkInfo(text, oldUrl, newUrl, title);
 
         if (!hyperlinkInfo.IsValid)
-            throw new ArgumentException($"Invalid URL format: {oldUrl}", nameof(newUrl));
+            throw new ArgumentException($"Invalid URL format: {newUrl}", nameof(newUrl));
 
         // Record change BEFORE modification for proper undo functionality
         await RecordHyperlinkChangeAsync();

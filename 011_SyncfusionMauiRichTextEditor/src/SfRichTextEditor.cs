@@ -1544,7 +1544,7 @@ namespace Syncfusion.Maui.RichTextEditor
             if (!_isInitialized || _isDisposed || _hyperlinkManager == null)
                 return;
 
-            await EditHyperlinkAsync(text, oldUrl, newUrl, null);
+            await EditHyperlinkAsync(text, newUrl, oldUrl, null);
         }
 
         /// <summary>

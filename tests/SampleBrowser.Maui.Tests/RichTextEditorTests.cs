@@ -138,6 +138,12 @@ namespace SampleBrowser.Maui.Tests
 
             WaitUntil(() => page.Scripts.Contains("window.RichTextEditorHyperlink.insertHyperlink('https://example.com/docs', 'Tom &amp; Jerry')"));
             Assert.False(dialog.IsOpen);
+
+            // A link is edited by its old address, or at the cursor when no old address is given.
+            editor.EditHyperlink("Docs", "https://example.com/docs", "https://example.com/help");
+            WaitUntil(() => page.Scripts.Contains("window.RichTextEditorHyperlink.replaceHyperlinkByTextOrUrl('Docs', 'https://example.com/docs','https://example.com/help')"));
+            editor.EditHyperlink("Help", string.Empty, "https://example.com/help");
+            WaitUntil(() => page.Scripts.Contains("window.RichTextEditorHyperlink.editHyperlink('https://example.com/help', 'Help')"));
         }
 
         [Fact]
