@@ -1943,17 +1943,17 @@ public sealed class MapShapeLayer : MapLayer, IShapeLayer
                             }
                         }
                     }
-
-                    // When the helper reports no update is needed, the redraw is skipped.
-                    if (!layer.ShapeHelper.OnDataSourcePropertyChanged(layer, newValue))
-                    {
-                        return;
-                    }
                 }
             }
 
-            // A non-notifying source (for example an array) still triggers a redraw, but its items
-            // are never hooked and its later edits are not observed.
+            // When the helper reports no update is needed, the redraw is skipped. The items of a
+            // non-notifying source (for example an array) are never hooked, so their later edits
+            // are not observed.
+            if (!layer.ShapeHelper.OnDataSourcePropertyChanged(layer, newValue))
+            {
+                return;
+            }
+
             layer.InvalidateMap();
         }
     }

@@ -121,6 +121,11 @@ namespace SampleBrowser.Maui.Tests
 
             layer.ColorMappings.RemoveAt(1);
             Assert.Equal(Color.FromRgb(231, 224, 236), ShapeFills(maps)[2]);
+
+            // A new array of data items replaces the old ones.
+            layer.DataSource = new[] { new State("Texas", 5) };
+            var none = Color.FromRgb(231, 224, 236);
+            Assert.Equal(new[] { none, none, none, none, Colors.Green }, ShapeFills(maps));
         }
 
         [Fact]
