@@ -2219,7 +2219,7 @@ namespace Syncfusion.Maui.RichTextEditor
 
                 UpdateEditorContentHeight();
 
-                if (!string.IsNullOrEmpty(plainText) && plainText != Text)
+                if (plainText != Text)
                 {
                     _isTextInternallyUpdated = true;
                     SetValue(TextProperty, plainText);
@@ -2229,7 +2229,7 @@ namespace Syncfusion.Maui.RichTextEditor
 
                 var htmlString = await GetHtmlText();
 
-                if (_isInitialiPropertiesApplied && !string.IsNullOrEmpty(htmlString) && htmlString != HtmlText)
+                if (_isInitialiPropertiesApplied && htmlString != HtmlText)
                 {
                     _isHtmlTextInternallyUpdated = true;
                     SetValue(HtmlTextProperty, htmlString);

@@ -245,6 +245,13 @@ namespace SampleBrowser.Maui.Tests
             Post(page, "contentChanged", "1 < 2");
             WaitUntil(() => editor.HtmlText == "<p>1 &lt; 2</p>");
 
+            // Deleting everything leaves the editor empty.
+            page.Answer("getPlainText();", string.Empty);
+            page.Answer("getHtmlContent();", string.Empty);
+            Post(page, "contentChanged", string.Empty);
+            WaitUntil(() => texts.Count == 3 && editor.HtmlText == string.Empty);
+            Assert.Equal(("1 < 2", string.Empty), (texts[2].OldText, editor.Text));
+
             Post(page, "hyperlinkClicked", JsonSerializer.Serialize(new { url = "https://example.com", text = "Example" }));
             WaitUntil(() => links.Count == 1);
             Assert.Equal(("https://example.com", "Example"), (links[0].URL, links[0].DisplayText));
