@@ -2380,7 +2380,7 @@ namespace Syncfusion.Maui.RichTextEditor
         {
         }
 
-        internal void UpdateFontFamilySource(List<RichTextEditorFontStyle> fontFamilies)
+        internal void UpdateFontFamilySource(IList<RichTextEditorFontStyle> fontFamilies)
         {
             if (_fontFamilyComboBox != null)
             {

@@ -3060,7 +3060,7 @@ namespace Syncfusion.Maui.RichTextEditor
         {
             if (bindable is SfRichTextEditor editor && editor._isInitialized)
             {
-                var fontFamilies = (List<RichTextEditorFontStyle>)newValue;
+                var fontFamilies = (IList<RichTextEditorFontStyle>)newValue;
                 
                 editor.LoadFontFamilies();
                 editor._toolbar?.UpdateFontFamilySource(fontFamilies);

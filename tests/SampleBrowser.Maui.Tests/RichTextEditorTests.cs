@@ -26,6 +26,9 @@ namespace SampleBrowser.Maui.Tests
             Assert.Equal(
                 new[] { "Bold", "Italic", "Underline", "|", "FontFamily", "FontSize", "|", "BulletList", "NumberList", "|", "Alignment", "HeadingStyle", "|", "Hyperlink", "Image" },
                 Names(PrimaryToolbar(mail)));
+            var fonts = new System.Collections.ObjectModel.ObservableCollection<RichTextEditorFontStyle> { new RichTextEditorFontStyle("Georgia", string.Empty) };
+            mail.FontFamilies = fonts;
+            Assert.Same(fonts, Combo(mail, "FontFamily").ItemsSource);
 
             var (_, notes, _) = Open("NotesSample");
             Assert.Equal(
