@@ -1992,6 +1992,7 @@ namespace Syncfusion.Maui.RichTextEditor
 
             _manager?.Dispose();
             _manager = null;
+            Microsoft.Maui.Handlers.WebViewHandler.Mapper.Add($"RichTextEditor_BgColor_{this.GetHashCode()}", (handler, view) => { });
             _webView = null;
             _toolbar = null;
 
@@ -3138,7 +3139,9 @@ namespace Syncfusion.Maui.RichTextEditor
 
             string handlerKey = $"RichTextEditor_BgColor_{this.GetHashCode()}";
 
-            Microsoft.Maui.Handlers.WebViewHandler.Mapper.PrependToMapping(handlerKey,
+            // The editor's one entry is replaced on each change, and emptied when the editor is
+            // disposed, so the shared mapper holds no earlier colour or disposed editor.
+            Microsoft.Maui.Handlers.WebViewHandler.Mapper.Add(handlerKey,
                 (Microsoft.Maui.Handlers.IWebViewHandler handler, Microsoft.Maui.IWebView view) =>
                 {
                     if (view == _webView)
