@@ -1992,7 +1992,7 @@ namespace Syncfusion.Maui.RichTextEditor
 
             _manager?.Dispose();
             _manager = null;
-            Microsoft.Maui.Handlers.WebViewHandler.Mapper.Add($"RichTextEditor_BgColor_{this.GetHashCode()}", (handler, view) => { });
+            Microsoft.Maui.Handlers.WebViewHandler.Mapper.Add(BackgroundColorMappingKey, (handler, view) => { });
             _webView = null;
             _toolbar = null;
 
@@ -3132,16 +3132,19 @@ namespace Syncfusion.Maui.RichTextEditor
             UpdateWebViewBackgroundColor(_webView, EditorBackgroundColor);
         }
 
+        /// <summary>
+        /// Gets the key of this editor's entry in the shared web view mapper.
+        /// </summary>
+        private string BackgroundColorMappingKey => $"RichTextEditor_BgColor_{this.GetHashCode()}";
+
         private void UpdateBackgroundColor(object newValue)
         {
             if (_webView == null)
                 return;
 
-            string handlerKey = $"RichTextEditor_BgColor_{this.GetHashCode()}";
-
             // The editor's one entry is replaced on each change, and emptied when the editor is
             // disposed, so the shared mapper holds no earlier colour or disposed editor.
-            Microsoft.Maui.Handlers.WebViewHandler.Mapper.Add(handlerKey,
+            Microsoft.Maui.Handlers.WebViewHandler.Mapper.Add(BackgroundColorMappingKey,
                 (Microsoft.Maui.Handlers.IWebViewHandler handler, Microsoft.Maui.IWebView view) =>
                 {
                     if (view == _webView)
